@@ -1,0 +1,7 @@
+namespace Business
+{
+    public interface ITokenService
+    {
+        string ValidateUser(string username, string password);
+    }
+}

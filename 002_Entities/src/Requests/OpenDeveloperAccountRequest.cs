@@ -1,0 +1,11 @@
+namespace Entities.Requests
+{
+    /// <summary>
+    /// Profile and contract are submitted together when opening a developer account.
+    /// </summary>
+    public class OpenDeveloperAccountRequest
+    {
+        public UserProfile Profile { get; set; }
+        public UserContract Contract { get; set; }
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using NUnit.Framework;
+using OpenQA.Selenium;
+using OpenQA.Selenium.Chrome;
+using OpenQA.Selenium.Support.UI;
+using System.IO;
+using System.Reflection;
+using FluentAssertions;
+
+namespace BeldeRex.FunctionalTests
+{
+    [Category("Functional")]
+    public class LoginTests
+    {
+        private const string WebSiteUrl = @"https://localhost:44376/";
+
+        private readonly string driverPath;
+        private IWebDriver driver;
+
+        public LoginTests()
+        {
+            // ChromeDriver is given this folder, so chromedriver must be copied next to the test
+            // assembly under WebDrivers/Chrome.
+            this.driverPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "/WebDrivers/Chrome";
+        }
+
+        [SetUp]
+        public void Setup()
+        {
+            this.driver = new ChromeDriver(this.driverPath);
+            this.driver.Navigate().GoToUrl(WebSiteUrl);
+            this.driver.Manage().Window.Maximize();
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            // Runs after every test, so each test gets a fresh browser and none is left running.
+            this.driver.Dispose();
+        }
+
+        [Test]
+        public void LoginWithInvalidUser_ShouldDisplayErrorMessage()
+        {
+            // The login link is clicked through script, not IWebElement.Click, so the click goes
+            // through even if the link is hidden or covered.
+            string script = @"document.getElementById('navbar-login').click();";
+            IJavaScriptExecutor executor = (IJavaScriptExecutor)this.driver;
+            executor.ExecuteScript(script);
+
+            IWebElement usernameInput = this.driver.FindElement(By.Id("username"));
+            usernameInput.SendKeys("InvalidUsername");
+
+            IWebElement userPasswordIinput = this.driver.FindElement(By.Id("userpassword"));
+            userPasswordIinput.SendKeys("InvalidPassword");
+
+            IWebElement loginButton = this.driver.FindElement(By.ClassName("btn-block"));
+            loginButton.Click(); 
+
+            IWebElement errorMessage = this.driver.FindElement(By.ClassName("error-message"))
+                .FindElement(By.TagName("Span"));
+            var wait = new WebDriverWait(this.driver, TimeSpan.FromSeconds(10));
+            // The wait polls Displayed on an element already found, so it only covers the span
+            // becoming visible; FindElement above throws at once if the span is not yet in the
+            // page.
+            wait.Until(d => errorMessage.Displayed);
+            errorMessage.Text.Should().Be("Your account has been disabled, please contact the administrator.");
+        }
+    }
+}

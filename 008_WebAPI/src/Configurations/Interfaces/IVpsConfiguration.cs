@@ -1,0 +1,7 @@
+namespace WebAPI.Configurations.Interfaces
+{
+    public interface IVpsConfiguration
+    {
+        string Secret { get; }
+    }
+}

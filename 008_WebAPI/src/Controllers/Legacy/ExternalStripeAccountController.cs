@@ -1,0 +1,31 @@
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Entities.Legacy;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
+using System.Data.SqlClient;
+using Microsoft.AspNetCore.Authorization;
+
+
+namespace WebAPI.Controllers.Legacy
+{
+    [Authorize]
+    [Route("legacy/[controller]")]
+    [ApiController]
+    public class ExternalStripeAccountController : ControllerBase
+    {
+        #region BeldeRex.Api.Y3.ExternalStripeAccount
+
+        [HttpPost("GetAccount/{loginId}")]
+        public ActionResult<ExternalStripeAccount> GetAccount(int loginId)
+        {
+            DataAccess.ExternalStripeAccountDB station = new DataAccess.ExternalStripeAccountDB();
+
+            ExternalStripeAccount _station = station.GetAccount(loginId);
+
+            return _station;
+        }
+
+        #endregion
+    }
+}

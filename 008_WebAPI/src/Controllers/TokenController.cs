@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Business;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+using Entities;
+using DataAccess;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Configuration;
+
+namespace WebAPI.Controllers
+{
+    [Authorize]
+    [Route("[controller]")]
+    [ApiController]
+    public class TokenController : ControllerBase
+    {
+        private ITokenService _tokenService;
+        private readonly ICheckToken _checkToken;
+       
+        public TokenController(ITokenService tokenService, ICheckToken checkToken)
+        {
+            _tokenService = tokenService;
+            _checkToken = checkToken;
+        }
+
+        [AllowAnonymous]
+        [HttpPost("GetToken/")]
+        public ActionResult<User> GetToken([FromBody] Dictionary<string, string> validate)
+        {
+            User validatedUser = new User();
+            validatedUser.UserPassword = _tokenService.ValidateUser(validate["username"], validate["password"]);
+            return validatedUser;
+        }
+
+        [HttpPost("CancelToken/")]
+        public async Task<ActionResult<bool>> CancelAccessToken()
+        {
+            await _checkToken.DeactivateCurrentAsync();
+            return true;
+        }
+
+        [HttpPost("CancelAllToken/")]
+        public async Task<ActionResult<bool>> CancelAllToken()
+        {
+            await _checkToken.AddDateUserChangedPW();
+            return true;
+        }
+
+        [HttpPost("CancelAllTokenAdmin/{username}")]
+        public async Task<ActionResult<bool>> CancelAllTokenAdmin(string username)
+        {
+            await _checkToken.AddDateUserChangedPW(username);
+            return true;
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace WebAPI.Models
+{
+    public enum ExpertAdvisorConnectionStates
+    {
+        Started = 1,Stopped = 2,Paused = 3
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace WebAPI.Services.Interfaces
+{
+    public interface IEncryptionService
+    {
+        String Encrypt(String text);
+        String Decrypt(String cipherText);
+    }
+}

@@ -1,0 +1,9 @@
+using Entities;
+
+namespace WebAPI.Services.Interfaces
+{
+    public interface IPeriodService
+    {
+        Period Get(int id);
+    }
+}

@@ -1,0 +1,9 @@
+using Entities;
+
+namespace WebAPI.Services.Interfaces
+{
+    public interface ISymbolService
+    {
+        Symbol Get(int id);
+    }
+}
