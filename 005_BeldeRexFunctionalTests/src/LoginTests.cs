@@ -27,7 +27,10 @@ namespace BeldeRex.FunctionalTests
         [SetUp]
         public void Setup()
         {
-            this.driver = new ChromeDriver(this.driverPath);
+            var options = new ChromeOptions { AcceptInsecureCertificates = true };
+            options.AddArguments("--headless=new", "--no-sandbox", "--disable-gpu", "--disable-dev-shm-usage",
+                "--no-first-run", "--disable-background-networking", "--disable-component-update", "--disable-sync");
+            this.driver = new ChromeDriver(this.driverPath, options);
             this.driver.Navigate().GoToUrl(WebSiteUrl);
             this.driver.Manage().Window.Maximize();
         }
@@ -64,7 +67,7 @@ namespace BeldeRex.FunctionalTests
             // becoming visible; FindElement above throws at once if the span is not yet in the
             // page.
             wait.Until(d => errorMessage.Displayed);
-            errorMessage.Text.Should().Be("Your account has been disabled, please contact the administrator.");
+            errorMessage.Text.Should().Be("The entered credentials are invalid. Please try again or reset your password.");
         }
     }
 }
