@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Business.AppConfig;
 using DataAccess;
 using Entities;
+using Account = Entities.Legacy.Account;
 using RestSharp;
 namespace Business
 {

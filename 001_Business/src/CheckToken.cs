@@ -1,4 +1,5 @@
 using Entities;
+using Entities.Legacy;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Caching.Distributed;
 using Microsoft.Extensions.Options;

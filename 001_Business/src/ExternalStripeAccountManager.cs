@@ -1,5 +1,6 @@
 using DataAccess;
 using Entities;
+using Entities.Legacy;
 using Business.AppConfig;
 using RestSharp;
 

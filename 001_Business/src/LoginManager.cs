@@ -6,7 +6,6 @@ using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Entities.Extensions;
 using Entities.Requests;
 using System.Net;
 
@@ -68,7 +67,7 @@ namespace Business
 
         public string HashPassword(string password)
         {
-            return BCrypt.Net.BCrypt.HashPassword(password, SaltRevision.Revision2B);
+            return BCrypt.Net.BCrypt.HashPassword(password, BCrypt.Net.BCrypt.GenerateSalt(10, 'b'));
         }
 
         public bool Logout()

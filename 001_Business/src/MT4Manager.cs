@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using DataAccess;
 using Entities;
+using User = Entities.Legacy.User;
 using Business.AppConfig;
 using RestSharp;
 

@@ -1,6 +1,5 @@
 using Business.Factories.Interfaces;
 using Business.Interfaces;
-using Business.Managers;
 using Entities;
 using RestSharp;
 using System.Collections.Generic;

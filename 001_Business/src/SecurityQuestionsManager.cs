@@ -4,6 +4,7 @@ using System.Linq;
 using Business.AppConfig;
 using DataAccess;
 using Entities;
+using Entities.Legacy;
 using RestSharp;
 namespace Business
 {
@@ -63,7 +64,7 @@ namespace Business
 
         public string HashPassword(string password)
         {
-            return BCrypt.Net.BCrypt.HashPassword(password, BCrypt.Net.SaltRevision.Revision2B);
+            return BCrypt.Net.BCrypt.HashPassword(password, BCrypt.Net.BCrypt.GenerateSalt(10, 'b'));
         }
 
         public bool ValidatePassword(string submittedPassword, string storedPassword)

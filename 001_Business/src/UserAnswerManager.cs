@@ -121,7 +121,7 @@ namespace Business
 
         public string HashPassword(string password)
         {
-            string newHash = BCrypt.Net.BCrypt.HashPassword(password, SaltRevision.Revision2B);
+            string newHash = BCrypt.Net.BCrypt.HashPassword(password, BCrypt.Net.BCrypt.GenerateSalt(10, 'b'));
 
             return newHash;
         }

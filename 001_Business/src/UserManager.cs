@@ -112,6 +112,41 @@ namespace Business
             return result.StatusCode == HttpStatusCode.OK;
         }
 
+        public int Add(UserProfile entity)
+        {
+            // Profiles are created by OpenTraderAccount and OpenDeveloperAccount.
+            throw new System.NotImplementedException();
+        }
+
+        public bool Delete(UserProfile entity)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public bool ValidateUsername(int id, string username)
+        {
+            // A login may keep its own name; any other name must still be free.
+            var login = client.Execute<Login>(requestFactory.GetRequest($"login/{id}", Method.GET)).Data;
+            if (login != null && login.Username == username)
+            {
+                return true;
+            }
+            var request = requestFactory.GetRequest($"login/ValidateNewUsername/{username}", Method.POST);
+            return client.Execute<bool>(request).Data;
+        }
+
+        public bool ValidateEmail(int id, string email)
+        {
+            // A login may keep its own e-mail; any other address must still be free.
+            var login = client.Execute<Login>(requestFactory.GetRequest($"login/{id}", Method.GET)).Data;
+            if (login != null && login.Email == email)
+            {
+                return true;
+            }
+            var request = requestFactory.GetRequest($"login/ValidateNewEmail/{email}", Method.POST);
+            return client.Execute<bool>(request).Data;
+        }
+
         public IEnumerable<UserProfile> GetListBasicTraders()
         {
             var request = requestFactory.GetRequest("user/basictraders", Method.GET);

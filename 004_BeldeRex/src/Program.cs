@@ -21,6 +21,8 @@ namespace BeldeRex
         public static IWebHostBuilder CreateWebHostBuilder(string[] args) =>
             WebHost.CreateDefaultBuilder(args)
                 .UseUrls("https://localhost:44376")
+                // ASP.NET Core 2.2 allowed synchronous reads of the request body (the Stripe webhooks).
+                .ConfigureKestrel(options => options.AllowSynchronousIO = true)
                 .UseStartup<Startup>();
 
     }

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Legacy_Stripe_save_plaid_token_api), @"mvc.1.0.view", @"/Legacy/Stripe/save_plaid_token_api.cshtml")]
 namespace AspNetCore
 {
     #line hidden

@@ -1,5 +1,6 @@
 #pragma checksum "/Views/Home/Trader.cshtml" "{ff1816ec-aa5e-4d10-87f7-6f4963833460}" "b1f7df0b14ab341ea196e1678e1f7af6b48d8149"
 #pragma warning disable 1591
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Views_Home_Trader), @"mvc.1.0.view", @"/Views/Home/Trader.cshtml")]
 namespace AspNetCore
 {
     #line hidden

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Views_Accounts_api_response_view), @"mvc.1.0.view", @"/Views/Accounts/api_response_view.cshtml")]
 namespace AspNetCore
 {
     #line hidden

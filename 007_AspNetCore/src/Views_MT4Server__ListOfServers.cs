@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Views_MT4Server__ListOfServers), @"mvc.1.0.view", @"/Views/MT4Server/_ListOfServers.cshtml")]
 namespace AspNetCore
 {
     #line hidden
@@ -9,7 +10,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 using BeldeRex;
 using BeldeRex.Models;
-using BeldeRex.Views;
     /// <summary>
     /// These SHA1 values are checksums of the two named view files; changing either file without
     /// refreshing its value leaves the pair out of step.

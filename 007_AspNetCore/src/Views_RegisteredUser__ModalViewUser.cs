@@ -1,6 +1,8 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Views_RegisteredUser__ModalViewUser), @"mvc.1.0.view", @"/Views/RegisteredUser/_ModalViewUser.cshtml")]
 namespace AspNetCore
 {
     #pragma warning disable 1591
+    using System.Linq;
 
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"28ed9c36936180cbe813e10d2624bd2a552faaaf", @"/Views/RegisteredUser/_ModalViewUser.cshtml")]
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"fca9980629e825f31e2a0aaaafb3afe48d482268", @"/Views/_ViewImports.cshtml")]

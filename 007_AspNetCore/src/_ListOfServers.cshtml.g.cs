@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Views_RegisteredUser__ListOfServers), @"mvc.1.0.view", @"/Views/RegisteredUser/_ListOfServers.cshtml")]
 namespace AspNetCore
 {
     #line hidden

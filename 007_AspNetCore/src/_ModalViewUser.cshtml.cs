@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Views_UserManagement__ModalViewUser), @"mvc.1.0.view", @"/Views/UserManagement/_ModalViewUser.cshtml")]
 namespace AspNetCore
 {
     #line hidden

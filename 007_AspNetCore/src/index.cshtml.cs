@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Legacy_Stripe_index), @"mvc.1.0.view", @"/Legacy/Stripe/index.cshtml")]
 namespace AspNetCore
 {
     #line hidden
@@ -9,7 +10,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
     #line 2 "C:\Users\Brarotor\Documents\GitHub\BELDEREX\Web.Legacy\Views\Stripe\index.cshtml"
-    using Entities.Domain;
 
     #line default
     #line hidden

@@ -18,6 +18,7 @@ using WebAPI.Factories.Interfaces;
 using WebAPI.Middleware;
 using WebAPI.Middleware.Interfaces;
 using WebAPI.Models;
+using JwtOptions = Entities.Legacy.JwtOptions;
 using WebAPI.Services;
 using WebAPI.Services.Interfaces;
 
@@ -39,10 +40,11 @@ namespace WebAPI
         // This method gets called by the runtime. Use this method to add services to the container.
         public void ConfigureServices(IServiceCollection services)
         {
-            services.AddMvc().SetCompatibilityVersion(CompatibilityVersion.Version_2_2);
+            services.AddMvc(o => o.EnableEndpointRouting = false).SetCompatibilityVersion(CompatibilityVersion.Version_2_2);
             // Scoped context, so each request gets its own change tracker; the repositories
             // registered below are scoped to share it.
-            services.AddDbContext<BelderexContext>(opts => opts.UseSqlServer(Configuration["ConnectionString:EForTDB"]), ServiceLifetime.Scoped);
+            // SQLite stands in for SQL Server (see STACK.md); the file named by EForTDB is created at start.
+            services.AddDbContext<BelderexContext>(opts => opts.UseSqlite(Configuration["ConnectionString:EForTDB"]), ServiceLifetime.Scoped);
             RegisterFactories(services);
             RegisterRepositories(services);
             RegisterServices(services);
@@ -157,6 +159,7 @@ namespace WebAPI
             // The middleware is resolved from the container on every request, so it must be
             // registered before UseMiddleware runs.
             services.AddTransient<ICheckTokenMiddleware, CheckTokenMiddleware>();
+            services.AddTransient<Business.ICheckToken, Business.CheckToken>();
             services.AddSingleton<IHttpContextAccessor, HttpContextAccessor>();
             // Distributed cache backed by Redis, so cached data is shared by every instance that
             // uses the same connection string.
@@ -209,6 +212,12 @@ namespace WebAPI
             else
             {
                 app.UseHsts();
+            }
+
+            // The schema and its seed rows are created when the database is new.
+            using (var scope = app.ApplicationServices.CreateScope())
+            {
+                scope.ServiceProvider.GetRequiredService<BelderexContext>().Database.EnsureCreated();
             }
 
             // Authentication runs before the token middleware and MVC so that HttpContext.User is

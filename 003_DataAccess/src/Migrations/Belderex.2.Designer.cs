@@ -6,8 +6,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace DataAccess.Migrations
 {
-    [DbContext(typeof(BelderexContext))]
-    [Migration("20191205184637_Belderex")]
     partial class Belderex
     {
     }

@@ -20,7 +20,7 @@ namespace DataAccess.Repositories {
         /// </summary>
         public IEnumerable<AccountEquity> GetAccountEquity(int loginId, DateTime startDate, DateTime endDate, int timeFrame) {
             DbSet<AccountEquity> _entities = _repoContext.AccountEquities;
-            RawSqlString sql = "[FOREX].[sp_GetAccountEquity] @p0, @p1, @p2, @p3";
+            string sql = "[FOREX].[sp_GetAccountEquity] @p0, @p1, @p2, @p3";
             // Every argument is passed as a string, so the dates rely on SQL Server converting the
             // text produced by the current culture's DateTime.ToString.
             object[] parameters = {
@@ -30,7 +30,7 @@ namespace DataAccess.Repositories {
                 timeFrame.ToString()
             };
 
-            return _entities.FromSql(sql, parameters).AsNoTracking().ToList();
+            return _entities.FromSqlRaw(sql, parameters).AsNoTracking().ToList();
         }
 
         public bool LogAccountEquity(AccountEquity forexEquity) {

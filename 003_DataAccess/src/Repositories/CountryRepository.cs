@@ -40,5 +40,9 @@ namespace DataAccess.Repositories {
         public IEnumerable<Country> GetAll() {
             return _repoContext.Countries.ToList();
         }
+
+        public void Update(Country dbEntity, Country entity) {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -1,6 +1,5 @@
 using Business.Interfaces;
 using Entities;
-using Entities.Constants;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using System;

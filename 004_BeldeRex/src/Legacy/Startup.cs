@@ -8,12 +8,12 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json;
-using BeldeRex.Business;
-using BeldeRex.Business.Factories.Interfaces;
-using BeldeRex.Business.Factories;
-using BeldeRex.Business.Interfaces;
-using BeldeRex.Business.Services;
-using BeldeRex.Business.Services.Interfaces;
+using Business;
+using Business.Factories.Interfaces;
+using Business.Factories;
+using Business.Interfaces;
+using Business.Services;
+using Business.Services.Interfaces;
 using BeldeRex.Services.Legacy;
 
 namespace BeldeRex.Legacy

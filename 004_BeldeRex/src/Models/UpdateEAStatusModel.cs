@@ -1,4 +1,4 @@
-using BeldeRex.Entities;
+using Entities;
 using BeldeRex.Models.Legacy;
 
 namespace BeldeRex.Models

@@ -337,7 +337,7 @@ namespace BeldeRex.Services
 			};
 
 			var subscriptionService = new SubscriptionService();
-			Subscription subscription = subscriptionService.Create(so);
+			Stripe.Subscription subscription = subscriptionService.Create(so);
 
 			return new StripeSubscriptionCreateModel
 			{
@@ -360,7 +360,7 @@ namespace BeldeRex.Services
 			try
 			{
 				var service = new SubscriptionService();
-				Subscription subscription = service.Get(subscriptionId);
+				Stripe.Subscription subscription = service.Get(subscriptionId);
 
 				string latestInvoiceId = subscription.LatestInvoiceId;
 
@@ -429,7 +429,7 @@ namespace BeldeRex.Services
 		/// Older variant that keeps its own settings in fields and is configured through
 		/// SetConfiguration rather than the shared singleton.
 		/// </summary>
-		public class StripeService : BeldeRex.Services.IStripeService
+		public class StripeService : BeldeRex.Services.Legacy.IStripeService
 		{
 			private string _StripeAPIKey;
 			private string _PlaidEndpoint;

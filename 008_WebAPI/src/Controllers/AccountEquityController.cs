@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using Entities;
-using Entities.AdvancedPagination;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using WebAPI.Models.Requests;

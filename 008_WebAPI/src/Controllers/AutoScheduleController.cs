@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Mvc;
 using WebAPI.Models;
 using WebAPI.Services;
 using WebAPI.Services.Interfaces;
-using WebAPI.Util;
 
 namespace WebAPI.Controllers
 {

@@ -5,7 +5,6 @@ using Entities;
 using Entities.Requests;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using WebAPI.Controllers.Attributes;
 using WebAPI.Models.Requests;
 using WebAPI.Services.Interfaces;
 

@@ -1,7 +1,4 @@
 using Microsoft.AspNetCore.Mvc;
-using WebAPI.Controllers.Attributes;
-using WebAPI.Controllers.Requests;
-using WebAPI.Controllers.Responses;
 using WebAPI.Services.Interfaces;
 using Entities;
 

@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using WebAPI.Controllers.Requests;
 using WebAPI.Services.Interfaces;
 using Entities;
 

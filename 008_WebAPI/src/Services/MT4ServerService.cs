@@ -7,7 +7,6 @@ using Entities;
 using WebAPI.Factories.Interfaces;
 using WebAPI.Models.Requests;
 using WebAPI.Services.Interfaces;
-using WebAPI.Models.Responses;
 
 namespace WebAPI.Services
 {

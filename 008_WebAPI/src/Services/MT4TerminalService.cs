@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using System.Net;
 using System.Linq;
 using WebAPI.Factories.Interfaces;
-using WebAPI.Models.Responses;
 using WebAPI.Models.Requests;
 using RestSharp;
 using Entities;
 using Entities.Config;
 using DataAccess.Repositories.Interfaces;
 using WebAPI.Services.Interfaces;
-using WebAPI.Helpers.Constants;
 
 namespace WebAPI.Services
 {

@@ -10,6 +10,7 @@ using System.Security.Claims;
 using System.Text;
 using System.Threading.Tasks;
 using WebAPI.Models;
+using JwtOptions = Entities.Legacy.JwtOptions;
 using WebAPI.Services.Interfaces;
 
 namespace WebAPI.Services
@@ -73,7 +74,7 @@ namespace WebAPI.Services
 
         public string HashPassword(string password)
         {         
-            return BCrypt.Net.BCrypt.HashPassword(password, SaltRevision.Revision2B);
+            return BCrypt.Net.BCrypt.HashPassword(password, BCrypt.Net.BCrypt.GenerateSalt(10, 'b'));
         }
 
 

@@ -87,6 +87,28 @@ namespace DataAccess.Repositories.Contexts
             modelBuilder.Entity<ReportFormat>().HasData(GetReportFormats());
             modelBuilder.Entity<EmailFormat>().HasData(GetEmailFormats());
             modelBuilder.Entity<GraphTemplate>().HasData(GetGraphTemplates());
+
+            // SQLite has no schemas: BELDEREX.Login and FOREX.Login would become one table, so
+            // each schema-qualified table is named SCHEMA_Table there.
+            if (Database.IsSqlite())
+            {
+                foreach (var entityType in modelBuilder.Model.GetEntityTypes())
+                {
+                    var schema = entityType.GetSchema();
+                    if (schema != null)
+                    {
+                        entityType.SetTableName(schema + "_" + entityType.GetTableName());
+                        entityType.SetSchema(null);
+                    }
+                    foreach (var property in entityType.GetProperties())
+                    {
+                        if (property.GetColumnType() == "varchar(max)")
+                        {
+                            property.SetColumnType("TEXT");
+                        }
+                    }
+                }
+            }
         }
 
         //Function that add startup values

@@ -1,4 +1,4 @@
-using BeldeRex.Entities.Legacy;
+using Entities.Legacy;
 using System.Collections.Generic;
 
 namespace BeldeRex.Models.Legacy

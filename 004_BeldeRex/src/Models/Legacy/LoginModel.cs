@@ -1,4 +1,4 @@
-using BeldeRex.Entities.Legacy;
+using Entities.Legacy;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;

@@ -1,0 +1,11 @@
+using Entities;
+
+namespace Business.Interfaces
+{
+    /// <summary>
+    /// E-mail formats (subject and message), read by id when a trader shares a chart.
+    /// </summary>
+    public interface IEmailFormatManager : IBaseManager<EmailFormat>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Entities;
+
+namespace DataAccess.Repositories.Interfaces
+{
+    public interface IPeriodRepository : IBaseRepository<Period>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace WebAPI.Models.Requests
+{
+    public class ForgotPasswordRequest
+    {
+        public string Username { get; set; }
+        public string Password { get; set; }
+    }
+}
