@@ -7,4 +7,5 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh
 cd 008_WebAPI
-exec dotnet run --no-launch-profile "$@"
+dotnet build -nologo -v q -clp:"ErrorsOnly;NoSummary"
+exec dotnet run --no-build --no-launch-profile "$@"

@@ -111,6 +111,7 @@ namespace BeldeRex
             StripeService _serviceInfo = BeldeRex.Services.StripeService.Instance;
 
             Dictionary<string, string> settings = RetrieveSettings();
+            _serviceInfo.UpdateConfiguration(JObject.FromObject(settings).ToObject<Entities.StartupSettings>());
 
             // This is the last IStripeService registration, so resolving a single IStripeService
             // returns this instance, not the transient one above.
