@@ -6,9 +6,9 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Http.Extensions;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using Entities;
+using Entities.Legacy;
 
-using BeldeRex.Models;
+using BeldeRex.Models.Legacy;
 using Microsoft.AspNetCore.Authentication;
 using System.Collections.Generic;
 using System.Security.Claims;
@@ -17,17 +17,17 @@ using System.Security.Claims;
 namespace BeldeRex.Controllers
 {
     [Authorize]
-    public class RegisteredUserController : BaseController
+    public class RegisteredUserController : Legacy.BaseController
     {
-        private readonly Business.CountryManager managerCountry = new Business.CountryManager();
-        private readonly Business.StateManager managerState = new Business.StateManager();
-        private readonly Business.TitleManager managerTitle = new Business.TitleManager();
-        private readonly Business.UserManager managerUser = new Business.UserManager();
-        private readonly Business.ForexManager managerForex = new Business.ForexManager();
-        private readonly Business.LoginManager managerLogin = new Business.LoginManager();
-        private readonly Business.RoleManager managerRole = new Business.RoleManager();
-        private readonly Business.MT4Manager managerMT4Server = new Business.MT4Manager();
-        private readonly Business.SecurityQuestionsManager managerSecurityQuestion = new Business.SecurityQuestionsManager();
+        private readonly Business.Legacy.CountryManager managerCountry = new Business.Legacy.CountryManager();
+        private readonly Business.Legacy.StateManager managerState = new Business.Legacy.StateManager();
+        private readonly Business.Legacy.TitleManager managerTitle = new Business.Legacy.TitleManager();
+        private readonly Business.Legacy.UserManager managerUser = new Business.Legacy.UserManager();
+        private readonly Business.Legacy.ForexManager managerForex = new Business.Legacy.ForexManager();
+        private readonly Business.Legacy.LoginManager managerLogin = new Business.Legacy.LoginManager();
+        private readonly Business.Legacy.RoleManager managerRole = new Business.Legacy.RoleManager();
+        private readonly Business.Legacy.MT4Manager managerMT4Server = new Business.Legacy.MT4Manager();
+        private readonly Business.Legacy.SecurityQuestionsManager managerSecurityQuestion = new Business.Legacy.SecurityQuestionsManager();
 
         #region User Profiles
         //Basic Trader Control
@@ -119,7 +119,7 @@ namespace BeldeRex.Controllers
         /// This method gets all forex user accounts linked to basic user logged in
         /// </summary>
         /// <param name="ForexUser">Object entity Forex User with ID only</param>
-        public IActionResult MyForexAccounts(Entities.User ForexUser)
+        public IActionResult MyForexAccounts(Entities.Legacy.User ForexUser)
         {
             ForexUser.UserID = GetUserIdFromIdentity();
 
@@ -166,7 +166,7 @@ namespace BeldeRex.Controllers
         /// <param name="ForexUser">Entity User with a nested Forex Account Entity</param>
         /// <returns>Redirects to MyForexAccounts with a success or error message</returns>
         [HttpPost]
-        public IActionResult AddForexAccount(Entities.User ForexUser)
+        public IActionResult AddForexAccount(Entities.Legacy.User ForexUser)
         { 
             ForexUser.UserForex.Password = managerForex.EncryptString(ForexUser.UserForex.Password);
             ForexUser.UserID = GetUserIdFromIdentity();
@@ -226,7 +226,7 @@ namespace BeldeRex.Controllers
         /// <param name="forexAccount">A forex account entity</param>
         /// <returns>Redirects to MyForexAccounts with a success or error message</returns>
         [HttpPost]
-        public IActionResult EditForexAccount(Entities.ForexLogin forexAccount)
+        public IActionResult EditForexAccount(Entities.Legacy.ForexLogin forexAccount)
         {
             forexAccount.Password= managerForex.EncryptString(forexAccount.Password);
             int response = managerForex.EditLinkedAccount(forexAccount, GetTokenFromIdentity());
@@ -385,7 +385,7 @@ namespace BeldeRex.Controllers
 
     #region LinkAccounts_ViewModel
        
-        public IActionResult ViewLinkedAccounts(Entities.User ForexUser)
+        public IActionResult ViewLinkedAccounts(Entities.Legacy.User ForexUser)
         {
             ForexUser.UserID = GetUserIdFromIdentity();
 
@@ -427,7 +427,7 @@ namespace BeldeRex.Controllers
         }
 
         [HttpPost]
-        public IActionResult LinkAccounts(Entities.User ForexUser)
+        public IActionResult LinkAccounts(Entities.Legacy.User ForexUser)
         {
 
             ForexUser.UserForex.Password = managerForex.EncryptString(ForexUser.UserForex.Password);
@@ -489,7 +489,7 @@ namespace BeldeRex.Controllers
         /// <param name="forexAccount">A forex account entity</param>
         /// <returns>Redirects to ViewLinkedAccounts with a success or error message</returns>
         [HttpPost]
-        public IActionResult EditLinkedAccount(Entities.ForexLogin forexAccount)
+        public IActionResult EditLinkedAccount(Entities.Legacy.ForexLogin forexAccount)
         {
             forexAccount.Password = managerForex.EncryptString(forexAccount.Password);
             int response = managerForex.EditLinkedAccount(forexAccount, GetTokenFromIdentity());
@@ -570,7 +570,7 @@ namespace BeldeRex.Controllers
                     TempData["SuccessMessage"] = "Account successfully created";
 
                     string token = managerLogin.ValidateUserFromAccess(newUser.BasicTraderAccount.UserName, newUser.UserPassword);
-                    Entities.User appUserState = managerUser.GetLoggedUser(newUser.BasicTraderAccount.UserName, token);
+                    Entities.Legacy.User appUserState = managerUser.GetLoggedUser(newUser.BasicTraderAccount.UserName, token);
 
                     if (appUserState != null)
                     {
@@ -1092,7 +1092,7 @@ namespace BeldeRex.Controllers
            
             AdminModel viewUsersAccountModel = new AdminModel()
             {
-                EditUser = new Entities.User(),
+                EditUser = new Entities.Legacy.User(),
                 ListRoles = new List<IRole>(),
                 LoggedUserFullName = GetUserFullNameFromIdentity(),
                 LoggedUserRole = GetUserRoleFromIdentity(),
@@ -1268,7 +1268,7 @@ namespace BeldeRex.Controllers
             await HttpContext.SignOutAsync("BelderexScheme");
             Response.Cookies.Delete("belderexCookie");
 
-            Entities.User appUserState = managerUser.GetLoggedUser(userName, token);
+            Entities.Legacy.User appUserState = managerUser.GetLoggedUser(userName, token);
 
             if (appUserState !=null)
             {
@@ -1299,7 +1299,7 @@ namespace BeldeRex.Controllers
             await HttpContext.SignOutAsync("BelderexScheme");
             Response.Cookies.Delete("belderexCookie");
 
-            Entities.User appUserState = managerUser.GetLoggedUser(impersonator, token);
+            Entities.Legacy.User appUserState = managerUser.GetLoggedUser(impersonator, token);
 
             if (appUserState != null)
             {
@@ -1388,14 +1388,14 @@ namespace BeldeRex.Controllers
         [HttpPost]
         public IActionResult GetListMT4Servers()
         {
-            List<Entities.MT4Server> lstServers = managerMT4Server.GetListMT4Servers(GetTokenFromIdentity()).ToList();
+            List<Entities.Legacy.MT4Server> lstServers = managerMT4Server.GetListMT4Servers(GetTokenFromIdentity()).ToList();
 
             return Json(lstServers);
         }
         [HttpPost]
         public IActionResult GetListMT4Terminals(int serverId)
         {
-            IEnumerable<Entities.MT4Terminal> lstTerminals = managerMT4Server.GetListMT4Terminals(serverId, GetTokenFromIdentity());
+            IEnumerable<Entities.Legacy.MT4Terminal> lstTerminals = managerMT4Server.GetListMT4Terminals(serverId, GetTokenFromIdentity());
 
             return Json(lstTerminals);
         }
@@ -1404,7 +1404,7 @@ namespace BeldeRex.Controllers
         public IActionResult ConnectMT4Server(int serverId)
         {
 
-            Entities.MT4Server server = new Entities.MT4Server()
+            Entities.Legacy.MT4Server server = new Entities.Legacy.MT4Server()
             {
                 ServerID = serverId
             };
@@ -1445,7 +1445,7 @@ namespace BeldeRex.Controllers
         [HttpGet]
         public IActionResult DisconnectMT4Server(int serverId)
         {
-            Entities.MT4Server server = new Entities.MT4Server()
+            Entities.Legacy.MT4Server server = new Entities.Legacy.MT4Server()
             {
                 ServerID = serverId
             };

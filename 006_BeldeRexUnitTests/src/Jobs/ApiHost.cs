@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Configuration;
+using Newtonsoft.Json;
+
+namespace BeldeRex.UnitTests.Jobs
+{
+    /// <summary>
+    /// The API as its Program builds it (Startup, SQLite, Redis, JWT), in process, on a fresh
+    /// SQLite file of its own. Redis must run on 127.0.0.1:6379 (scripts/test.sh starts it).
+    /// </summary>
+    public class ApiHost : WebApplicationFactory<WebAPI.Startup>
+    {
+        private readonly string databaseFile = Path.Combine(Path.GetTempPath(), "belderex-test-" + Guid.NewGuid().ToString("N") + ".db");
+
+        protected override void ConfigureWebHost(IWebHostBuilder builder)
+        {
+            builder.ConfigureAppConfiguration((context, config) => config.AddInMemoryCollection(new Dictionary<string, string>
+            {
+                ["ConnectionString:EForTDB"] = "Data Source=" + this.databaseFile,
+            }));
+        }
+
+        public HttpResponseMessage Post(string route, object body = null, string token = null) =>
+            this.Send(HttpMethod.Post, route, body, token);
+
+        public HttpResponseMessage Send(HttpMethod method, string route, object body = null, string token = null)
+        {
+            var request = new HttpRequestMessage(method, route);
+            if (body != null)
+            {
+                request.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+            }
+
+            if (token != null)
+            {
+                request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
+            }
+
+            return this.CreateClient().SendAsync(request).GetAwaiter().GetResult();
+        }
+
+        public static T Read<T>(HttpResponseMessage response) =>
+            JsonConvert.DeserializeObject<T>(response.Content.ReadAsStringAsync().GetAwaiter().GetResult());
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+            File.Delete(this.databaseFile);
+        }
+    }
+}
