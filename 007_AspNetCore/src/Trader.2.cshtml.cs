@@ -17,7 +17,6 @@ using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line default
 #line hidden
 #line 3 "/Views/Home/Trader.cshtml"
-using BeldeRex.Global;
 
 #line default
 #line hidden
@@ -39,27 +38,22 @@ using BeldeRex.Models;
 #line default
 #line hidden
 #line 8 "/Views/Home/Trader.cshtml"
-using BeldeRex.Managers;
 
 #line default
 #line hidden
 #line 9 "/Views/Home/Trader.cshtml"
-using BeldeRex.Forms;
 
 #line default
 #line hidden
 #line 10 "/Views/Home/Trader.cshtml"
-using BeldeRex.Forex;
 
 #line default
 #line hidden
 #line 11 "/Views/Home/Trader.cshtml"
-using Entities.Models;
 
 #line default
 #line hidden
 #line 12 "/Views/Home/Trader.cshtml"
-using Entities.Enums;
 
 #line default
 #line hidden
@@ -70,7 +64,7 @@ using Entities.Enums;
     /// </summary>
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"b1f7df0b14ab341ea196e1678e1f7af6b48d8149", @"/Views/Home/Trader.cshtml")]
     [global::Microsoft.AspNetCore.Razor.Hosting.RazorSourceChecksumAttribute(@"SHA1", @"fca9980629e825f31e2a0aaaafb3afe48d482268", @"/Views/_ViewImports.cshtml")]
-    public class Views_Home_Trader : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<BeldeRex.Models.ForexAccountModel>
+    public partial class Views_Home_Trader : global::Microsoft.AspNetCore.Mvc.Razor.RazorPage<BeldeRex.Models.ForexAccountModel>
     {
         #pragma warning disable 1998
         /// <summary>
