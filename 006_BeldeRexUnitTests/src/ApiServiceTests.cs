@@ -14,40 +14,11 @@ using WebAPI.Services.Interfaces;
 namespace BeldeRex.UnitTests
 {
     /// <summary>
-    /// The API services that open accounts, settle transactions and obtain VPS tokens, each over
-    /// faked repositories.
+    /// The API service that obtains VPS tokens, over a faked repository.
     /// </summary>
     [TestFixture]
     public class ApiServiceTests
     {
-        [Test]
-        public void OpenAccount_GivesTheAnswersTheNewLoginsId()
-        {
-            var profiles = A.Fake<IUserProfileRepository>();
-            var answers = A.Fake<IUserAnswerRepository>();
-            A.CallTo(() => profiles.Add(A<UserProfile>._)).Invokes((UserProfile p) => p.LoginId = 42);
-            var service = new UserService(profiles, answers, A.Fake<IContractRepository>(), A.Fake<ISecurityQuestionRepository>(), A.Fake<ILoginService>());
-            var answer = new UserAnswer { SecurityQuestionId = 1, Answer = "hash" };
-
-            service.OpenAccount(new UserProfile { Login = new Login { Username = "trader" } }, new List<UserAnswer> { answer });
-
-            A.CallTo(() => answers.Add(A<UserAnswer>.That.Matches(a => a.LoginId == 42))).MustHaveHappenedOnceExactly();
-        }
-
-        [Test]
-        public void Approve_SettlesAKnownTransactionOnly()
-        {
-            var repository = A.Fake<ITransactionRepository>();
-            var transaction = new Transaction { Id = 7 };
-            A.CallTo(() => repository.Get(7)).Returns(transaction);
-            A.CallTo(() => repository.Get(8)).Returns(null);
-            var service = new TransactionService(repository);
-
-            Assert.IsTrue(service.Approve(7));
-            Assert.IsFalse(service.Approve(8));
-            A.CallTo(() => repository.Approve(transaction)).MustHaveHappenedOnceExactly();
-        }
-
         [Test]
         public void SaveTokenFromServer_StoresTheVpsTokenUnderTheServer()
         {

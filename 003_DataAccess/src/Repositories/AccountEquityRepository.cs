@@ -38,9 +38,8 @@ namespace DataAccess.Repositories {
                 return false;
             }
 
-            // Matches only on the minute-of-hour and LoginId, so a row from any hour or day with
-            // the same minute value is treated as the current candle.
-            var entity = _repoContext.AccountEquities.FirstOrDefault(t => t.TimeSlot.Minute == forexEquity.TimeSlot.Minute && t.LoginId == forexEquity.LoginId);
+            // The current candle is the LoginId's row in the same minute of the same hour and day.
+            var entity = _repoContext.AccountEquities.FirstOrDefault(t => t.TimeSlot.Date == forexEquity.TimeSlot.Date && t.TimeSlot.Hour == forexEquity.TimeSlot.Hour && t.TimeSlot.Minute == forexEquity.TimeSlot.Minute && t.LoginId == forexEquity.LoginId);
 
             // An existing candle is widened: High only rises, Low only falls, Close takes the
             // latest value and Volume counts the updates merged into it.

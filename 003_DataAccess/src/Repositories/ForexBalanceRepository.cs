@@ -22,9 +22,8 @@ namespace DataAccess.Repositories
                 return false;
             }
 
-            // Matches only on minute-of-hour and LoginId, so readings from different hours can
-            // merge into one row.
-            var entity = _repoContext.Balance.FirstOrDefault(t => t.TimeSlot.Minute == forexBalance.TimeSlot.Minute && t.LoginId == forexBalance.LoginId);
+            // The current candle is the LoginId's row in the same minute of the same hour and day.
+            var entity = _repoContext.Balance.FirstOrDefault(t => t.TimeSlot.Date == forexBalance.TimeSlot.Date && t.TimeSlot.Hour == forexBalance.TimeSlot.Hour && t.TimeSlot.Minute == forexBalance.TimeSlot.Minute && t.LoginId == forexBalance.LoginId);
 
 			// High only rises, Low only falls, Close takes the latest reading and Volume counts
 			// the merges.

@@ -25,7 +25,7 @@ namespace WebAPI.Controllers
             return Ok(accounts);
         }
 
-        [HttpGet("{id}")]
+        [HttpGet("{id}", Name = "GetAccount")]
         public IActionResult Get(int id)
         {
             var acc = _accountsService.Get(id);
@@ -44,7 +44,7 @@ namespace WebAPI.Controllers
                 return BadRequest("Account is null.");
             }
             _accountsService.Add(Account);
-            return CreatedAtRoute("Get", new { id = Account.Id }, Account);
+            return CreatedAtRoute("GetAccount", new { id = Account.Id }, Account);
         }
 
 

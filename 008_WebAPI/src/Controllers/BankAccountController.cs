@@ -24,7 +24,7 @@ namespace WebAPI.Controllers
             return Ok(accounts);
         }
 
-        [HttpGet("{id}")]
+        [HttpGet("{id}", Name = "GetBankAccount")]
         public IActionResult Get(int id)
         {
             var acc = _bankAccountService.Get(id);
@@ -44,7 +44,7 @@ namespace WebAPI.Controllers
             }
 
             _bankAccountService.Add(Account);
-            return CreatedAtRoute("Get", new { id = Account.Id }, Account);
+            return CreatedAtRoute("GetBankAccount", new { id = Account.Id }, Account);
         }
 
 

@@ -24,7 +24,7 @@ namespace WebAPI.Controllers
             return Ok(CreditCards);
         }
 
-        [HttpGet("{id}")]
+        [HttpGet("{id}", Name = "GetCreditCard")]
         public IActionResult Get(int id)
         {
             var CreditCard = _CreditCardService.Get(id);
@@ -43,7 +43,7 @@ namespace WebAPI.Controllers
                 return BadRequest("CreditCard is null.");
             }
             _CreditCardService.Add(Card);
-            return CreatedAtRoute("Get", new { id = Card.Id }, Card);
+            return CreatedAtRoute("GetCreditCard", new { id = Card.Id }, Card);
         }
 
 

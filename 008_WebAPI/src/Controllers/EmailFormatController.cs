@@ -25,7 +25,7 @@ namespace WebAPI.Controllers
             }
 
             EmailFormatService.Add(entity);
-            return CreatedAtRoute("Get", new { id = entity.Id }, entity);
+            return CreatedAtRoute("GetEmailFormat", new { id = entity.Id }, entity);
         }
         
         [HttpPost("Update/")]
@@ -56,7 +56,7 @@ namespace WebAPI.Controllers
             return Ok(deleted);
         }
 
-        [HttpPost("Get/{id}")]
+        [HttpPost("Get/{id}", Name = "GetEmailFormat")]
         public IActionResult Get(int id)
         {
             EmailFormat EmailFormat = EmailFormatService.Get(id);

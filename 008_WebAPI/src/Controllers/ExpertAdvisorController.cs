@@ -27,7 +27,7 @@ namespace WebAPI.Controllers
             return Ok(expertAdvisors);
         }
 
-        [HttpGet("{id}")]
+        [HttpGet("{id}", Name = "GetExpertAdvisor")]
         public ActionResult<ExpertAdvisor> Get(int id)
         {
             var expertAdvisor = expertAdvisorService.Get(id);
@@ -47,7 +47,7 @@ namespace WebAPI.Controllers
             }
 
             expertAdvisorService.Add(expertAdvisor);
-            return CreatedAtRoute("", new { id = expertAdvisor.Id }, expertAdvisor);
+            return CreatedAtRoute("GetExpertAdvisor", new { id = expertAdvisor.Id }, expertAdvisor);
         }
 
         [HttpPost("update/{id}")]

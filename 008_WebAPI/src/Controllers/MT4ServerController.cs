@@ -39,7 +39,10 @@ namespace WebAPI.Controllers
                 return BadRequest("MT4Server is null.");
             }
 
-            serverService.Add(server);
+            if (!serverService.Add(server))
+            {
+                return BadRequest("The server gave no token.");
+            }
 
             return GetServer(server.Id);
         }

@@ -190,7 +190,7 @@ namespace WebAPI.Controllers
             var sessionNumber = server.DesktopSessionNumber;
             
             // Determine script metadata.
-            var scriptFilename = script?.ScriptName; // ok to be null since script is optional meta data
+            var scriptFilename = script?.Name; // ok to be null since script is optional meta data
             var scriptParameters = script?.Parameters; // ok to be null since script is optional meta data
 
             // Attempt to make generate a path to the settings folder based on the given admin setting.

@@ -25,7 +25,7 @@ namespace WebAPI.Controllers
 
             RoleService.Add(entity);
 
-            return CreatedAtRoute(nameof(Get), new { Id = entity.Id }, entity);
+            return CreatedAtRoute("GetRole", new { Id = entity.Id }, entity);
         }
 
         [HttpPost("Update/")]
@@ -51,7 +51,7 @@ namespace WebAPI.Controllers
             return Ok(record);
         }
 
-        [HttpPost("Get/{id}")]
+        [HttpPost("Get/{id}", Name = "GetRole")]
         public IActionResult Get(int id)
         {
             var record = RoleService.Get(id);

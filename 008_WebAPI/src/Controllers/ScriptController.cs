@@ -25,7 +25,7 @@ namespace WebAPI.Controllers
             return Ok(all);
         }
 
-        [HttpGet("{id}")]
+        [HttpGet("{id}", Name = "GetScript")]
         public ActionResult<Script> Get(int id)
         {
             var Script = ScriptService.Get(id);
@@ -42,7 +42,7 @@ namespace WebAPI.Controllers
 
             ScriptService.Add(Script);
 
-            return CreatedAtRoute(nameof(Get), new { Id = Script.Id }, Script);
+            return CreatedAtRoute("GetScript", new { Id = Script.Id }, Script);
         }
 
         [HttpPost("update/{id}")]

@@ -25,7 +25,7 @@ namespace WebAPI.Controllers
             return Ok(signals);
         }
 
-        [HttpGet("{id}")]
+        [HttpGet("{id}", Name = "GetSignal")]
         public ActionResult<Signal> Get(int id)
         {
             var signal = signalService.Get(id);
@@ -44,7 +44,7 @@ namespace WebAPI.Controllers
 
             signalService.Add(signal);
 
-            return CreatedAtRoute(nameof(Get), new { Id = signal.Id }, signal);
+            return CreatedAtRoute("GetSignal", new { Id = signal.Id }, signal);
         }
 
         [HttpPost("update/{id}")]

@@ -26,7 +26,7 @@ namespace WebAPI.Controllers
             return Ok(pos);
         }
 
-        [HttpGet("{id}")]
+        [HttpGet("{id}", Name = "GetStripeCustomer")]
         public IActionResult Get(int id)
         {
             var pos = _stripeCustomerService.Get(id);
@@ -46,7 +46,7 @@ namespace WebAPI.Controllers
             }
 
             _stripeCustomerService.Add(Customer);
-            return CreatedAtRoute("Get", new { id = Customer.Id }, Customer);
+            return CreatedAtRoute("GetStripeCustomer", new { id = Customer.Id }, Customer);
         }
 
         [HttpPost("update/{id}")]

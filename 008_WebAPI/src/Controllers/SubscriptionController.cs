@@ -22,7 +22,7 @@ namespace WebAPI.Controllers
             return Ok(subscriptions);
         }
 
-        [HttpGet("{id}")]
+        [HttpGet("{id}", Name = "GetSubscription")]
         public IActionResult GetSubscription(int id)
         {
             var subscription = _subscriptionService.GetSubscription(id);
@@ -42,7 +42,7 @@ namespace WebAPI.Controllers
             }
             
             _subscriptionService.Add(subscription);
-            return CreatedAtRoute("Get", new { id = subscription.Id }, subscription);
+            return CreatedAtRoute("GetSubscription", new { id = subscription.Id }, subscription);
         }
 
         [HttpPost("update/{id}")]

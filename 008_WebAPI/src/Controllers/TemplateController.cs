@@ -27,7 +27,7 @@ namespace WebAPI.Controllers
             return Ok(templates);
         }
 
-        [HttpGet("{id}")]
+        [HttpGet("{id}", Name = "GetTemplate")]
         public ActionResult<Script> Get(int id)
         {
             var template = TemplateService.Get(id);
@@ -46,7 +46,7 @@ namespace WebAPI.Controllers
             }
 
             TemplateService.Add(t);
-            return CreatedAtRoute("Get", new { id = t.Id }, t);
+            return CreatedAtRoute("GetTemplate", new { id = t.Id }, t);
         }
         [HttpPost("update/{id}")]
         public ActionResult<int> Update(int id, [FromBody] Template t)

@@ -8,6 +8,7 @@ using Entities;
 using DataAccess;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Configuration;
+using WebAPI.Services.Interfaces;
 
 namespace WebAPI.Controllers
 {
@@ -27,11 +28,10 @@ namespace WebAPI.Controllers
 
         [AllowAnonymous]
         [HttpPost("GetToken/")]
-        public ActionResult<User> GetToken([FromBody] Dictionary<string, string> validate)
+        [HttpPost("create")]
+        public ActionResult<Token> GetToken([FromBody] Dictionary<string, string> validate)
         {
-            User validatedUser = new User();
-            validatedUser.UserPassword = _tokenService.ValidateUser(validate["username"], validate["password"]);
-            return validatedUser;
+            return _tokenService.Create(validate["username"], validate["password"]);
         }
 
         [HttpPost("CancelToken/")]

@@ -28,7 +28,7 @@ namespace WebAPI.Controllers
             return Ok(transactions);
         }
 
-        [HttpGet("{id}")]
+        [HttpGet("{id}", Name = "GetTransaction")]
         public IActionResult Get(int id)
         {
             var transaction = _transactionService.Get(id);
@@ -66,7 +66,7 @@ namespace WebAPI.Controllers
             }
 
             _transactionService.Add(Transaction);
-            return CreatedAtRoute("Get", new { id = Transaction.Id }, Transaction);
+            return CreatedAtRoute("GetTransaction", new { id = Transaction.Id }, Transaction);
         }
 
         [HttpPost("update/{id}")]

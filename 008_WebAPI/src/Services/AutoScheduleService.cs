@@ -103,13 +103,13 @@ namespace WebAPI.Services
             var serverAddress = server.ServerAddress;
             var terminalInstance = terminal.TerminalInstance;
             var dataFolder = server.ServerDataFolder;
-            var serverName = server.ServerName;
+            var serverName = forexService.Get(forexId).Server;
             var password = forexService.Get(forexId).Password;
             var expertName = expert != null? expert.ExpertName : string.Empty;
             var expertParams = expert != null ? expert.ExpertParameters : string.Empty;
             var symbol = expert != null ? symbolService.Get(expert.DefaultSymbol).SymbolValue : string.Empty;
             var period =expert != null ?  periodService.Get(expert.DefaultPeriod).PeriodValue : string.Empty;
-            var template = expert != null ? templateService.Get(expert.DefaultTemplate).Filename : string.Empty;
+            var template = expert != null ? templateService.Get(expert.DefaultTemplate)?.Filename : string.Empty;
             var scriptId = expert != null ? settings.StarterScriptId : settings.ValidatorScriptId;
             var scriptName = scriptService.Get(scriptId).Name;
             var scriptParams = scriptService.Get(scriptId).Parameters;
@@ -120,7 +120,7 @@ namespace WebAPI.Services
             var sessionNumber = server.DesktopSessionNumber;
 
             return terminalService.StartTerminal(terminal.Id, server.Id, serverAddress, terminalInstance, dataFolder,
-                serverName, forexId, password, expertName, expertParams, scriptName, scriptParams, symbol,
+                serverName, forexService.Get(forexId).ForexId, password, expertName, expertParams, scriptName, scriptParams, symbol,
                 period, template, ftpServer, ftpDirectory, ftpUserName, ftpPassword, sessionNumber);
         }
 
@@ -175,8 +175,8 @@ namespace WebAPI.Services
         {
             var settings = settingsService.GetSettings();
             var expert = expertAdvisorService.Get(expertId);
-            var script = scriptService.Get(settings.ValidatorScriptId);
-            var template = templateService.Get(expert.DefaultTemplate);
+            var script = scriptService.Get(expert != null ? settings.StarterScriptId : settings.ValidatorScriptId);
+            var template = expert != null ? templateService.Get(expert.DefaultTemplate) : null;
             var server = serverService.Get(serverId);
             var terminal = terminalService.Get(terminalId);
 
@@ -187,13 +187,13 @@ namespace WebAPI.Services
                 ServerAddress = server.ServerAddress,
                 TerminalInstance = terminal.TerminalInstance,
                 DataFolder = server.ServerDataFolder,
-                ServerName = server.ServerName,
-                ForexId = forexId,
+                ServerName = forexService.Get(forexId).Server,
+                ForexId = forexService.Get(forexId).ForexId,
                 Password = forexService.Get(forexId).Password,
-                ExpertAdvisorName = expert.ExpertName,
-                ExpertAdvisorParams = expert.ExpertParameters,
-                Symbol = symbolService.Get(expert.DefaultSymbol).SymbolValue,
-                Period = periodService.Get(expert.DefaultPeriod).PeriodValue,
+                ExpertAdvisorName = expert != null ? expert.ExpertName : string.Empty,
+                ExpertAdvisorParams = expert != null ? expert.ExpertParameters : string.Empty,
+                Symbol = expert != null ? symbolService.Get(expert.DefaultSymbol).SymbolValue : string.Empty,
+                Period = expert != null ? periodService.Get(expert.DefaultPeriod).PeriodValue : string.Empty,
                 Template = template?.Filename,
                 ScriptName = script?.Name,
                 ScriptParams = script?.Parameters,

@@ -9,7 +9,7 @@ namespace WebAPI.Services
     {
         public string Encrypt(string text)
         {
-            string key = "PLACEHOLDER_ENCRYPTION_KEY_32CHR";
+            string key = "REPLACE_WITH_32_CHARACTER_KEY___";
             byte[] iv = System.Text.Encoding.UTF8.GetBytes(key);
 
             using (var aesAlg = Aes.Create())
@@ -40,7 +40,7 @@ namespace WebAPI.Services
 
         public string Decrypt(string cipherText)
         {
-            string key = "PLACEHOLDER_ENCRYPTION_KEY_32CHR";
+            string key = "REPLACE_WITH_32_CHARACTER_KEY___";
             var fullCipher = Convert.FromBase64String(cipherText);
 
             var iv = new byte[16];

@@ -261,7 +261,7 @@ namespace WebAPI.Services
                     return false;
                 }
 
-                return true;
+                return Started(terminal);
             }
             else 
             {
@@ -288,11 +288,19 @@ namespace WebAPI.Services
 
                 var vpsResponse = client.Execute(request);
 
-                return vpsResponse.StatusCode == System.Net.HttpStatusCode.OK;
+                return vpsResponse.StatusCode == System.Net.HttpStatusCode.OK && Started(terminal);
             }
 
 
 
+        }
+
+        // Saves the started status once the VPS has started or resumed the expert advisor.
+        private bool Started(MT4Terminal terminal)
+        {
+            terminal.ExpertAdvisorConnectionStatus = 1;
+            terminalRepository.Update(terminal, terminal);
+            return true;
         }
 
         public bool StopTerminal(int id)

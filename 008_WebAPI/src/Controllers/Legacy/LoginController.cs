@@ -124,7 +124,7 @@ namespace WebAPI.Controllers.Legacy
         [HttpPost("ForgotPassword")]
         public IActionResult ForgotPassword([FromBody] ForgotPasswordRequest requestData)
         {
-            var response = loginService.ForgotPassword(requestData.Username, requestData.Password);
+            var response = loginService.ForgotPassword(requestData.Username, requestData.Email);
 
             if (!response) {
                 return NotFound("The entered credentials are invalid.");

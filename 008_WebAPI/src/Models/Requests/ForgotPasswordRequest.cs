@@ -3,6 +3,6 @@ namespace WebAPI.Models.Requests
     public class ForgotPasswordRequest
     {
         public string Username { get; set; }
-        public string Password { get; set; }
+        public string Email { get; set; }
     }
 }
