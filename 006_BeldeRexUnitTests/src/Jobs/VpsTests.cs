@@ -81,6 +81,7 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.AreEqual(new[] { "terminal-a", "terminal-b" }, first.Select(t => t.TerminalInstance));
                 Assert.AreEqual(new[] { "terminal-a", "terminal-c" }, terminals.Select(t => t.TerminalInstance));
                 Assert.IsTrue(Terminal(api, first[1].Id).IsDeleted);
+                Assert.AreEqual(2, ApiHost.Read<List<MT4Terminal>>(api.Send(HttpMethod.Get, $"MT4Server/{server.Id}/terminals/installed", null, token)).Count);
 
                 var id = terminals[0].Id;
                 var forex = AddForexLogin(api, token);

@@ -8,7 +8,7 @@ using WebAPI.Services.Interfaces;
 namespace WebAPI.Controllers
 {
     [Authorize]
-    [Route("[controller]")]
+    [Route("refactor/[controller]")]
     [ApiController]
     public class ContractController : ControllerBase
     {

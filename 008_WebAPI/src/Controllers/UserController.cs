@@ -67,7 +67,7 @@ namespace WebAPI.Controllers
             return Ok();
         }
 
-        [HttpPost("updatecontract/{id}")]
+        [HttpPost("updatecontract")]
         public IActionResult UpdateContract(int id, [FromBody] UserContract contract)
         {
             if (contract == null)
