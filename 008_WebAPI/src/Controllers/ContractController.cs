@@ -8,7 +8,7 @@ using WebAPI.Services.Interfaces;
 namespace WebAPI.Controllers
 {
     [Authorize]
-    [Route("refactor/[controller]")]
+    [Route("[controller]")]
     [ApiController]
     public class ContractController : ControllerBase
     {

@@ -119,7 +119,7 @@ namespace WebAPI.Controllers
         [HttpPost("ForgotPassword")]
         public IActionResult ForgotPassword([FromBody] ForgotPasswordRequest requestData)
         {
-            bool isFound = loginService.ForgotPassword(requestData.Username, null);
+            bool isFound = loginService.ForgotPassword(requestData.Username, requestData.Email);
 
             if (!isFound)
             {

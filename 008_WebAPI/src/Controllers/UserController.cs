@@ -67,7 +67,7 @@ namespace WebAPI.Controllers
             return Ok();
         }
 
-        [HttpPost("updatecontract")]
+        [HttpPost("updatecontract/{id}")]
         public IActionResult UpdateContract(int id, [FromBody] UserContract contract)
         {
             if (contract == null)
