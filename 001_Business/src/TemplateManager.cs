@@ -37,8 +37,8 @@ namespace Business
         {
             var request = requestFactory.GetRequest("Template/add", Method.POST);
             request.AddJsonBody(t);
-            var response = client.Execute<int>(request);
-            return response.Data;
+            var response = client.Execute<Template>(request);
+            return response.Data?.Id ?? 0;
         }
 
         public bool Update(Template t)

@@ -33,7 +33,7 @@ namespace Business
             request.AddBody(parameters);
             var response = client.Execute<Token>(request);
 
-            if (response.StatusCode == HttpStatusCode.OK)
+            if (response.StatusCode == HttpStatusCode.OK && response.Data?.AccessToken != null && response.Data.AccessToken != "Inactive")
             {
                 tokenService.AccessToken = response.Data?.AccessToken;
             }

@@ -31,6 +31,8 @@ namespace BeldeRex.FunctionalTests
             options.AddArguments("--headless=new", "--no-sandbox", "--disable-gpu", "--disable-dev-shm-usage",
                 "--no-first-run", "--disable-background-networking", "--disable-component-update", "--disable-sync");
             this.driver = new ChromeDriver(this.driverPath, options);
+            // FindElement waits up to 10 s for an element, e.g. while the posted form's answer loads.
+            this.driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(10);
             this.driver.Navigate().GoToUrl(WebSiteUrl);
             this.driver.Manage().Window.Maximize();
         }
@@ -64,8 +66,7 @@ namespace BeldeRex.FunctionalTests
                 .FindElement(By.TagName("Span"));
             var wait = new WebDriverWait(this.driver, TimeSpan.FromSeconds(10));
             // The wait polls Displayed on an element already found, so it only covers the span
-            // becoming visible; FindElement above throws at once if the span is not yet in the
-            // page.
+            // becoming visible; FindElement above waits for the span to be in the page.
             wait.Until(d => errorMessage.Displayed);
             errorMessage.Text.Should().Be("The entered credentials are invalid. Please try again or reset your password.");
         }

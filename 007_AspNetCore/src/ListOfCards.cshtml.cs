@@ -131,7 +131,7 @@ namespace AspNetCore
             EndContext();
             BeginContext(2324, 77, false);
 #line 55 "/Users/jalvatia/Companies/melvemexBeldeRex/BeldeRexRepo/WebApp/BeldeRexWeb/Views/Accounts/ListOfCards.cshtml"
-                                                                                                                                                     Write(Url.Action("EditCreditCardNickname", "Accounts", new { id = card.Id }));
+                                                                                                                                                     Write(Url.Action("EditCreditCardNickname", "Accounts", new { accountId = card.Id }));
 
 #line default
 #line hidden
@@ -150,7 +150,7 @@ namespace AspNetCore
             EndContext();
             BeginContext(2724, 79, false);
 #line 58 "/Users/jalvatia/Companies/melvemexBeldeRex/BeldeRexRepo/WebApp/BeldeRexWeb/Views/Accounts/ListOfCards.cshtml"
-                                                                                                                                                                         Write(Url.Action("MakeDefaultCreditCard", "Accounts", new { id = card.Id }));
+                                                                                                                                                                         Write(Url.Action("MakeDefaultCreditCard", "Accounts", new { creditCardId = card.Id }));
 
 #line default
 #line hidden
@@ -170,7 +170,7 @@ namespace AspNetCore
             EndContext();
             BeginContext(3108, 81, false);
 #line 62 "/Users/jalvatia/Companies/melvemexBeldeRex/BeldeRexRepo/WebApp/BeldeRexWeb/Views/Accounts/ListOfCards.cshtml"
-                                                                                                                                                                                Write(Url.Action("RemoveDefaultCreditCard", "Accounts", new { id = card.Id }));
+                                                                                                                                                                                Write(Url.Action("RemoveDefaultCreditCard", "Accounts", new { creditCardId = card.Id }));
 
 #line default
 #line hidden
@@ -188,7 +188,7 @@ namespace AspNetCore
             EndContext();
             BeginContext(3421, 74, false);
 #line 66 "/Users/jalvatia/Companies/melvemexBeldeRex/BeldeRexRepo/WebApp/BeldeRexWeb/Views/Accounts/ListOfCards.cshtml"
-                                                                                                                                    Write(Url.Action("DeleteExternalCardAPI", "Accounts", new { id = card.Id }));
+                                                                                                                                    Write(Url.Action("DeleteExternalCardAPI", "Accounts", new { CardId = card.Id }));
 
 #line default
 #line hidden

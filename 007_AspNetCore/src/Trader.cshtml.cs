@@ -37,6 +37,7 @@ namespace AspNetCore
         /// </summary>
         public override async Task ExecuteAsync()
         {
+            Layout = null; // a whole page of its own: the _ViewStart layout would wrap it in a second <html>
             // Each BeginContext/EndContext pair marks one write with its character offset and
             // length in Trader.cshtml. The last argument is true when the write is literal markup.
             // These calls record positions only and write nothing to the response.

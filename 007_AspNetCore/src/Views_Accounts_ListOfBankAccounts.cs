@@ -88,7 +88,7 @@ namespace AspNetCore
 #line 63 "/Views/Accounts/ListOfBankAccounts.cshtml"
                                                                                                                                                                             // If no route matches, Url.Action returns null and
                                                                                                                                                                             // data-url is left empty.
-                                                                                                                                                                            Write(Url.Action("EditBankAccountNickname", "Accounts", new { bankAccountId = bankAccount.Id }));
+                                                                                                                                                                            Write(Url.Action("EditBankAccountNickname", "Accounts", new { accountId = bankAccount.Id }));
 
 #line default
 #line hidden
@@ -98,7 +98,7 @@ namespace AspNetCore
             EndContext();
             BeginContext(1970, 65, false);
 #line 64 "/Views/Accounts/ListOfBankAccounts.cshtml"
-                                                                                                                                          Write(Url.Action("AddBalance", "Accounts", new { bankAccountId = bankAccount.Id }));
+                                                                                                                                          Write(Url.Action("AddBalance", "Accounts", new { accountId = bankAccount.Id }));
 
 #line default
 #line hidden
@@ -108,10 +108,7 @@ namespace AspNetCore
             EndContext();
             BeginContext(2227, 70, false);
 #line 65 "/Views/Accounts/ListOfBankAccounts.cshtml"
-                                                                                                                                                             // The id goes out under the route name bankId,
-                                                                                                                                                             // unlike the other three buttons. The receiving
-                                                                                                                                                             // action must bind that name.
-                                                                                                                                                             Write(Url.Action("WithdrawBalance", "Accounts", new { bankId = bankAccount.Id }));
+                                                                                                                                                             Write(Url.Action("WithdrawBalance", "Accounts", new { accountId = bankAccount.Id }));
 
 #line default
 #line hidden
@@ -121,7 +118,7 @@ namespace AspNetCore
             EndContext();
             BeginContext(2488, 72, false);
 #line 66 "/Views/Accounts/ListOfBankAccounts.cshtml"
-                                                                                                                                                                                Write(Url.Action("DeleteBankAccount", "Accounts", new { bankAccountId = bankAccount.Id }));
+                                                                                                                                                                                Write(Url.Action("DeleteBankAccount", "Accounts", new { accountId = bankAccount.Id }));
 
 #line default
 #line hidden

@@ -217,7 +217,14 @@ namespace WebAPI
             // The schema and its seed rows are created when the database is new.
             using (var scope = app.ApplicationServices.CreateScope())
             {
-                scope.ServiceProvider.GetRequiredService<BelderexContext>().Database.EnsureCreated();
+                var context = scope.ServiceProvider.GetRequiredService<BelderexContext>();
+                if (context.Database.EnsureCreated())
+                {
+                    // The seed row holds the VPS password in plain text; it is kept encrypted, as ResetSettings stores it.
+                    var settings = context.Set<Entities.AdminSettings>().Find(1);
+                    settings.VPSPassword = scope.ServiceProvider.GetRequiredService<IEncryptionService>().Encrypt(settings.VPSPassword);
+                    context.SaveChanges();
+                }
             }
 
             // Authentication runs before the token middleware and MVC so that HttpContext.User is

@@ -54,7 +54,7 @@ namespace BeldeRex.Controllers
             
             // if this is the first time the user has logged in, we need to setup their primary
             // BeldeRex account for future use
-            var pa = _accountsManager.Get(userId);
+            var pa = GetPrimaryAccount(userId);
             if (pa == null)
             {
                 _accountsManager.Add(CreatePrimaryAccount(userId));
@@ -67,7 +67,7 @@ namespace BeldeRex.Controllers
                 UserId = userId,
                 UserFullName = GetUserFullNameFromIdentity(),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 HasStripe = hasStripe,
@@ -98,7 +98,7 @@ namespace BeldeRex.Controllers
                 UserEmail = "",
                 CurrentStripeCustomer = _stripeCustomerManager.Get(userId),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 HasStripe = hasStripe,
@@ -149,6 +149,9 @@ namespace BeldeRex.Controllers
             return View(API_RESPONSE_VIEW);
         }
 
+        // accounts/{id} is looked up by the account's id: a user's primary account is the one with their login id.
+        private Account GetPrimaryAccount(int userId) => _accountsManager.GetAll().FirstOrDefault(a => a.LoginId == userId);
+
         public Account CreatePrimaryAccount(int userId)
         {
             var primaryAccount = new Account()
@@ -178,7 +181,7 @@ namespace BeldeRex.Controllers
                 UserId = userId,
                 UserFullName = GetUserFullNameFromIdentity(),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 HasStripe = hasStripe,
@@ -210,7 +213,7 @@ namespace BeldeRex.Controllers
                 UserId = userId,
                 UserFullName = GetUserFullNameFromIdentity(),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 HasStripe = hasStripe,
@@ -242,7 +245,7 @@ namespace BeldeRex.Controllers
                 UserId = userId,
                 UserFullName = GetUserFullNameFromIdentity(),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 HasStripe = hasStripe,
@@ -290,7 +293,7 @@ namespace BeldeRex.Controllers
                 UserId = userId,
                 UserFullName = GetUserFullNameFromIdentity(),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 CurrentStripeCustomer = _stripeCustomerManager.Get(userId),
@@ -299,7 +302,7 @@ namespace BeldeRex.Controllers
             };
             
             var sourceBankAccount = _bankAccountManager.Get(accountId);
-            var targetAccount = _accountsManager.Get(model.UserId);
+            var targetAccount = GetPrimaryAccount(model.UserId);
 
             if (targetAccount.Balance < balance)
             {
@@ -374,7 +377,7 @@ namespace BeldeRex.Controllers
                 UserId = userId,
                 UserFullName = GetUserFullNameFromIdentity(),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 HasStripe = hasStripe,
@@ -412,7 +415,7 @@ namespace BeldeRex.Controllers
                 UserEmail = "",
                 CurrentStripeCustomer = _stripeCustomerManager.Get(userId),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 HasStripe = (_stripeCustomerManager.Get(userId) != null),
@@ -489,7 +492,7 @@ namespace BeldeRex.Controllers
                 UserEmail = "",
                 CurrentStripeCustomer = _stripeCustomerManager.Get(userId),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 HasStripe = (_stripeCustomerManager.Get(userId) != null),
@@ -539,7 +542,7 @@ namespace BeldeRex.Controllers
         public IActionResult WebhookAPI()
         {
             Debug.WriteLine("Webhook call received");
-            var json = new StreamReader(HttpContext.Request.Body).ReadToEnd();
+            var json = new StreamReader(HttpContext.Request.Body).ReadToEndAsync().Result; // ASP.NET Core 3+ refuses synchronous reads of the body
             JObject webhookInfo = JObject.Parse(json);
             lock (_locker)
             {
@@ -562,7 +565,7 @@ namespace BeldeRex.Controllers
                             Debug.WriteLine("Transaction Approved.");
                             if (webhookInfo["type"].ToString() == "charge.succeeded")
                             {
-                                var updateBalance = _accountsManager.ChangeBalance(localTransaction.RequestedBy, localTransaction.Amount);
+                                var updateBalance = _accountsManager.ChangeBalance(localTransaction.ToAccount, localTransaction.Amount);
                                 if (updateBalance)
                                 {
                                     ViewBag.Status = "OK";
@@ -604,7 +607,7 @@ namespace BeldeRex.Controllers
                         if (result)
                         {
                             Debug.WriteLine("Transaction Approved.");
-                            if (_accountsManager.ChangeBalance(localTransaction.RequestedBy, (-1 * localTransaction.Amount)))
+                            if (_accountsManager.ChangeBalance(localTransaction.FromAccount, (-1 * localTransaction.Amount)))
                             {
                                 ViewBag.Status = "OK";
                                 ViewBag.Message = "Balance was successfully updated.";
@@ -685,7 +688,7 @@ namespace BeldeRex.Controllers
                 UserId = userId,
                 UserFullName = GetUserFullNameFromIdentity(),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 CurrentStripeCustomer = _stripeCustomerManager.Get(userId),
@@ -703,10 +706,10 @@ namespace BeldeRex.Controllers
             try
             {
                 var oldSub = model.SubscriptionList.First();
-                var createResponse = _stripeService.CreateNewSubscription(customerId, subId, cardId);
 
                 if (oldSub.Status == "canceled")
                 {
+                    var createResponse = _stripeService.CreateNewSubscription(customerId, subId, cardId);
                     var paidStatus = false;
                     while (!paidStatus)
                     {
@@ -749,7 +752,7 @@ namespace BeldeRex.Controllers
                 
                     Entities.Subscription subscriptionModel = new Entities.Subscription()
                     {
-                        Status = createResponse.Status,
+                        Status = "active", // paid by now; createResponse.Status is the status from before the payment
                         ExternalSubscriptionId = createResponse.SubscriptionId,
                         Amount = Convert.ToDouble(subscriptionPrice),
                         LoginId = model.UserId,
@@ -789,7 +792,7 @@ namespace BeldeRex.Controllers
                 UserId = userId,
                 UserFullName = GetUserFullNameFromIdentity(),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 CurrentStripeCustomer = _stripeCustomerManager.Get(userId),
@@ -841,7 +844,7 @@ namespace BeldeRex.Controllers
                 UserId = userId,
                 UserFullName = GetUserFullNameFromIdentity(),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 CurrentStripeCustomer = _stripeCustomerManager.Get(userId),
@@ -892,7 +895,7 @@ namespace BeldeRex.Controllers
                 UserId = userId,
                 UserFullName = GetUserFullNameFromIdentity(),
                 StripeServiceInfo = _stripeService,
-                PrimaryAccount = _accountsManager.Get(userId),
+                PrimaryAccount = GetPrimaryAccount(userId),
                 BankAccounts = _bankAccountManager.GetUserBankAccounts(userId),
                 CreditCardList = _creditCardManager.GetUserCreditCards(userId),
                 CurrentStripeCustomer = _stripeCustomerManager.Get(userId),

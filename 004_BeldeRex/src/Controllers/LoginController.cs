@@ -67,6 +67,8 @@ namespace BeldeRex.Controllers
                     CookieOptions option = new CookieOptions();
 
                     option.Expires = DateTime.Now.AddYears(1);
+                    // The cookie policy makes it SameSite=None, which browsers keep only on a Secure cookie.
+                    option.Secure = true;
 
                     Response.Cookies.Append("belderexCookie", username + ";" + userpassword, option);
                 }
@@ -90,7 +92,7 @@ namespace BeldeRex.Controllers
 
         public IActionResult Logout()
         {
-            Response.Cookies.Delete("belderexCookie");
+            Response.Cookies.Delete("belderexCookie", new CookieOptions { Secure = true });
             IdentitySignOut();
             return RedirectToAction("Index", "Home"); 
         }

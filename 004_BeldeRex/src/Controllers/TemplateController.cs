@@ -87,7 +87,7 @@ namespace BeldeRex.Controllers
         public IActionResult AddTemplate(TemplateModel t)
         {
             var result = TemplateManager.Add(t.Template);
-            if (result == 0)
+            if (result != 0)
             {
                 TempData[SuccessMessageKey] = "Template successfully added";
             }

@@ -161,7 +161,7 @@ namespace BeldeRex.Controllers
             }
              catch (Exception)
             {
-            model.ForexAccount.Password = loginManager.HashPassword(model.ForexAccount.Password);
+            model.ForexAccount.Password = encryptionService.Encrypt(model.ForexAccount.Password);
             forexManager.Update(model.ForexAccount);
             }
             
@@ -502,7 +502,7 @@ namespace BeldeRex.Controllers
 
                 var result = recievedOldEquity.Union(recievedNewEquity).ToList();
 
-                return Json(recievedOldEquity);
+                return Json(result);
             }
 
             [HttpPost]

@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Microsoft.AspNetCore.Hosting;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Business.Interfaces;
+using Microsoft.Extensions.DependencyInjection;
+using Entities;
+using FakeItEasy;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.AspNetCore.TestHost;
+using Newtonsoft.Json.Linq;
+using NUnit.Framework;
+
+namespace BeldeRex.UnitTests.Jobs
+{
+    /// <summary>
+    /// The site's Trader pages (B5 forex accounts, B6 trader page, B7 reports) through SiteHost,
+    /// against the API on https://localhost:44308.
+    /// </summary>
+    [TestFixture]
+    public class SiteTraderTests
+    {
+        /// <summary>
+        /// The site, with its own folder made current once it has started (its Startup sets the test
+        /// folder, which holds the API's appsettings.json too; the managers read ServiceURL from the
+        /// current folder's appsettings.json).
+        /// </summary>
+        internal static SiteHost Start()
+        {
+            Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+            var site = new SiteHost();
+            Directory.SetCurrentDirectory(site.Services.GetRequiredService<IWebHostEnvironment>().ContentRootPath);
+            return site;
+        }
+
+        [TearDown]
+        public void RestoreFolder() => Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+
+        /// <summary>A client that has accepted the cookie banner, as the layout's button does.</summary>
+        internal static HttpClient Client(WebApplicationFactory<Startup> site)
+        {
+            var client = site.CreateClient();
+            client.DefaultRequestHeaders.Add("Cookie", ".AspNet.Consent=yes");
+            return client;
+        }
+
+        internal static HttpResponseMessage Post(HttpClient client, string url, params (string, string)[] fields) =>
+            client.PostAsync(url, new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Item1, f.Item2)))).GetAwaiter().GetResult();
+
+        internal static string Get(HttpClient client, string url)
+        {
+            var response = client.GetAsync(url).GetAwaiter().GetResult();
+            Assert.AreEqual(HttpStatusCode.OK, response.StatusCode, url + " " + response.Headers.Location);
+            return response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+        }
+
+        /// <summary>Opens a trader account on the site's own form, which signs the new user in.</summary>
+        internal static HttpClient SignUp(WebApplicationFactory<Startup> site, out string username)
+        {
+            var client = Client(site);
+            username = "st" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            var response = Post(client, "/Login/OpenAccount",
+                ("UserName", username), ("UserEmail", username + "@example.test"), ("UserPassword", "Trader123"), ("ComparePassword", "Trader123"),
+                ("Login.RoleId", "1"), ("UserProfile.TitleId", "1"), ("UserProfile.FirstName", "Ann"), ("UserProfile.LastName", "Lee"),
+                ("UserProfile.DateOfBirth", "1980-01-02"), ("UserProfile.Phone", "555-0100"), ("UserProfile.AddressLine1", "1 Main St"),
+                ("UserProfile.City", "Springfield"), ("UserProfile.StateId", "1"), ("UserProfile.CountryId", "1"), ("UserProfile.ZipCode", "12345"),
+                ("QuestionId1", "1"), ("Answer1", "a1"), ("QuestionId2", "2"), ("Answer2", "a2"), ("QuestionId3", "3"), ("Answer3", "a3"));
+            Assert.AreEqual(HttpStatusCode.Redirect, response.StatusCode, "sign-up");
+            return client;
+        }
+
+        internal static string Text(HttpResponseMessage response) => response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+
+        /// <summary>The forex accounts of the signed-in user, as MyForexAccounts lists them: ForexId to edit link id.</summary>
+        private static Dictionary<int, int> ForexRows(HttpClient client, out string page)
+        {
+            page = Get(client, "/Trader/MyForexAccounts");
+            return Regex.Matches(page, @"<td>(\d+)</td>\s*<td>[^<]*</td>\s*<td><a href=""/Trader/EditForexAccount\?forexId=(\d+)""")
+                .ToDictionary(m => int.Parse(m.Groups[1].Value), m => int.Parse(m.Groups[2].Value));
+        }
+
+        [Test]
+        public void B5_ForexAccounts_AddListEditValidateDelete()
+        {
+            using (var site = Start())
+            {
+                var client = SignUp(site, out var username);
+                int first = 7000000 + new Random().Next(999999), second = first + 1;
+                foreach (var number in new[] { first, second })
+                {
+                    var added = Post(client, "/Trader/AddForexAccount", ("ForexAccount.ForexId", number.ToString()), ("ForexAccount.Password", "pw" + number), ("ForexAccount.Server", "Broker-Demo"));
+                    Assert.AreEqual("/Trader/MyForexAccounts", added.Headers.Location.OriginalString);
+                }
+                var rows = ForexRows(client, out var page);
+                Assert.That(rows.Keys, Is.EquivalentTo(new[] { first, second }));
+                StringAssert.Contains("Account successfully linked", page);
+
+                // The edit form shows the stored (encrypted) password decrypted; the change is saved encrypted again.
+                StringAssert.Contains($"value=\"pw{first}\"", Get(client, "/Trader/EditForexAccount?forexId=" + rows[first]));
+                var edited = Post(client, "/Trader/EditForexAccount", ("ForexAccount.Id", rows[first].ToString()), ("ForexAccount.ForexId", first.ToString()), ("ForexAccount.Password", "new-pw"), ("ForexAccount.Server", "Broker-Live"));
+                Assert.AreEqual("/Trader/MyForexAccounts", edited.Headers.Location.OriginalString);
+                StringAssert.Contains("Broker-Live", Get(client, "/Trader/MyForexAccounts"));
+                StringAssert.Contains("value=\"new-pw\"", Get(client, "/Trader/EditForexAccount?forexId=" + rows[first]));
+
+                // A row whose password was stored in plain text is encrypted when first opened for editing.
+                var forex = site.Services.GetRequiredService<IForexManager>();
+                var plain = forex.Get(rows[second]);
+                plain.Password = "plain-pw";
+                Assert.IsTrue(forex.Update(plain));
+                StringAssert.Contains("value=\"plain-pw\"", Get(client, "/Trader/EditForexAccount?forexId=" + rows[second]));
+                Assert.AreNotEqual("plain-pw", forex.Get(rows[second]).Password);
+
+                // No MT4 terminal runs for this account, so it cannot be verified.
+                Assert.AreEqual(HttpStatusCode.Redirect, client.GetAsync("/Trader/ValidateForexAccount?forexId=" + rows[first]).GetAwaiter().GetResult().StatusCode);
+                StringAssert.Contains("Account was not verified", Get(client, "/Trader/MyForexAccounts"));
+
+                client.GetAsync("/Trader/DeleteForexAccount?forexId=" + rows[second]).GetAwaiter().GetResult();
+                Assert.That(ForexRows(client, out page).Keys, Is.EquivalentTo(new[] { first }));
+                StringAssert.Contains("Account successfully unlinked", page);
+
+                // Harmless mistake: a stale link to an account that is not there.
+                client.GetAsync("/Trader/DeleteForexAccount?forexId=0").GetAwaiter().GetResult();
+                StringAssert.Contains("Account was not unlinked, something went wrong", Get(client, "/Trader/MyForexAccounts"));
+            }
+        }
+
+        private static List<int> TemplateIds(string traderPage) =>
+            Regex.Matches(traderPage, @"<tr id=""template-(\d+)"">").Select(m => int.Parse(m.Groups[1].Value)).ToList();
+
+        [Test]
+        public void B6_TraderPage_TemplatesSavedLoadedDeleted_EquityUnavailableOnSqlite()
+        {
+            using (var site = Start())
+            {
+                var client = SignUp(site, out _);
+                Post(client, "/Trader/AddForexAccount", ("ForexAccount.ForexId", "81234"), ("ForexAccount.Password", "pw"), ("ForexAccount.Server", "Broker-Demo"));
+                foreach (var name in new[] { "Swing", "Scalp" })
+                {
+                    var saved = Post(client, "/Trader/AddTemplate", ("TemplateName", name), ("BullColor", name == "Swing" ? "green" : "blue"), ("YAxisMargin", "5"), ("VolumeInd", "true"));
+                    Assert.AreEqual("/Home/Trader", saved.Headers.Location.OriginalString);
+                }
+                var page = Get(client, "/Home/Trader");
+                Assert.AreEqual(1, Regex.Matches(page, "<html").Count, "one page, not wrapped in the site layout");
+                StringAssert.Contains("Settings successfully saved", page);
+                var ids = TemplateIds(page);
+                Assert.AreEqual(2, ids.Count);
+
+                var loaded = JObject.Parse(Get(client, "/Trader/LoadTemplate?tempId=" + ids[1]));
+                Assert.AreEqual("Scalp", (string)loaded["templateName"]);
+                Assert.AreEqual("blue", (string)loaded["bullColor"]);
+
+                Assert.AreEqual("true", Text(Post(client, "/Trader/DeleteTemplate", ("templateId", ids[0].ToString()))));
+                Assert.That(TemplateIds(Get(client, "/Home/Trader")), Is.EqualTo(new[] { ids[1] }));
+
+                // The API reads equity candles with a SQL Server procedure, which SQLite lacks: no candles
+                // reach the page, whose chart then says "No equity could be read.".
+                Assert.AreEqual(HttpStatusCode.InternalServerError, client.GetAsync("/Trader/TimeFrames?timeFrame=60&ForexAccount=0").GetAwaiter().GetResult().StatusCode);
+            }
+        }
+
+        [Test]
+        public void B6_EquityByTimeFrame_JoinsOlderAndNewerCandles()
+        {
+            // The candles the API would read from SQL Server, given by a fake of the site's equity manager.
+            var equity = A.Fake<IAccountEquityManager>();
+            var candles = new[] { new DateTime(2019, 3, 1), new DateTime(2020, 1, 6) }.Select(t => new AccountEquity { TimeSlot = t, Open = 1, High = 2, Low = 0.5, Close = 1.5, Volume = 3 }).ToList();
+            A.CallTo(() => equity.GetAccountEquity(A<int>._, A<DateTime>._, A<DateTime>._, 60))
+                .ReturnsLazily((int id, DateTime from, DateTime to, int frame) => candles.Where(c => c.TimeSlot >= from && c.TimeSlot <= to).ToList());
+            Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+            using (var site = new SiteHost().WithWebHostBuilder(b => b.ConfigureTestServices(s => s.AddTransient(_ => equity))))
+            {
+                Directory.SetCurrentDirectory(site.Services.GetRequiredService<IWebHostEnvironment>().ContentRootPath);
+                var client = SignUp(site, out _);
+                Post(client, "/Trader/AddForexAccount", ("ForexAccount.ForexId", "81235"), ("ForexAccount.Password", "pw"), ("ForexAccount.Server", "Broker-Demo"));
+
+                var shown = JArray.Parse(Get(client, "/Trader/TimeFrames?timeFrame=60&ForexAccount=81235"));
+                Assert.That(shown.Select(c => (DateTime)c["timeSlot"]), Is.EqualTo(candles.Select(c => c.TimeSlot)));
+                // Harmless mistake: a time frame the chart does not offer has no newer candles to add.
+                Assert.AreEqual(0, JArray.Parse(Get(client, "/Trader/TimeFrames?timeFrame=7&ForexAccount=81235")).Count);
+            }
+        }
+
+        [Test]
+        public void B7_Reports_ListedByTheRolesFormats()
+        {
+            using (var site = Start())
+            {
+                var client = SignUp(site, out var username);
+                // The administrator's choice of report formats for traders (role 1): PDF statements and monthly HTML reports.
+                var formats = site.Services.GetRequiredService<IReportFormatRoleManager>();
+                foreach (var format in new[] { 1, 2 }.Except(formats.GetAllByRole(1).Select(f => f.ReportFormatId)))
+                {
+                    formats.Add(new ReportFormatRole { ReportFormatId = format, RoleId = 1, Active = true });
+                }
+
+                // The FTP folder the VPS uploads to, as the page names it: on Linux the Windows path
+                // C:\inetpub\ftproot\BeldeRex-FTP\<user> is one folder name under the current folder.
+                var folder = Path.GetFullPath(@"C:\inetpub\ftproot\BeldeRex-FTP\" + username);
+                var account = Directory.CreateDirectory(Path.Combine(folder, "VPS-1", "5012345")).FullName;
+                try
+                {
+                    foreach (var file in new[] { "Statement.pdf", "Report-Monthly-2020-01-31.html", "notes.txt" })
+                    {
+                        File.WriteAllText(Path.Combine(account, file), file);
+                    }
+                    var page = Get(client, "/Trader/Reports");
+                    StringAssert.Contains("<h2>VPS-1</h2>", page);
+                    StringAssert.Contains("<h3>5012345</h3>", page);
+                    StringAssert.Contains("filename=Statement.pdf", page);
+                    StringAssert.Contains("filename=Report-Monthly-2020-01-31.html", page);
+                    StringAssert.DoesNotContain("notes.txt", page);
+
+                    // Harmless mistakes: no file name, and a folder outside the user's own.
+                    Assert.AreEqual("filename not present", Get(client, "/Trader/Download?directory=VPS-1"));
+                    Assert.AreEqual(HttpStatusCode.BadRequest, client.GetAsync("/Trader/Download?directory=../../VPS-1&filename=Statement.pdf").GetAwaiter().GetResult().StatusCode);
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+    }
+}
