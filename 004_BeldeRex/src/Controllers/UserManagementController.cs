@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Business.Interfaces;
 using Entities;
@@ -175,7 +176,7 @@ namespace BeldeRex.Controllers
             string token = GetTokenFromIdentity();
 
             await IdentitySignOut();
-            Response.Cookies.Delete("belderexCookie");
+            Response.Cookies.Delete("belderexCookie", new CookieOptions { Secure = true });
 
             Login login = loginManager.GetLoggedUser(userName);
             UserProfile profile = login != null ? userManager.Get(login.Id) : null;
@@ -197,7 +198,7 @@ namespace BeldeRex.Controllers
             string token = GetTokenFromIdentity();
 
             await IdentitySignOut();
-            Response.Cookies.Delete("belderexCookie");
+            Response.Cookies.Delete("belderexCookie", new CookieOptions { Secure = true });
 
             Login login = string.IsNullOrEmpty(impersonator) ? null : loginManager.GetLoggedUser(impersonator);
             UserProfile profile = login != null ? userManager.Get(login.Id) : null;

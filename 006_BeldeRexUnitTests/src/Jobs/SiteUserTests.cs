@@ -50,7 +50,7 @@ namespace BeldeRex.UnitTests.Jobs
             Assert.That(Text(trader.GetAsync("/Login/AccountLogin").Result), Does.Contain("id=\"userpassword\""));
             var login = this.LogIn(trader, "trader", "<DEFAULT_PASSWORD>", remember: true);
             Assert.AreEqual("/", login.Headers.Location.OriginalString);
-            Assert.That(login.Headers.GetValues("Set-Cookie"), Has.Some.StartsWith("belderexCookie=trader"));
+            Assert.That(login.Headers.GetValues("Set-Cookie"), Has.Some.Matches("^belderexCookie=trader.*; secure"), "kept by browsers only when Secure");
             Assert.AreEqual("/Home/Trader", trader.GetAsync("/").Result.Headers.Location.OriginalString);
             Assert.AreEqual("/Login/UnauthorizedUser", trader.GetAsync("/UserManagement/AdminAccount").Result.Headers.Location.AbsolutePath);
             Assert.That(Text(trader.GetAsync("/Login/UnauthorizedUser").Result), Does.Contain("You are not allowed to open this page."));
@@ -70,7 +70,7 @@ namespace BeldeRex.UnitTests.Jobs
 
             var logout = trader.GetAsync("/Login/Logout").Result;
             Assert.AreEqual("/", logout.Headers.Location.OriginalString);
-            Assert.That(logout.Headers.GetValues("Set-Cookie"), Has.Some.StartsWith("belderexCookie=;"));
+            Assert.That(logout.Headers.GetValues("Set-Cookie"), Has.Some.Matches("^belderexCookie=;.*; secure"));
             var anonymous = trader.GetAsync("/").Result;
             Assert.AreEqual(HttpStatusCode.OK, anonymous.StatusCode);
             Assert.That(Text(anonymous), Does.Contain("id=\"navbar-login\""));
