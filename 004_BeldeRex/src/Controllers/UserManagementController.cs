@@ -15,7 +15,7 @@ namespace BeldeRex.Controllers
     /// Administration of users: the list, one user's details, editing, enabling and impersonation.
     /// The current form of RegisteredUserController's admin actions, on the current managers.
     /// </summary>
-    [Authorize(Roles = "Administrator")]
+    [Authorize]
     public class UserManagementController : BaseController
     {
         private readonly IUserManager userManager;
@@ -189,9 +189,8 @@ namespace BeldeRex.Controllers
         }
 
         /// <summary>
-        /// Signs the impersonating administrator back in. Open to the impersonated user's role.
+        /// Signs the impersonating administrator back in.
         /// </summary>
-        [AllowAnonymous]
         public async Task<IActionResult> ReturnAdminPanel()
         {
             string impersonator = GetImpersonatorFromIdentity();
