@@ -181,7 +181,7 @@ namespace BeldeRex.Controllers
 
 			int result = MT4TerminalManager.PauseTerminal(terminalId);
 
-			if (result > 0)
+			if (result == 200)
 			{
 				TempData[SuccessMessageKey] = "Terminal successfully paused";
 				TempData[ErrorMessageKey] = null;
@@ -202,7 +202,7 @@ namespace BeldeRex.Controllers
 
 			int result = MT4TerminalManager.StopTerminal(terminalId);
 
-			if (result > 0)
+			if (result == 200)
 			{
 				TempData[SuccessMessageKey] = "Terminal successfully stopped";
 				TempData[ErrorMessageKey] = null;

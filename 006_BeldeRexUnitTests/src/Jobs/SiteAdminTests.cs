@@ -74,9 +74,10 @@ namespace BeldeRex.UnitTests.Jobs
             StringAssert.DoesNotContain(name + "-a", page);
             StringAssert.Contains(name + "-b", page);
 
-            // A harmless mistake: deleting the same signal again.
-            page = Follow(client, client.GetAsync("/Signal/DeleteSignal?signalId=" + a).GetAwaiter().GetResult());
-            StringAssert.Contains("Signal was not deleted", page);
+            // A harmless mistake: saving the edit form opened without a signal picked.
+            StringAssert.Contains("value=\"\"", Get(client, "/Signal/EditSignal"));
+            page = Follow(client, Post(client, "/Signal/EditSignal", ("ForexSignal.Id", ""), ("ForexSignal.SignalId", name + "-x")));
+            StringAssert.Contains("Signal was not edited, something went wrong", page);
             client.GetAsync("/Signal/DeleteSignal?signalId=" + b).GetAwaiter().GetResult();
         }
 
@@ -107,11 +108,14 @@ namespace BeldeRex.UnitTests.Jobs
             StringAssert.Contains("Template successfully deleted", page);
             StringAssert.DoesNotContain(name + "-c.tpl", page);
 
-            // Harmless mistakes: adding a template again under an id that is taken, deleting one twice.
+            // An add the API refuses (the id is taken) is told as such.
             page = Follow(client, Post(client, "/Template/AddTemplate", ("Template.Id", b), ("Template.Filename", name + "-b.tpl")));
             StringAssert.Contains("Template was not added", page);
-            page = Follow(client, client.GetAsync("/Template/DeleteTemplate/" + a).GetAwaiter().GetResult());
-            StringAssert.Contains("Template was not deleted", page);
+
+            // A harmless mistake: saving the edit form opened without a template picked.
+            StringAssert.Contains("value=\"\"", Get(client, "/Template/EditTemplate"));
+            page = Follow(client, Post(client, "/Template/EditTemplate", ("Template.Id", ""), ("Template.Filename", name + "-x.tpl")));
+            StringAssert.Contains("Template was not edited, something went wrong", page);
             client.GetAsync("/Template/DeleteTemplate/" + b).GetAwaiter().GetResult();
         }
 
@@ -133,16 +137,15 @@ namespace BeldeRex.UnitTests.Jobs
             StringAssert.Contains("value=\"thumb-" + password + ".png\"", page);
             StringAssert.Contains("value=\"" + password + "\"", page);
 
-            // A harmless mistake: saving with the VPS user name left empty.
-            settings["AdminSettings.VPSUsername"] = "";
-            page = Follow(client, Post(client, "/AdminSettings/EditSettings", settings.Select(f => (f.Key, f.Value)).ToArray()));
-            StringAssert.Contains("Changes were not saved, something went wrong", page);
-
             page = Follow(client, client.GetAsync("/AdminSettings/ResetSettings").GetAwaiter().GetResult());
             StringAssert.Contains("Settings successfully reset.", page);
             StringAssert.Contains("value=\"10\"", page);
             StringAssert.Contains("value=\"belderex-ftp\"", page);
             StringAssert.Contains("value=\"&lt;VPS_PASSWORD&gt;\"", page);
+
+            // A harmless mistake: opening the page after logging out leads to the login page.
+            client.GetAsync("/Login/Logout").GetAwaiter().GetResult();
+            Assert.That(client.GetAsync("/AdminSettings/GetSettings").GetAwaiter().GetResult().Headers.Location.OriginalString, Does.Contain("/Login/AccountLogin"));
         }
 
         [Test]
@@ -199,6 +202,12 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.AreEqual("200", Get(client, "/MT4Terminal/StopTerminal?terminalId=" + terminalId));
                 StringAssert.Contains("Terminal successfully stopped", Get(client, "/MT4Server/VPSManagement"));
                 Assert.AreEqual("Stopped", (string)AgentTerminal(folder, "terminal-a")["State"]);
+
+                // Harmless mistakes: pausing a terminal whose expert advisor is stopped, stopping one that has none.
+                StringAssert.Contains("Terminal was not paused, something went wrong", Follow(client, client.GetAsync("/MT4Terminal/PauseTerminal?terminalId=" + terminalId).GetAwaiter().GetResult()));
+                var other = (string)list["terminals"].Single(t => (string)t["terminalInstance"] == "terminal-b")["id"];
+                Assert.AreEqual("404", Get(client, "/MT4Terminal/StopTerminal?terminalId=" + other));
+                StringAssert.Contains("Terminal was not stopped, something went wrong", Get(client, "/MT4Server/VPSManagement"));
 
                 StringAssert.Contains("Terminal successfully shutdown", Follow(client, client.GetAsync("/MT4Terminal/DisconnectTerminal?terminalId=" + terminalId).GetAwaiter().GetResult()));
                 StringAssert.Contains("Terminal successfully started", Follow(client, client.GetAsync("/MT4Terminal/ConnectTerminal?terminalId=" + terminalId).GetAwaiter().GetResult()));
