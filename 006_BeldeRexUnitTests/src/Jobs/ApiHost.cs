@@ -18,6 +18,12 @@ namespace BeldeRex.UnitTests.Jobs
     {
         private readonly string databaseFile = Path.Combine(Path.GetTempPath(), "belderex-test-" + Guid.NewGuid().ToString("N") + ".db");
 
+        /// <summary>Clients call on https: the API redirects http to https, and the redirect drops the bearer header.</summary>
+        public ApiHost()
+        {
+            this.ClientOptions.BaseAddress = new Uri("https://localhost");
+        }
+
         protected override void ConfigureWebHost(IWebHostBuilder builder)
         {
             builder.ConfigureAppConfiguration((context, config) => config.AddInMemoryCollection(new Dictionary<string, string>

@@ -19,14 +19,6 @@ namespace BeldeRex.UnitTests.Jobs
     {
         internal const string SeedPassword = "<DEFAULT_PASSWORD>";
 
-        /// <summary>An API on https: the http client's redirect to https would drop the bearer header.</summary>
-        internal static ApiHost Api()
-        {
-            var api = new ApiHost();
-            api.ClientOptions.BaseAddress = new Uri("https://localhost");
-            return api;
-        }
-
         internal static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         internal static Token CreateToken(ApiHost api, string username, string password) =>
@@ -56,7 +48,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void A1_Tokens_AreIssuedRefusedForDisabledAndRevoked()
         {
-            using (var api = Api())
+            using (var api = new ApiHost())
             {
                 var admin = AdminToken(api);
                 var first = Unique("tok");
@@ -90,7 +82,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void A3_NamesAndEmails_AreFreeUntilTaken()
         {
-            using (var api = Api())
+            using (var api = new ApiHost())
             {
                 var name = Unique("free");
 
@@ -104,7 +96,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void A5_ForgottenPassword_ChecksIdentityAndAnswersThenResets()
         {
-            using (var api = Api())
+            using (var api = new ApiHost())
             {
                 var admin = AdminToken(api);
                 var name = Unique("forgot");
@@ -134,7 +126,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void A6_Logins_AreListedAddedUpdatedToggledAndDeleted()
         {
-            using (var api = Api())
+            using (var api = new ApiHost())
             {
                 var admin = AdminToken(api);
                 var name = Unique("login");

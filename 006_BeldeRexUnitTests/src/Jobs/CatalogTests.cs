@@ -14,16 +14,6 @@ namespace BeldeRex.UnitTests.Jobs
     public class CatalogTests
     {
         /// <summary>
-        /// An API on https (the http client's redirect to https would drop the bearer header).
-        /// </summary>
-        internal static ApiHost Start()
-        {
-            var api = new ApiHost();
-            api.ClientOptions.BaseAddress = new Uri("https://localhost");
-            return api;
-        }
-
-        /// <summary>
         /// A token for a seeded login, asked for as the site's TokenManager does.
         /// </summary>
         internal static string Token(ApiHost api) =>
@@ -34,7 +24,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void Catalogues_AddGetListUpdateToggleDelete()
         {
-            using (var api = Start())
+            using (var api = new ApiHost())
             {
                 var token = Token(api);
                 var catalogues = new[]
@@ -80,7 +70,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void GraphTemplates_PerUser()
         {
-            using (var api = Start())
+            using (var api = new ApiHost())
             {
                 var added = api.Post("graphtemplate/add", new { LoginId = 5, TemplateName = "Mine", TimeFrameGS = "h4s" });
                 Assert.AreEqual(HttpStatusCode.OK, added.StatusCode);
@@ -101,7 +91,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void ReportFormats_AndTheirRoles()
         {
-            using (var api = Start())
+            using (var api = new ApiHost())
             {
                 int format = ApiHost.Read<int>(api.Post("reportFormat/Add", new { FilenameFormat = "Statement_{0}.pdf", RegexRule = "^Statement_", Active = true }));
                 Assert.AreEqual(HttpStatusCode.OK, api.Post("reportFormat/Update", new { Id = format, FilenameFormat = "Report_{0}.pdf", RegexRule = "^Report_", Active = true }).StatusCode);
@@ -130,7 +120,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void EmailFormats_AddGetUpdateDelete()
         {
-            using (var api = Start())
+            using (var api = new ApiHost())
             {
                 var added = api.Post("EmailFormat/Add", new { Subject = "Shared chart", Message = "See {0}" });
                 Assert.AreEqual(HttpStatusCode.Created, added.StatusCode);
@@ -149,7 +139,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void Roles_AddFindByDescriptionUpdateDelete()
         {
-            using (var api = Start())
+            using (var api = new ApiHost())
             {
                 var added = api.Post("role/Add", new { Description = "AUDITOR" });
                 Assert.AreEqual(HttpStatusCode.Created, added.StatusCode);

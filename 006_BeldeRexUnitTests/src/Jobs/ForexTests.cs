@@ -16,7 +16,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void ForexAccounts_AddGetListUpdateDelete_AndTheTerminalFindsItsAccount()
         {
-            using (var api = OnHttps(new ApiHost()))
+            using (var api = new ApiHost())
             {
                 var token = LookupTests.Token(api, "administrator");
                 var password = new Business.Services.EncryptionService().Encrypt("mt4-password");
@@ -46,7 +46,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void TerminalLogging_BalanceAndEquityMakeOneCandlePerMinute_OrdersDealsPositionsAreStored()
         {
-            using (var api = OnHttps(new ApiHost()))
+            using (var api = new ApiHost())
             {
                 var token = LookupTests.Token(api, "administrator");
                 foreach (var sample in new[] { ("2026.12.15 10:05:10", 1000.0), ("2026.12.15 10:05:40", 1010.0), ("2026.12.15 10:05:50", 1005.0), ("2026.12.15 11:05:20", 990.0) })
@@ -84,7 +84,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void EquityChart_RunsTheSqlServerProcedure_WhichSqliteRefuses()
         {
-            using (var api = OnHttps(new ApiHost()))
+            using (var api = new ApiHost())
             {
                 var token = LookupTests.Token(api, "administrator");
                 var forex = ApiHost.Read<ForexLogin>(api.Post("Forex", new ForexLogin { ForexId = 5012345, LoginId = 5, Password = "x", Server = "Broker-Demo" }, token));
@@ -100,13 +100,6 @@ namespace BeldeRex.UnitTests.Jobs
                 StringAssert.Contains("near \"[FOREX]\": syntax error", error);
                 StringAssert.Contains("AccountEquityRepository.GetAccountEquity", error);
             }
-        }
-
-        /// <summary>The API on https, so that the redirect to https does not drop the bearer header.</summary>
-        private static ApiHost OnHttps(ApiHost api)
-        {
-            api.ClientOptions.BaseAddress = new Uri("https://localhost");
-            return api;
         }
     }
 }

@@ -28,8 +28,6 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                // On https, so that the redirect to https does not drop the bearer header.
-                api.ClientOptions.BaseAddress = new Uri("https://localhost");
                 Assert.That(ApiHost.Read<List<Title>>(api.Post("Belderex/GetListOfTitles")), Has.Some.Matches<Title>(t => t.Description == "Dr."));
                 Assert.That(ApiHost.Read<List<State>>(api.Post("Belderex/GetListOfStates")), Is.Not.Empty);
                 Assert.That(ApiHost.Read<List<SecurityQuestion>>(api.Post("Belderex/GetListOfSecurityQuestions")), Has.Count.EqualTo(7));

@@ -28,7 +28,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void Accounts_AddChangeBalanceDescribeDelete()
         {
-            using (var api = CatalogTests.Start())
+            using (var api = new ApiHost())
             {
                 int id = Added(api.Post("accounts/add", new { Balance = 0.0, LoginId = 5, Description = "Primary Account" }), "accounts");
 
@@ -52,7 +52,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void BankAccountsCardsCustomersSubscriptions()
         {
-            using (var api = CatalogTests.Start())
+            using (var api = new ApiHost())
             {
                 int bank = Added(api.Post("bankaccount/add", new { StripeBankAccountId = "ba_1", PrimaryAccountId = 1, LoginId = 5 }), "bankaccount");
                 Assert.AreEqual(HttpStatusCode.OK, api.Post($"bankaccount/addnickname/{bank}", "Checking").StatusCode);
@@ -93,7 +93,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void Transactions_AddFindApproveInvalidate()
         {
-            using (var api = CatalogTests.Start())
+            using (var api = new ApiHost())
             {
                 var deposit = new { RequestedBy = 5, PerformedBy = -1, FromAccount = 1, ToAccount = 1, Amount = 50.0, TransactionType = "Deposit", ExternalTransactionID = "ch_1", AmountLeftToRefund = 50.0 };
                 int first = Added(api.Post("transaction/add", deposit), "transaction");

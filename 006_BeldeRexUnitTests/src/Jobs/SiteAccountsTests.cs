@@ -11,6 +11,7 @@ using Business.Interfaces;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
+using static BeldeRex.UnitTests.Jobs.SiteHost;
 using static BeldeRex.UnitTests.Jobs.SiteTraderTests;
 
 namespace BeldeRex.UnitTests.Jobs
@@ -24,9 +25,6 @@ namespace BeldeRex.UnitTests.Jobs
     public class SiteAccountsTests
     {
         private const string PlaidStandIn = "http://127.0.0.1:5080";
-
-        [TearDown]
-        public void RestoreFolder() => System.IO.Directory.SetCurrentDirectory(AppContext.BaseDirectory);
 
         private static HttpClient Administrator(SiteHost site)
         {
@@ -47,7 +45,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void B12_StartupSettings_ViewEditReset_ReconfigureStripeAndPlaid()
         {
-            using (var site = Start())
+            using (var site = new SiteHost())
             {
                 var admin = Administrator(site);
                 StringAssert.Contains("StartupSettings.PlaidEndpoint", Get(admin, "/StartupSettings/GetSettings"));
@@ -97,7 +95,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void B8_Accounts_BankAccountsBalanceCardsSubscription()
         {
-            using (var site = Start())
+            using (var site = new SiteHost())
             {
                 var plan = "plan_" + Guid.NewGuid().ToString("N").Substring(0, 8);
                 Stripe.StripeStore.AddPlan(plan, 2500);

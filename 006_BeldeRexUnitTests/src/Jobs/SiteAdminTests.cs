@@ -8,11 +8,10 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Business.Interfaces;
 using Entities;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Mvc.Testing.Handlers;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
+using static BeldeRex.UnitTests.Jobs.SiteHost;
 
 namespace BeldeRex.UnitTests.Jobs
 {
@@ -26,25 +25,12 @@ namespace BeldeRex.UnitTests.Jobs
     {
         private const string Agent = "http://127.0.0.1:5080";
         private SiteHost site;
-        private string workingDirectory;
 
         [OneTimeSetUp]
-        public void StartSite()
-        {
-            // The site's managers read ServiceURL from appsettings.json in the current directory
-            // (Business.AppConfig.AppConfiguration); the test folder also holds the API's copy, so
-            // the site's own folder is made current, as when it runs there.
-            this.site = new SiteHost();
-            this.workingDirectory = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(this.site.Services.GetRequiredService<IWebHostEnvironment>().ContentRootPath);
-        }
+        public void StartSite() => this.site = new SiteHost();
 
         [OneTimeTearDown]
-        public void StopSite()
-        {
-            Directory.SetCurrentDirectory(this.workingDirectory);
-            this.site.Dispose();
-        }
+        public void StopSite() => this.site.Dispose();
 
         [Test]
         public void Signals_ListAddEditToggleDelete()
@@ -170,7 +156,7 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.AreEqual(new[] { "terminal-a", "terminal-b" }, server["terminals"].Select(t => (string)t["terminalInstance"]).OrderBy(t => t));
                 Assert.IsTrue((bool)Json(client.GetAsync("/MT4Server/PingServers").GetAwaiter().GetResult())[serverId.ToString()]["isActive"]);
 
-                StringAssert.Contains("value=\"" + name + "\"", Read(Post(client, "/MT4Server/GetVPS", ("id", serverId.ToString()))));
+                StringAssert.Contains("value=\"" + name + "\"", Text(Post(client, "/MT4Server/GetVPS", ("id", serverId.ToString()))));
                 page = Follow(client, Post(client, "/MT4Server/AddMT4VPS", ("EditServer.Id", serverId.ToString()), ("EditServer.ServerName", name + "-renamed"),
                     ("EditServer.ServerAddress", Agent), ("EditServer.ServerDataFolder", folder), ("EditServer.DesktopSessionNumber", "2")));
                 StringAssert.Contains("Changes successfully saved", page);
@@ -188,12 +174,12 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.IsTrue((bool)terminal["terminalConnectionStatus"]);
                 Assert.IsNotEmpty(list["scripts"]);
                 var forexId = this.AddForexAccount(5);
-                StringAssert.Contains("\"id\":" + forexId + ",", Read(Post(client, "/MT4Terminal/GetForexAccounts", ("userId", "5"))));
-                StringAssert.Contains("Terminal terminal-a", Read(Post(client, "/MT4Terminal/GetTerminal", ("terminalId", terminalId))));
+                StringAssert.Contains("\"id\":" + forexId + ",", Text(Post(client, "/MT4Terminal/GetForexAccounts", ("userId", "5"))));
+                StringAssert.Contains("Terminal terminal-a", Text(Post(client, "/MT4Terminal/GetTerminal", ("terminalId", terminalId))));
                 page = Follow(client, Post(client, "/MT4Terminal/ManageTerminal", ("EditTerminal.Id", terminalId), ("EditTerminal.UserId", "5"),
                     ("EditTerminal.ForexId", forexId.ToString()), ("EditTerminal.ExpertAdvisorId", "2"), ("ScriptId", "2")));
                 StringAssert.Contains("Changes successfully saved", page);
-                StringAssert.Contains("<option selected=\"selected\" value=\"" + forexId + "\"", Read(Post(client, "/MT4Terminal/GetTerminal", ("terminalId", terminalId))));
+                StringAssert.Contains("<option selected=\"selected\" value=\"" + forexId + "\"", Text(Post(client, "/MT4Terminal/GetTerminal", ("terminalId", terminalId))));
 
                 StringAssert.Contains("Expert Advisor Started", Follow(client, Post(client, "/MT4Terminal/StartTerminal", ("terminalId", terminalId))));
                 Assert.AreEqual("Running", (string)AgentTerminal(folder, "terminal-a")["State"]);
@@ -217,7 +203,7 @@ namespace BeldeRex.UnitTests.Jobs
                 var error = Json(Post(client, "/MT4Terminal/GetListMT4Terminals", ("serverId", serverId.ToString())))["errors"]
                     .Single(e => (string)e["errorMessage"] == "login failed " + name);
                 Assert.AreEqual((serverId, int.Parse(terminalId)), ((int)error["serverId"], (int)error["terminalId"]));
-                Assert.AreEqual("\"Closed Error\"", Read(Post(client, "/MT4Terminal/CloseError", ("errorId", (string)error["id"]))));
+                Assert.AreEqual("\"Closed Error\"", Text(Post(client, "/MT4Terminal/CloseError", ("errorId", (string)error["id"]))));
                 Assert.IsFalse(Json(Post(client, "/MT4Terminal/GetListMT4Terminals", ("serverId", serverId.ToString())))["errors"].Any(e => (int)e["id"] == (int)error["id"]));
 
                 StringAssert.Contains("Installed terminals", Get(client, "/MT4Server/DisconnectMT4Server?id=" + serverId));
@@ -248,9 +234,7 @@ namespace BeldeRex.UnitTests.Jobs
         /// <summary>A client that accepted the cookie policy and logged in as the seeded administrator.</summary>
         private HttpClient LogIn()
         {
-            var cookies = new CookieContainer();
-            cookies.Add(new Uri("https://localhost"), new Cookie(".AspNet.Consent", "yes"));
-            var client = this.site.CreateDefaultClient(new Uri("https://localhost"), new CookieContainerHandler(cookies));
+            var client = this.site.Client();
             var login = Post(client, "/Login/AccountLogin", ("username", "administrator"), ("userpassword", "<DEFAULT_PASSWORD>"));
             Assert.AreEqual(HttpStatusCode.Redirect, login.StatusCode, "logged in");
             return client;
@@ -265,24 +249,12 @@ namespace BeldeRex.UnitTests.Jobs
             }
         }
 
-        private static HttpResponseMessage Post(HttpClient client, string url, params (string, string)[] fields) =>
-            client.PostAsync(url, new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Item1, f.Item2)))).GetAwaiter().GetResult();
-
-        private static string Get(HttpClient client, string url)
-        {
-            var response = client.GetAsync(url).GetAwaiter().GetResult();
-            Assert.AreEqual(HttpStatusCode.OK, response.StatusCode, url);
-            return Read(response);
-        }
-
-        private static string Read(HttpResponseMessage response) => response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
-
-        private static JToken Json(HttpResponseMessage response) => JToken.Parse(Read(response));
+        private static JToken Json(HttpResponseMessage response) => JToken.Parse(Text(response));
 
         /// <summary>The page a redirect leads to, where the action's message shows.</summary>
         private static string Follow(HttpClient client, HttpResponseMessage response)
         {
-            Assert.AreEqual(HttpStatusCode.Redirect, response.StatusCode, Read(response));
+            Assert.AreEqual(HttpStatusCode.Redirect, response.StatusCode, Text(response));
             return Get(client, response.Headers.Location.OriginalString);
         }
 
@@ -334,7 +306,7 @@ namespace BeldeRex.UnitTests.Jobs
             {
                 var body = new StringContent(new JObject { ["TerminalId"] = instance, ["ErrorMessage"] = message }.ToString(), Encoding.UTF8, "application/json");
                 var response = http.PostAsync("https://127.0.0.1:44308/MT4Terminal/ReportError", body).GetAwaiter().GetResult();
-                Assert.AreEqual(HttpStatusCode.OK, response.StatusCode, Read(response));
+                Assert.AreEqual(HttpStatusCode.OK, response.StatusCode, Text(response));
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Microsoft.AspNetCore.Hosting;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -14,6 +13,7 @@ using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.AspNetCore.TestHost;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
+using static BeldeRex.UnitTests.Jobs.SiteHost;
 
 namespace BeldeRex.UnitTests.Jobs
 {
@@ -24,40 +24,6 @@ namespace BeldeRex.UnitTests.Jobs
     [TestFixture]
     public class SiteTraderTests
     {
-        /// <summary>
-        /// The site, with its own folder made current once it has started (its Startup sets the test
-        /// folder, which holds the API's appsettings.json too; the managers read ServiceURL from the
-        /// current folder's appsettings.json).
-        /// </summary>
-        internal static SiteHost Start()
-        {
-            Directory.SetCurrentDirectory(AppContext.BaseDirectory);
-            var site = new SiteHost();
-            Directory.SetCurrentDirectory(site.Services.GetRequiredService<IWebHostEnvironment>().ContentRootPath);
-            return site;
-        }
-
-        [TearDown]
-        public void RestoreFolder() => Directory.SetCurrentDirectory(AppContext.BaseDirectory);
-
-        /// <summary>A client that has accepted the cookie banner, as the layout's button does.</summary>
-        internal static HttpClient Client(WebApplicationFactory<Startup> site)
-        {
-            var client = site.CreateClient();
-            client.DefaultRequestHeaders.Add("Cookie", ".AspNet.Consent=yes");
-            return client;
-        }
-
-        internal static HttpResponseMessage Post(HttpClient client, string url, params (string, string)[] fields) =>
-            client.PostAsync(url, new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Item1, f.Item2)))).GetAwaiter().GetResult();
-
-        internal static string Get(HttpClient client, string url)
-        {
-            var response = client.GetAsync(url).GetAwaiter().GetResult();
-            Assert.AreEqual(HttpStatusCode.OK, response.StatusCode, url + " " + response.Headers.Location);
-            return response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
-        }
-
         /// <summary>Opens a trader account on the site's own form, which signs the new user in.</summary>
         internal static HttpClient SignUp(WebApplicationFactory<Startup> site, out string username)
         {
@@ -73,8 +39,6 @@ namespace BeldeRex.UnitTests.Jobs
             return client;
         }
 
-        internal static string Text(HttpResponseMessage response) => response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
-
         /// <summary>The forex accounts of the signed-in user, as MyForexAccounts lists them: ForexId to edit link id.</summary>
         private static Dictionary<int, int> ForexRows(HttpClient client, out string page)
         {
@@ -86,7 +50,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void B5_ForexAccounts_AddListEditValidateDelete()
         {
-            using (var site = Start())
+            using (var site = new SiteHost())
             {
                 var client = SignUp(site, out var username);
                 int first = 7000000 + new Random().Next(999999), second = first + 1;
@@ -134,7 +98,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void B6_TraderPage_TemplatesSavedLoadedDeleted_EquityUnavailableOnSqlite()
         {
-            using (var site = Start())
+            using (var site = new SiteHost())
             {
                 var client = SignUp(site, out _);
                 Post(client, "/Trader/AddForexAccount", ("ForexAccount.ForexId", "81234"), ("ForexAccount.Password", "pw"), ("ForexAccount.Server", "Broker-Demo"));
@@ -170,10 +134,8 @@ namespace BeldeRex.UnitTests.Jobs
             var candles = new[] { new DateTime(2019, 3, 1), new DateTime(2020, 1, 6) }.Select(t => new AccountEquity { TimeSlot = t, Open = 1, High = 2, Low = 0.5, Close = 1.5, Volume = 3 }).ToList();
             A.CallTo(() => equity.GetAccountEquity(A<int>._, A<DateTime>._, A<DateTime>._, 60))
                 .ReturnsLazily((int id, DateTime from, DateTime to, int frame) => candles.Where(c => c.TimeSlot >= from && c.TimeSlot <= to).ToList());
-            Directory.SetCurrentDirectory(AppContext.BaseDirectory);
             using (var site = new SiteHost().WithWebHostBuilder(b => b.ConfigureTestServices(s => s.AddTransient(_ => equity))))
             {
-                Directory.SetCurrentDirectory(site.Services.GetRequiredService<IWebHostEnvironment>().ContentRootPath);
                 var client = SignUp(site, out _);
                 Post(client, "/Trader/AddForexAccount", ("ForexAccount.ForexId", "81235"), ("ForexAccount.Password", "pw"), ("ForexAccount.Server", "Broker-Demo"));
 
@@ -187,7 +149,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void B7_Reports_ListedByTheRolesFormats()
         {
-            using (var site = Start())
+            using (var site = new SiteHost())
             {
                 var client = SignUp(site, out var username);
                 // The administrator's choice of report formats for traders (role 1): PDF statements and monthly HTML reports.

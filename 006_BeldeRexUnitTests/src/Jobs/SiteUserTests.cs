@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Mvc.Testing.Handlers;
-using Microsoft.Extensions.DependencyInjection;
 using NUnit.Framework;
+using static BeldeRex.UnitTests.Jobs.SiteHost;
 
 namespace BeldeRex.UnitTests.Jobs
 {
@@ -22,31 +19,17 @@ namespace BeldeRex.UnitTests.Jobs
         private const string Password = "Pass1234";
         private static readonly DateTime BirthDate = new DateTime(1990, 3, 4);
         private SiteHost site;
-        private string workingDirectory;
 
-        /// <summary>
-        /// The site's own folder is made current once it has started, as when it runs there: some
-        /// managers read ServiceURL from appsettings.json in the current folder.
-        /// </summary>
         [OneTimeSetUp]
-        public void StartSite()
-        {
-            this.site = new SiteHost();
-            this.workingDirectory = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(this.site.Services.GetRequiredService<IWebHostEnvironment>().ContentRootPath);
-        }
+        public void StartSite() => this.site = new SiteHost();
 
         [OneTimeTearDown]
-        public void StopSite()
-        {
-            Directory.SetCurrentDirectory(this.workingDirectory);
-            this.site.Dispose();
-        }
+        public void StopSite() => this.site.Dispose();
 
         [Test]
         public void B1_LogIn_RememberMe_RoutingByRole_LogOut()
         {
-            var trader = this.Client();
+            var trader = this.site.Client();
             Assert.That(Text(trader.GetAsync("/Login/AccountLogin").Result), Does.Contain("id=\"userpassword\""));
             var login = this.LogIn(trader, "trader", "<DEFAULT_PASSWORD>", remember: true);
             Assert.AreEqual("/", login.Headers.Location.OriginalString);
@@ -56,13 +39,13 @@ namespace BeldeRex.UnitTests.Jobs
 
             foreach (var (user, home) in new[] { ("developer", "/Home/DeveloperHome"), ("guru", "/Home/Guru"), ("administrator", "/UserManagement/AdminAccount") })
             {
-                var client = this.Client();
+                var client = this.site.Client();
                 this.LogIn(client, user, "<DEFAULT_PASSWORD>");
                 Assert.AreEqual(home, client.GetAsync("/").Result.Headers.Location.OriginalString, user);
             }
 
             // The remember-me cookie alone signs the browser in again.
-            var returning = this.Client(new Cookie("belderexCookie", Uri.EscapeDataString("trader;<DEFAULT_PASSWORD>")));
+            var returning = this.site.Client(new Cookie("belderexCookie", Uri.EscapeDataString("trader;<DEFAULT_PASSWORD>")));
             Assert.AreEqual("/Login/AccountLogin", returning.GetAsync("/").Result.Headers.Location.OriginalString);
             Assert.AreEqual("/", returning.GetAsync("/Login/AccountLogin").Result.Headers.Location.OriginalString);
             Assert.AreEqual("/Home/Trader", returning.GetAsync("/").Result.Headers.Location.OriginalString);
@@ -75,7 +58,7 @@ namespace BeldeRex.UnitTests.Jobs
             Assert.That(Text(anonymous), Does.Contain("id=\"navbar-login\""));
             Assert.AreEqual("/Login/AccountLogin", trader.GetAsync("/Trader/EditUserProfile").Result.Headers.Location.AbsolutePath);
 
-            var wrong = this.LogIn(this.Client(), "trader", "not the password");
+            var wrong = this.LogIn(this.site.Client(), "trader", "not the password");
             Assert.AreEqual(HttpStatusCode.OK, wrong.StatusCode);
             Assert.That(Text(wrong), Does.Contain("The entered credentials are invalid. Please try again or reset your password."));
         }
@@ -83,18 +66,18 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void B2_TraderAndDeveloperAccounts_AreOpenedWithRemoteChecks()
         {
-            var client = this.Client();
+            var client = this.site.Client();
             Assert.That(Text(client.GetAsync("/Login/OpenAccount").Result), Does.Contain("Basic Trader").And.Contain("name=\"QuestionId3\""));
             var trader = Unique("st");
-            Assert.AreEqual("true", Text(this.Post(client, "/Login/ValidateNewUsername", ("username", trader))));
-            Assert.AreEqual("true", Text(this.Post(client, "/Login/ValidateNewEmail", ("useremail", trader + "@mail.test"))));
+            Assert.AreEqual("true", Text(Post(client, "/Login/ValidateNewUsername", ("username", trader))));
+            Assert.AreEqual("true", Text(Post(client, "/Login/ValidateNewEmail", ("useremail", trader + "@mail.test"))));
 
             var opened = this.OpenAccount(client, "/Login/OpenAccount", trader, ("Login.RoleId", "1"));
             Assert.AreEqual("/", opened.Headers.Location.OriginalString);
             Assert.AreEqual("/Home/Trader", client.GetAsync("/").Result.Headers.Location.OriginalString);
 
             var developer = Unique("sd");
-            var devClient = this.Client();
+            var devClient = this.site.Client();
             Assert.That(Text(devClient.GetAsync("/Login/OpenDeveloperAccount").Result), Does.Contain("ContractType.LeaseFrequency"));
             this.OpenAccount(devClient, "/Login/OpenDeveloperAccount", developer, ("Login.RoleId", "6"),
                 ("ContractType.ContractType", "Lease"), ("ContractType.LeaseFrequency", "Monthly"), ("ContractType.SellType", "Direct"));
@@ -102,21 +85,21 @@ namespace BeldeRex.UnitTests.Jobs
             Assert.That(Text(devClient.GetAsync("/Home/DeveloperHome").Result), Does.Contain("Welcome, Ann " + developer).And.Contain("Monthly"));
 
             // A taken name or e-mail is refused by the remote checks.
-            Assert.That(Text(this.Post(client, "/Login/ValidateNewUsername", ("username", trader))), Does.Contain("User name already exists."));
-            Assert.That(Text(this.Post(client, "/Login/ValidateNewEmail", ("useremail", developer + "@mail.test"))), Does.Contain("Email is already in use."));
+            Assert.That(Text(Post(client, "/Login/ValidateNewUsername", ("username", trader))), Does.Contain("User name already exists."));
+            Assert.That(Text(Post(client, "/Login/ValidateNewEmail", ("useremail", developer + "@mail.test"))), Does.Contain("Email is already in use."));
         }
 
         [Test]
         public void B3_ForgottenPassword_IsResetAfterTheSecurityAnswers()
         {
             var user = Unique("sr");
-            this.OpenAccount(this.Client(), "/Login/OpenAccount", user, ("Login.RoleId", "1"));
+            this.OpenAccount(this.site.Client(), "/Login/OpenAccount", user, ("Login.RoleId", "1"));
 
-            var client = this.Client();
-            var wrongDetails = this.Post(client, "/Login/ForgetPassword", ("UserName", user), ("UserEmail", user + "@mail.test"), ("UserDOB", "1991-03-04"));
+            var client = this.site.Client();
+            var wrongDetails = Post(client, "/Login/ForgetPassword", ("UserName", user), ("UserEmail", user + "@mail.test"), ("UserDOB", "1991-03-04"));
             Assert.That(Text(wrongDetails), Does.Contain("some of the details you entered appear to be incorrect"));
 
-            var found = this.Post(client, "/Login/ForgetPassword", ("UserName", user), ("UserEmail", user + "@mail.test"), ("UserDOB", "1990-03-04"));
+            var found = Post(client, "/Login/ForgetPassword", ("UserName", user), ("UserEmail", user + "@mail.test"), ("UserDOB", "1990-03-04"));
             Assert.AreEqual("/Login/ForgetPasswordConfirmation", found.Headers.Location.OriginalString);
             var questions = Text(client.GetAsync("/Login/ForgetPasswordConfirmation").Result);
             var loginId = Field(questions, "LoginId");
@@ -127,25 +110,25 @@ namespace BeldeRex.UnitTests.Jobs
                 posted.Add(("Answer" + i, "answer" + i));
             }
 
-            var wrong = this.Post(client, "/Login/ForgetPasswordConfirmation", posted.Take(6).Append(("Answer3", "wrong")).ToArray());
+            var wrong = Post(client, "/Login/ForgetPasswordConfirmation", posted.Take(6).Append(("Answer3", "wrong")).ToArray());
             Assert.That(Text(wrong), Does.Contain("some of the answers you entered appear to be incorrect"));
 
-            var answered = this.Post(client, "/Login/ForgetPasswordConfirmation", posted.ToArray());
+            var answered = Post(client, "/Login/ForgetPasswordConfirmation", posted.ToArray());
             Assert.AreEqual("/Login/ResetPassword/" + loginId, answered.Headers.Location.OriginalString);
             Assert.That(Text(client.GetAsync(answered.Headers.Location).Result), Does.Contain("NewPassword"));
-            var reset = this.Post(client, "/Login/ResetPassword", ("LoginId", loginId), ("NewPassword", "Newpass99"), ("ConfirmNewPassword", "Newpass99"));
+            var reset = Post(client, "/Login/ResetPassword", ("LoginId", loginId), ("NewPassword", "Newpass99"), ("ConfirmNewPassword", "Newpass99"));
             Assert.AreEqual("/Login/ResetPasswordConfirmation", reset.Headers.Location.OriginalString);
             Assert.That(Text(client.GetAsync("/Login/ResetPasswordConfirmation").Result), Does.Contain("Password reset was successful."));
 
-            Assert.AreEqual(HttpStatusCode.Redirect, this.LogIn(this.Client(), user, "Newpass99").StatusCode);
-            Assert.That(Text(this.LogIn(this.Client(), user, Password)), Does.Contain("The entered credentials are invalid."));
+            Assert.AreEqual(HttpStatusCode.Redirect, this.LogIn(this.site.Client(), user, "Newpass99").StatusCode);
+            Assert.That(Text(this.LogIn(this.site.Client(), user, Password)), Does.Contain("The entered credentials are invalid."));
         }
 
         [Test]
         public void B4_OwnProfile_IsEdited()
         {
             var user = Unique("sp");
-            var client = this.Client();
+            var client = this.site.Client();
             this.OpenAccount(client, "/Login/OpenAccount", user, ("Login.RoleId", "1"));
 
             var form = Text(client.GetAsync("/Trader/EditUserProfile").Result);
@@ -157,13 +140,13 @@ namespace BeldeRex.UnitTests.Jobs
                 ("UserProfile.DateOfBirth", "1990-03-04"), ("UserProfile.Phone", "555-0200"), ("UserProfile.AddressLine1", "2 High St"),
                 ("UserProfile.City", "Shelbyville"), ("UserProfile.StateId", "1"), ("UserProfile.CountryId", "1"), ("UserProfile.ZipCode", "12345"),
             };
-            var saved = this.Post(client, "/Trader/EditUserProfile", fields.ToArray());
+            var saved = Post(client, "/Trader/EditUserProfile", fields.ToArray());
             Assert.AreEqual("/", saved.Headers.Location.OriginalString);
             Assert.That(this.Follow(client, "/"), Does.Contain("Profile successfully edited"));
             Assert.That(Text(client.GetAsync("/Trader/EditUserProfile").Result), Does.Contain("value=\"Shelbyville\"").And.Contain("value=\"Anna\""));
 
             // An empty first name is refused and the profile stays as it was.
-            this.Post(client, "/Trader/EditUserProfile", fields.Select(f => f.Item1 == "UserProfile.FirstName" ? (f.Item1, "") : f).ToArray());
+            Post(client, "/Trader/EditUserProfile", fields.Select(f => f.Item1 == "UserProfile.FirstName" ? (f.Item1, "") : f).ToArray());
             Assert.That(this.Follow(client, "/"), Does.Contain("Profile was not edited, something went wrong"));
             Assert.That(Text(client.GetAsync("/Trader/EditUserProfile").Result), Does.Contain("value=\"Anna\""));
         }
@@ -171,16 +154,16 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void B14_DeveloperGuruAndInformationPages()
         {
-            var guru = this.Client();
+            var guru = this.site.Client();
             this.LogIn(guru, "guru", "<DEFAULT_PASSWORD>");
             Assert.That(Text(guru.GetAsync("/Home/Guru").Result), Does.Contain("<h1>Guru home</h1>").And.Contain("/Signal/ViewSignals"));
 
-            var developer = this.Client();
+            var developer = this.site.Client();
             this.LogIn(developer, "developer", "<DEFAULT_PASSWORD>");
             // The seeded developer has no contract (the seeded one is the guru's): the page says so.
             Assert.That(Text(developer.GetAsync("/Home/DeveloperHome").Result), Does.Contain("Welcome, BeldeRex Developer.").And.Contain("No contract was found for this account."));
 
-            var anonymous = this.Client();
+            var anonymous = this.site.Client();
             foreach (var (page, heading) in new[] { ("/Home/About", "About"), ("/Home/Contact", "Contact"), ("/Home/Privacy", "Privacy"), ("/Home/Error", "Error.") })
             {
                 var response = anonymous.GetAsync(page).Result;
@@ -193,34 +176,34 @@ namespace BeldeRex.UnitTests.Jobs
         public void B15_Administrator_ListsViewsEditsEnablesAndImpersonatesUsers()
         {
             var user = Unique("sa");
-            this.OpenAccount(this.Client(), "/Login/OpenAccount", user, ("Login.RoleId", "1"));
-            var admin = this.Client();
+            this.OpenAccount(this.site.Client(), "/Login/OpenAccount", user, ("Login.RoleId", "1"));
+            var admin = this.site.Client();
             this.LogIn(admin, "administrator", "<DEFAULT_PASSWORD>");
 
             Assert.That(Text(admin.GetAsync("/UserManagement/AdminAccount").Result), Does.Contain("id=\"users-list\"").And.Contain(">Guru</option>"));
-            var list = Text(this.Post(admin, "/UserManagement/GetListOfUsers"));
+            var list = Text(Post(admin, "/UserManagement/GetListOfUsers"));
             var id = Regex.Match(list, "\\{\"id\":(\\d+),\"firstName\":\"Ann\",\"lastName\":\"" + user + "\"").Groups[1].Value;
             Assert.That(id, Is.Not.Empty, list);
             Assert.That(list, Does.Contain("\"username\":\"guru\""));
-            Assert.That(Text(this.Post(admin, "/UserManagement/GetUser", ("userId", id))), Does.Contain("View user details for: <span class=\"text-secondary text-bold-700\">Ann " + user));
+            Assert.That(Text(Post(admin, "/UserManagement/GetUser", ("userId", id))), Does.Contain("View user details for: <span class=\"text-secondary text-bold-700\">Ann " + user));
 
             // The user may keep its own name; another login's name or e-mail is refused.
-            Assert.AreEqual("true", Text(this.Post(admin, "/UserManagement/ValidateUsername", ("Username", user), ("OriginalUsername", user))));
-            Assert.That(Text(this.Post(admin, "/UserManagement/ValidateUsername", ("Username", "guru"), ("OriginalUsername", user))), Does.Contain("User name already exists."));
-            Assert.That(Text(this.Post(admin, "/UserManagement/ValidateEmail", ("Email", "guru@localhost.com"), ("OriginalEmail", user + "@mail.test"))), Does.Contain("Email is already in use."));
-            Assert.AreEqual("true", Text(this.Post(admin, "/UserManagement/ValidateEmail", ("Email", user + "@mail.test"), ("OriginalEmail", user + "@mail.test"))));
+            Assert.AreEqual("true", Text(Post(admin, "/UserManagement/ValidateUsername", ("Username", user), ("OriginalUsername", user))));
+            Assert.That(Text(Post(admin, "/UserManagement/ValidateUsername", ("Username", "guru"), ("OriginalUsername", user))), Does.Contain("User name already exists."));
+            Assert.That(Text(Post(admin, "/UserManagement/ValidateEmail", ("Email", "guru@localhost.com"), ("OriginalEmail", user + "@mail.test"))), Does.Contain("Email is already in use."));
+            Assert.AreEqual("true", Text(Post(admin, "/UserManagement/ValidateEmail", ("Email", user + "@mail.test"), ("OriginalEmail", user + "@mail.test"))));
 
-            var edited = this.Post(admin, "/UserManagement/EditUserAccount", ("EditUser.Id", id), ("OriginalUsername", user), ("Username", user),
+            var edited = Post(admin, "/UserManagement/EditUserAccount", ("EditUser.Id", id), ("OriginalUsername", user), ("Username", user),
                 ("Email", user + "@mail.test"), ("EditUser.FirstName", "Annie"), ("EditUser.LastName", user), ("EditUser.RoleId", "2"),
                 ("EditUser.DateOfBirth", "1990-03-04"), ("EditUser.Phone", "555-0300"), ("EditUser.Enabled", "true"), ("EditUser.Enabled", "false"));
             Assert.AreEqual("/UserManagement/AdminAccount", edited.Headers.Location.OriginalString);
             Assert.That(this.Follow(admin, "/UserManagement/AdminAccount"), Does.Contain("Profile successfully edited"));
-            Assert.That(Text(this.Post(admin, "/UserManagement/GetUser", ("userId", id))), Does.Contain("Annie " + user).And.Contain(">Advanced Trader<").And.Contain("555-0300"));
+            Assert.That(Text(Post(admin, "/UserManagement/GetUser", ("userId", id))), Does.Contain("Annie " + user).And.Contain(">Advanced Trader<").And.Contain("555-0300"));
 
-            this.Post(admin, "/UserManagement/SetLoginEnabled", ("userId", id), ("loginEnabled", "false"));
-            Assert.That(Text(this.LogIn(this.Client(), user, Password)), Does.Contain("Your account has been disabled"));
-            this.Post(admin, "/UserManagement/SetLoginEnabled", ("userId", id), ("loginEnabled", "true"));
-            Assert.AreEqual(HttpStatusCode.Redirect, this.LogIn(this.Client(), user, Password).StatusCode);
+            Post(admin, "/UserManagement/SetLoginEnabled", ("userId", id), ("loginEnabled", "false"));
+            Assert.That(Text(this.LogIn(this.site.Client(), user, Password)), Does.Contain("Your account has been disabled"));
+            Post(admin, "/UserManagement/SetLoginEnabled", ("userId", id), ("loginEnabled", "true"));
+            Assert.AreEqual(HttpStatusCode.Redirect, this.LogIn(this.site.Client(), user, Password).StatusCode);
 
             Assert.AreEqual("/", admin.GetAsync("/UserManagement/ImpersonateUser?userName=" + user).Result.Headers.Location.OriginalString);
             Assert.That(Text(admin.GetAsync("/Trader/EditUserProfile").Result), Does.Contain("value=\"Annie\"").And.Contain("Back to admin (administrator)"));
@@ -239,13 +222,13 @@ namespace BeldeRex.UnitTests.Jobs
                 ("UserProfile.City", "Springfield"), ("UserProfile.StateId", "1"), ("UserProfile.CountryId", "1"), ("UserProfile.ZipCode", "12345"),
                 ("QuestionId1", "1"), ("Answer1", "answer1"), ("QuestionId2", "2"), ("Answer2", "answer2"), ("QuestionId3", "3"), ("Answer3", "answer3"),
             };
-            var response = this.Post(client, path, fields.Concat(extra).ToArray());
+            var response = Post(client, path, fields.Concat(extra).ToArray());
             Assert.AreEqual(HttpStatusCode.Redirect, response.StatusCode, "account opened and signed in: " + Text(response));
             return response;
         }
 
         private HttpResponseMessage LogIn(HttpClient client, string user, string password, bool remember = false)
-            => this.Post(client, "/Login/AccountLogin", ("username", user), ("userpassword", password), ("rememberme", remember ? "true" : "false"));
+            => Post(client, "/Login/AccountLogin", ("username", user), ("userpassword", password), ("rememberme", remember ? "true" : "false"));
 
         /// <summary>Follows redirects by hand and returns the last page's text.</summary>
         private string Follow(HttpClient client, string path)
@@ -257,22 +240,6 @@ namespace BeldeRex.UnitTests.Jobs
             }
             return Text(response);
         }
-
-        private HttpClient Client(params Cookie[] extra)
-        {
-            var cookies = new CookieContainer();
-            cookies.Add(new Uri("https://localhost"), new Cookie(".AspNet.Consent", "yes"));
-            foreach (var cookie in extra)
-            {
-                cookies.Add(new Uri("https://localhost"), cookie);
-            }
-            return this.site.CreateDefaultClient(new Uri("https://localhost"), new CookieContainerHandler(cookies));
-        }
-
-        private HttpResponseMessage Post(HttpClient client, string path, params (string, string)[] fields)
-            => client.PostAsync(path, new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Item1, f.Item2)))).Result;
-
-        private static string Text(HttpResponseMessage response) => response.Content.ReadAsStringAsync().Result;
 
         /// <summary>The value of the input named name in a page.</summary>
         private static string Field(string page, string name)

@@ -19,7 +19,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void A4_TraderAndDeveloperAccounts_AreOpened()
         {
-            using (var api = AuthTests.Api())
+            using (var api = new ApiHost())
             {
                 var admin = AuthTests.AdminToken(api);
                 var trader = AuthTests.Unique("trader");
@@ -46,7 +46,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void A7_Profiles_AreListedReadAndUpdated()
         {
-            using (var api = AuthTests.Api())
+            using (var api = new ApiHost())
             {
                 var admin = AuthTests.AdminToken(api);
                 var developer = AuthTests.Unique("dev");
@@ -77,7 +77,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void A8_Contracts_AreAddedReadAndUpdated()
         {
-            using (var api = AuthTests.Api())
+            using (var api = new ApiHost())
             {
                 var admin = AuthTests.AdminToken(api);
 

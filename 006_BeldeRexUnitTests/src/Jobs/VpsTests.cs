@@ -178,8 +178,6 @@ namespace BeldeRex.UnitTests.Jobs
 
         private static string Token(ApiHost api)
         {
-            // Over https, so that UseHttpsRedirection does not redirect the call and drop its bearer token.
-            api.ClientOptions.BaseAddress = new Uri("https://localhost/");
             using (var scope = api.Services.CreateScope())
             {
                 return scope.ServiceProvider.GetRequiredService<ITokenService>().Create("administrator", "<DEFAULT_PASSWORD>").AccessToken;
