@@ -20,6 +20,10 @@ namespace DataAccess.Repositories {
         /// </summary>
         public IEnumerable<AccountEquity> GetAccountEquity(int loginId, DateTime startDate, DateTime endDate, int timeFrame) {
             DbSet<AccountEquity> _entities = _repoContext.AccountEquities;
+            if(_repoContext.Database.IsSqlite()) {
+                return _entities.FromSqlRaw(SqliteAccountEquity, loginId, startDate, endDate, timeFrame).AsNoTracking().ToList();
+            }
+
             string sql = "[FOREX].[sp_GetAccountEquity] @p0, @p1, @p2, @p3";
             // Every argument is passed as a string, so the dates rely on SQL Server converting the
             // text produced by the current culture's DateTime.ToString.
@@ -32,6 +36,41 @@ namespace DataAccess.Repositories {
 
             return _entities.FromSqlRaw(sql, parameters).AsNoTracking().ToList();
         }
+
+        /// <summary>
+        /// The query of [FOREX].[sp_GetAccountEquity] in SQLite's dialect: @p0 loginId, @p1 startDate,
+        /// @p2 endDate, @p3 timeFrame. A bucket is the whole minutes since 1990-01-01 divided by @p3.
+        /// </summary>
+        private const string SqliteAccountEquity = @"
+            SELECT 0 AS Id, aa.LoginId, cc.""Open"", aa.High, aa.Low, bb.""Close"", aa.Volume, aa.TimeSlot,
+                datetime('now') AS CreatedAt, datetime('now') AS UpdatedAt, datetime('now') AS DeletedAt, 0 AS IsDeleted
+            FROM (
+                SELECT b.LoginId, MIN(b.Low) AS Low, MAX(b.High) AS High, SUM(b.Volume) AS Volume,
+                    datetime('1990-01-01 00:00:00', ((strftime('%s', b.TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3 * @p3) || ' minutes') AS TimeSlot
+                FROM FOREX_AccountEquity b
+                WHERE b.LoginId = @p0 AND (b.TimeSlot BETWEEN @p1 AND @p2)
+                GROUP BY (strftime('%s', b.TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3, b.LoginId
+            ) aa
+            INNER JOIN (
+                SELECT LoginId, ""Close"",
+                    datetime('1990-01-01 00:00:00', ((strftime('%s', TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3 * @p3) || ' minutes') AS TimeSlot
+                FROM FOREX_AccountEquity
+                WHERE TimeSlot IN (
+                    SELECT MAX(TimeSlot)
+                    FROM FOREX_AccountEquity b
+                    GROUP BY (strftime('%s', b.TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3
+                )
+            ) bb ON aa.TimeSlot = bb.TimeSlot AND aa.LoginId = bb.LoginId
+            INNER JOIN (
+                SELECT LoginId, ""Open"",
+                    datetime('1990-01-01 00:00:00', ((strftime('%s', TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3 * @p3) || ' minutes') AS TimeSlot
+                FROM FOREX_AccountEquity
+                WHERE TimeSlot IN (
+                    SELECT MIN(TimeSlot)
+                    FROM FOREX_AccountEquity b
+                    GROUP BY (strftime('%s', b.TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3
+                )
+            ) cc ON aa.TimeSlot = cc.TimeSlot AND aa.LoginId = cc.LoginId";
 
         public bool LogAccountEquity(AccountEquity forexEquity) {
             if(forexEquity == null) {

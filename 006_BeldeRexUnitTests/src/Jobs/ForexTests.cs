@@ -82,23 +82,31 @@ namespace BeldeRex.UnitTests.Jobs
         }
 
         [Test]
-        public void EquityChart_RunsTheSqlServerProcedure_WhichSqliteRefuses()
+        public void A16_EquityCandles_OneBucketPerTimeFrame()
         {
             using (var api = new ApiHost())
             {
                 var token = LookupTests.Token(api, "administrator");
                 var forex = ApiHost.Read<ForexLogin>(api.Post("Forex", new ForexLogin { ForexId = 5012345, LoginId = 5, Password = "x", Server = "Broker-Demo" }, token));
-                api.Post("AccountEquity/LogAccountEquity", new { LoginId = 5, Value = 1000.0, TimeSlot = "2026.12.15 10:05:10" });
+                foreach (var sample in new[] { (5, "10:05:10", 1000.0), (5, "10:20:00", 1020.0), (5, "10:40:30", 990.0), (5, "10:40:50", 1001.0), (6, "12:10:00", 5000.0) })
+                {
+                    api.Post("AccountEquity/LogAccountEquity", new { LoginId = sample.Item1, Value = sample.Item3, TimeSlot = "2026.12.15 " + sample.Item2 });
+                }
 
                 var from = new DateTime(2026, 12, 15, 0, 0, 0).Ticks;
                 var to = new DateTime(2026, 12, 16, 0, 0, 0).Ticks;
-                var response = api.Post($"AccountEquity/GetAccountEquity/{forex.Id}/{from}/{to}/15");
+                List<(DateTime, double, double, double, double, int)> Candles(int timeFrame) =>
+                    ApiHost.Read<List<AccountEquity>>(api.Post($"AccountEquity/GetAccountEquity/{forex.Id}/{from}/{to}/{timeFrame}"))
+                        .OrderBy(c => c.TimeSlot).Select(c => (c.TimeSlot, c.Open, c.High, c.Low, c.Close, c.Volume)).ToList();
 
-                // The repository runs "[FOREX].[sp_GetAccountEquity] @p0, ..." (SQL Server); SQLite stops at its name.
-                Assert.AreEqual(HttpStatusCode.InternalServerError, response.StatusCode);
-                var error = response.Content.ReadAsStringAsync().GetAwaiter().GetResult();
-                StringAssert.Contains("near \"[FOREX]\": syntax error", error);
-                StringAssert.Contains("AccountEquityRepository.GetAccountEquity", error);
+                var day = new DateTime(2026, 12, 15);
+                Assert.AreEqual(new[]
+                {
+                    (day.AddMinutes(600), 1000.0, 1000.0, 1000.0, 1000.0, 1),
+                    (day.AddMinutes(615), 1020.0, 1020.0, 1020.0, 1020.0, 1),
+                    (day.AddMinutes(630), 990.0, 1001.0, 990.0, 1001.0, 2),
+                }, Candles(15));
+                Assert.AreEqual(new[] { (day.AddHours(10), 1000.0, 1020.0, 990.0, 1001.0, 4) }, Candles(60));
             }
         }
     }

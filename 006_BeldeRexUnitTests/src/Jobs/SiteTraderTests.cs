@@ -96,11 +96,11 @@ namespace BeldeRex.UnitTests.Jobs
             Regex.Matches(traderPage, @"<tr id=""template-(\d+)"">").Select(m => int.Parse(m.Groups[1].Value)).ToList();
 
         [Test]
-        public void B6_TraderPage_TemplatesSavedLoadedDeleted_EquityUnavailableOnSqlite()
+        public void B6_TraderPage_TemplatesSavedLoadedDeleted_EquityCandlesShown()
         {
             using (var site = new SiteHost())
             {
-                var client = SignUp(site, out _);
+                var client = SignUp(site, out var username);
                 Post(client, "/Trader/AddForexAccount", ("ForexAccount.ForexId", "81234"), ("ForexAccount.Password", "pw"), ("ForexAccount.Server", "Broker-Demo"));
                 foreach (var name in new[] { "Swing", "Scalp" })
                 {
@@ -120,9 +120,18 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.AreEqual("true", Text(Post(client, "/Trader/DeleteTemplate", ("templateId", ids[0].ToString()))));
                 Assert.That(TemplateIds(Get(client, "/Home/Trader")), Is.EqualTo(new[] { ids[1] }));
 
-                // The API reads equity candles with a SQL Server procedure, which SQLite lacks: no candles
-                // reach the page, whose chart then says "No equity could be read.".
-                Assert.AreEqual(HttpStatusCode.InternalServerError, client.GetAsync("/Trader/TimeFrames?timeFrame=60&ForexAccount=0").GetAwaiter().GetResult().StatusCode);
+                // A terminal logs the account's equity on the API; the chart reads it back as hourly candles.
+                var loginId = site.Services.GetRequiredService<ILoginManager>().GetLoggedUser(username).Id;
+                using (var terminal = new HttpClient { BaseAddress = new Uri("https://localhost:44308/") })
+                {
+                    foreach (var (time, value) in new[] { ("10:05:10", 1000.0), ("10:20:00", 1020.0), ("10:40:30", 990.0) })
+                    {
+                        terminal.PostAsync("AccountEquity/LogAccountEquity", new StringContent($"{{\"LoginId\":{loginId},\"Value\":{value},\"TimeSlot\":\"2020.01.06 {time}\"}}", System.Text.Encoding.UTF8, "application/json")).GetAwaiter().GetResult();
+                    }
+                }
+                var candle = JArray.Parse(Get(client, "/Trader/TimeFrames?timeFrame=60&ForexAccount=81234")).Single();
+                Assert.AreEqual((new DateTime(2020, 1, 6, 10, 0, 0), 1000.0, 1020.0, 990.0, 990.0, 3),
+                    ((DateTime)candle["timeSlot"], (double)candle["open"], (double)candle["high"], (double)candle["low"], (double)candle["close"], (int)candle["volume"]));
             }
         }
 
