@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore.Views_Template_ViewTemplates), @"mvc.1.0.view", @"/Views/Template/ViewTemplates.cshtml")]
 namespace AspNetCore
 {
     #line hidden

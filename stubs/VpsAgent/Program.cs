@@ -7,7 +7,6 @@ using System.Collections.Concurrent;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
-using System.Xml.Linq;
 
 var builder = WebApplication.CreateBuilder(args);
 if (string.IsNullOrEmpty(builder.Configuration["urls"]))
@@ -127,7 +126,7 @@ class Terminal
 
 static class Body
 {
-    /// <summary>The request body: a JSON or XML object as fields, or a JSON string or plain text as Text.</summary>
+    /// <summary>The request body: a JSON object as fields, or a JSON string or plain text as Text.</summary>
     public static async Task<Fields> Read(HttpRequest req)
     {
         var text = (await new StreamReader(req.Body).ReadToEndAsync()).Trim();
@@ -148,14 +147,8 @@ static class Body
             }
             else if (text.StartsWith('"'))
                 text = JsonSerializer.Deserialize<string>(text);
-            else if (text.StartsWith('<'))
-            {
-                var root = XElement.Parse(text);
-                foreach (var e in root.Elements()) fields[e.Name.LocalName] = e.Value;
-                text = root.HasElements ? null : root.Value;
-            }
         }
-        catch (Exception e) when (e is JsonException || e is System.Xml.XmlException)
+        catch (JsonException e)
         {
             throw new BadHttpRequestException("Malformed body: " + e.Message);
         }

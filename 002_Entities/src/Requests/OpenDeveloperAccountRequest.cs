@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Entities.Requests
 {
     /// <summary>
@@ -7,5 +9,6 @@ namespace Entities.Requests
     {
         public UserProfile Profile { get; set; }
         public UserContract Contract { get; set; }
+        public IList<UserAnswer> Answers { get; set; }
     }
 }

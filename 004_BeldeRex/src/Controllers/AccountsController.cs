@@ -427,7 +427,7 @@ namespace BeldeRex.Controllers
             var token = GetTokenFromIdentity(); // passes the JWT
 
             // if the token from the post fails, don't proceed with anything else
-            if (!token_id.Equals(""))
+            if (!string.IsNullOrEmpty(token_id))
             {
                 if (!model.HasStripe)
                 {
@@ -542,7 +542,7 @@ namespace BeldeRex.Controllers
         public IActionResult WebhookAPI()
         {
             Debug.WriteLine("Webhook call received");
-            var json = new StreamReader(HttpContext.Request.Body).ReadToEndAsync().Result; // ASP.NET Core 3+ refuses synchronous reads of the body
+            var json = new StreamReader(HttpContext.Request.Body).ReadToEnd();
             JObject webhookInfo = JObject.Parse(json);
             lock (_locker)
             {

@@ -187,7 +187,13 @@ namespace BeldeRex.Controllers
 
             OpenDeveloperAccountRequest openDeveloper = new OpenDeveloperAccountRequest()
             {
-                Profile = newUser.UserProfile, Contract = newUser.ContractType
+                Profile = newUser.UserProfile, Contract = newUser.ContractType,
+                Answers = new List<UserAnswer>
+                {
+                    CreateAnswer(newUser.QuestionId1, newUser.Answer1),
+                    CreateAnswer(newUser.QuestionId2, newUser.Answer2),
+                    CreateAnswer(newUser.QuestionId3, newUser.Answer3)
+                }
             };
             var developerId = userManager.OpenDeveloperAccount(openDeveloper);
             if (developerId != -1)

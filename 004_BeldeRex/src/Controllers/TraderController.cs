@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.Extensions.Configuration;
 using Entities;
 using Business;
 using Business.Interfaces;
@@ -30,9 +31,10 @@ namespace BeldeRex.Controllers
         private readonly IGraphTemplateManager templateManager;
         private readonly IReportFormatRoleManager reportFormatRoleManager;
         private readonly IReportFormatManager reportFormatManager;
+        private readonly IConfiguration configuration;
 
 
-        public TraderController(ILoginManager loginManager, IForexManager forexManager, IRoleManager roleManager, IUserManager userManager, IEncryptionService encryptionService, IAccountEquityManager accountEquityManager, IGraphTemplateManager templateManager, IReportFormatRoleManager reportFormatRoleManager, IReportFormatManager reportFormatManager)
+        public TraderController(ILoginManager loginManager, IForexManager forexManager, IRoleManager roleManager, IUserManager userManager, IEncryptionService encryptionService, IAccountEquityManager accountEquityManager, IGraphTemplateManager templateManager, IReportFormatRoleManager reportFormatRoleManager, IReportFormatManager reportFormatManager, IConfiguration configuration)
         {
             this.loginManager = loginManager;
             this.forexManager = forexManager;
@@ -43,6 +45,7 @@ namespace BeldeRex.Controllers
             this.templateManager = templateManager;
             this.reportFormatRoleManager = reportFormatRoleManager;
             this.reportFormatManager = reportFormatManager;
+            this.configuration = configuration;
         }
 
         public IActionResult EditUserProfile()
@@ -241,7 +244,7 @@ namespace BeldeRex.Controllers
             string userRole = GetUserRoleFromIdentity();
             Role role = roleManager.Get(userRole);
 
-            string path = "C:\\inetpub\\ftproot\\BeldeRex-FTP\\" + username;
+            string path = Path.Combine(configuration["ReportsFolder"], username);
 
             List<ReportFormatRole> roleFormats = reportFormatRoleManager.GetAllByRole(role.Id).ToList();
 
@@ -309,9 +312,9 @@ namespace BeldeRex.Controllers
 
                     var username = GetUsernameFromIdentity();
 
-                    var basePath = Path.GetFullPath("C:\\inetpub\\ftproot\\BeldeRex-FTP\\" + username + "\\");
+                    var basePath = Path.GetFullPath(Path.Combine(configuration["ReportsFolder"], username) + Path.DirectorySeparatorChar);
 
-                    var path = Path.GetFullPath(basePath + directory + "\\" + filename);
+                    var path = Path.GetFullPath(Path.Combine(basePath, directory ?? "", filename));
 
                     if (!path.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                         return BadRequest();
@@ -518,9 +521,9 @@ namespace BeldeRex.Controllers
 
                 client.UseDefaultCredentials = false;
                 client.Credentials = new System.Net.NetworkCredential("mailer@mail.example", "<SMTP_PASSWORD>");
-                client.Host = "smtp.gmail.com";
-                client.Port = 587;
-                client.EnableSsl = true;
+                client.Host = configuration["Smtp:Host"];
+                client.Port = configuration.GetValue<int>("Smtp:Port");
+                client.EnableSsl = configuration.GetValue<bool>("Smtp:EnableSsl");
 
                 MailMessage mailMessage = new MailMessage
                 {

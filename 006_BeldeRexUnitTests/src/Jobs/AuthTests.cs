@@ -7,6 +7,7 @@ using System.Threading;
 using Entities;
 using Entities.Requests;
 using NUnit.Framework;
+using static BeldeRex.UnitTests.Jobs.ApiHost;
 
 namespace BeldeRex.UnitTests.Jobs
 {
@@ -17,14 +18,8 @@ namespace BeldeRex.UnitTests.Jobs
     [TestFixture]
     public class AuthTests
     {
-        internal const string SeedPassword = "<DEFAULT_PASSWORD>";
-
-        internal static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-
         internal static Token CreateToken(ApiHost api, string username, string password) =>
             ApiHost.Read<Token>(api.Post("token/create", new Dictionary<string, string> { ["username"] = username, ["password"] = password }));
-
-        internal static string AdminToken(ApiHost api) => CreateToken(api, "administrator", SeedPassword).AccessToken;
 
         internal static UserProfile Profile(string username, string password, DateTime dateOfBirth) => new UserProfile
         {
@@ -39,7 +34,7 @@ namespace BeldeRex.UnitTests.Jobs
             var answers = new[] { 1, 2, 3 }.Select(q => new UserAnswer { SecurityQuestionId = q, Answer = BCrypt.Net.BCrypt.HashPassword("a" + q) }).ToList();
             var response = api.Post("User/openaccount", new OpenTraderAccountRequest { Profile = Profile(username, password, dateOfBirth), Answers = answers });
             Assert.AreEqual(HttpStatusCode.OK, response.StatusCode);
-            return ApiHost.Read<Login>(api.Send(HttpMethod.Get, "Login/GetLoggedUser/" + username, token: AdminToken(api)));
+            return ApiHost.Read<Login>(api.Send(HttpMethod.Get, "Login/GetLoggedUser/" + username, token: api.AdminToken()));
         }
 
         private static HttpStatusCode LoggedUser(ApiHost api, string username, string token) =>
@@ -50,7 +45,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var admin = AdminToken(api);
+                var admin = api.AdminToken();
                 var first = Unique("tok");
                 var second = Unique("tok");
                 var login = OpenTrader(api, first, "pw-1", new DateTime(1980, 1, 2));
@@ -98,7 +93,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var admin = AdminToken(api);
+                var admin = api.AdminToken();
                 var name = Unique("forgot");
                 var dateOfBirth = new DateTime(1975, 6, 7);
                 var login = OpenTrader(api, name, "old-pw", dateOfBirth);
@@ -128,7 +123,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var admin = AdminToken(api);
+                var admin = api.AdminToken();
                 var name = Unique("login");
                 var hash = BCrypt.Net.BCrypt.HashPassword("pw");
 

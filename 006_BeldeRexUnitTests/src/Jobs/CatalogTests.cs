@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
+using static BeldeRex.UnitTests.Jobs.ApiHost;
 
 namespace BeldeRex.UnitTests.Jobs
 {
@@ -13,20 +14,12 @@ namespace BeldeRex.UnitTests.Jobs
     [TestFixture]
     public class CatalogTests
     {
-        /// <summary>
-        /// A token for a seeded login, asked for as the site's TokenManager does.
-        /// </summary>
-        internal static string Token(ApiHost api) =>
-            Json(api.Post("token/create", new { username = "administrator", password = "<DEFAULT_PASSWORD>" }))["accessToken"].Value<string>();
-
-        internal static JToken Json(HttpResponseMessage response) => ApiHost.Read<JToken>(response);
-
         [Test]
         public void Catalogues_AddGetListUpdateToggleDelete()
         {
             using (var api = new ApiHost())
             {
-                var token = Token(api);
+                var token = api.AdminToken();
                 var catalogues = new[]
                 {
                     ("expertadvisor", (object)new { Name = "Trend", ExpertName = "Trend.ex4", Enabled = false }, "name", "Trend 2"),

@@ -18,7 +18,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var token = LookupTests.Token(api, "administrator");
+                var token = api.AdminToken();
                 var password = new Business.Services.EncryptionService().Encrypt("mt4-password");
                 var demo = ApiHost.Read<ForexLogin>(api.Post("Forex", new ForexLogin { ForexId = 5012345, LoginId = 5, Password = password, Server = "Broker-Demo" }, token));
                 var live = ApiHost.Read<ForexLogin>(api.Post("Forex", new ForexLogin { ForexId = 5012346, LoginId = 5, Password = password, Server = "Broker-Live" }, token));
@@ -48,7 +48,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var token = LookupTests.Token(api, "administrator");
+                var token = api.AdminToken();
                 foreach (var sample in new[] { ("2026.12.15 10:05:10", 1000.0), ("2026.12.15 10:05:40", 1010.0), ("2026.12.15 10:05:50", 1005.0), ("2026.12.15 11:05:20", 990.0) })
                 {
                     var body = new { LoginId = 7, Value = sample.Item2, TimeSlot = sample.Item1 };
@@ -86,7 +86,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var token = LookupTests.Token(api, "administrator");
+                var token = api.AdminToken();
                 var forex = ApiHost.Read<ForexLogin>(api.Post("Forex", new ForexLogin { ForexId = 5012345, LoginId = 5, Password = "x", Server = "Broker-Demo" }, token));
                 foreach (var sample in new[] { (5, "10:05:10", 1000.0), (5, "10:20:00", 1020.0), (5, "10:40:30", 990.0), (5, "10:40:50", 1001.0), (6, "12:10:00", 5000.0) })
                 {

@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
-using Microsoft.Extensions.DependencyInjection;
 using Entities;
 using NUnit.Framework;
 
@@ -12,22 +10,11 @@ namespace BeldeRex.UnitTests.Jobs
     public class LookupTests
     {
         [Test]
-        public void Countries_AreTheSeededRows()
-        {
-            using (var api = new ApiHost())
-            {
-                var response = api.Post("Belderex/GetListOfCountries");
-
-                Assert.AreEqual(HttpStatusCode.OK, response.StatusCode);
-                Assert.That(ApiHost.Read<List<Country>>(response), Has.Some.Matches<Country>(c => c.Description == "United States"));
-            }
-        }
-
-        [Test]
         public void Lookups_ListTheSeededRows_AndGetRoleWantsAToken()
         {
             using (var api = new ApiHost())
             {
+                Assert.That(ApiHost.Read<List<Country>>(api.Post("Belderex/GetListOfCountries")), Has.Some.Matches<Country>(c => c.Description == "United States"));
                 Assert.That(ApiHost.Read<List<Title>>(api.Post("Belderex/GetListOfTitles")), Has.Some.Matches<Title>(t => t.Description == "Dr."));
                 Assert.That(ApiHost.Read<List<State>>(api.Post("Belderex/GetListOfStates")), Is.Not.Empty);
                 Assert.That(ApiHost.Read<List<SecurityQuestion>>(api.Post("Belderex/GetListOfSecurityQuestions")), Has.Count.EqualTo(7));
@@ -39,17 +26,8 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.That(ApiHost.Read<List<Period>>(api.Send(HttpMethod.Get, "Belderex/GetListOfPeriods")), Has.Some.Matches<Period>(p => p.PeriodValue == "H1"));
 
                 Assert.AreEqual(HttpStatusCode.Unauthorized, api.Send(HttpMethod.Get, "Belderex/GetRole/5").StatusCode);
-                var role = ApiHost.Read<Role>(api.Send(HttpMethod.Get, "Belderex/GetRole/5", token: Token(api, "administrator")));
+                var role = ApiHost.Read<Role>(api.Send(HttpMethod.Get, "Belderex/GetRole/5", token: api.AdminToken()));
                 Assert.AreEqual("Guru", role.Description);
-            }
-        }
-
-        /// <summary>A seeded login's token, as the API's own TokenService issues it.</summary>
-        internal static string Token(ApiHost api, string username)
-        {
-            using (var scope = api.Services.CreateScope())
-            {
-                return scope.ServiceProvider.GetRequiredService<WebAPI.Services.Interfaces.ITokenService>().Create(username, "<DEFAULT_PASSWORD>").AccessToken;
             }
         }
     }

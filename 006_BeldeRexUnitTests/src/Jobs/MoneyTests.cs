@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
+using static BeldeRex.UnitTests.Jobs.ApiHost;
 
 namespace BeldeRex.UnitTests.Jobs
 {
@@ -13,8 +14,6 @@ namespace BeldeRex.UnitTests.Jobs
     [TestFixture]
     public class MoneyTests
     {
-        private static JToken Json(HttpResponseMessage response) => ApiHost.Read<JToken>(response);
-
         private static int Added(HttpResponseMessage response, string endpoint)
         {
             Assert.AreEqual(HttpStatusCode.Created, response.StatusCode, endpoint);

@@ -54,13 +54,13 @@ namespace BeldeRex.UnitTests.Jobs
                 var settings = ApiHost.Read<StartupSettings>(api.Send(HttpMethod.Get, "StartupSettings/get"));
                 Assert.AreEqual("https://sandbox.plaid.com", settings.PlaidEndpoint);
 
-                settings.PlaidEndpoint = "http://127.0.0.1:5080";
+                settings.PlaidEndpoint = ApiHost.StandIn;
                 settings.StripeSecretKey = "sk_test_local";
                 settings.SubscriptionAmount = 25M;
                 Assert.AreEqual(HttpStatusCode.OK, api.Post("StartupSettings/update", settings).StatusCode);
 
                 var updated = ApiHost.Read<StartupSettings>(api.Send(HttpMethod.Get, "StartupSettings/get"));
-                Assert.AreEqual("http://127.0.0.1:5080", updated.PlaidEndpoint);
+                Assert.AreEqual(ApiHost.StandIn, updated.PlaidEndpoint);
                 Assert.AreEqual("sk_test_local", updated.StripeSecretKey);
                 Assert.AreEqual(25M, updated.SubscriptionAmount);
 

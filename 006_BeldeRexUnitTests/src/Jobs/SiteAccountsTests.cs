@@ -12,7 +12,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
 using static BeldeRex.UnitTests.Jobs.SiteHost;
-using static BeldeRex.UnitTests.Jobs.SiteTraderTests;
 
 namespace BeldeRex.UnitTests.Jobs
 {
@@ -24,16 +23,6 @@ namespace BeldeRex.UnitTests.Jobs
     [TestFixture]
     public class SiteAccountsTests
     {
-        private const string PlaidStandIn = "http://127.0.0.1:5080";
-
-        private static HttpClient Administrator(SiteHost site)
-        {
-            var client = Client(site);
-            var response = Post(client, "/Login/AccountLogin", ("username", "administrator"), ("userpassword", AuthTests.SeedPassword));
-            Assert.AreEqual(HttpStatusCode.Redirect, response.StatusCode, "administrator login");
-            return client;
-        }
-
         /// <summary>Posts the startup settings form as the page does; Plaid is pointed at the stand-in.</summary>
         private static HttpResponseMessage EditSettings(HttpClient admin, string plaidEndpoint, string planId, string amount) =>
             Post(admin, "/StartupSettings/EditSettings",
@@ -51,11 +40,11 @@ namespace BeldeRex.UnitTests.Jobs
                 StringAssert.Contains("StartupSettings.PlaidEndpoint", Get(admin, "/StartupSettings/GetSettings"));
 
                 var plan = "plan_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                Assert.AreEqual("/StartupSettings/GetSettings", EditSettings(admin, PlaidStandIn, plan, "25").Headers.Location.OriginalString);
+                Assert.AreEqual("/StartupSettings/GetSettings", EditSettings(admin, ApiHost.StandIn, plan, "25").Headers.Location.OriginalString);
                 var page = Get(admin, "/StartupSettings/GetSettings");
                 StringAssert.Contains("Changes successfully saved", page);
                 StringAssert.Contains($"value=\"{plan}\"", page);
-                Assert.AreEqual(PlaidStandIn, Services.StripeService.Instance.PlaidEndpoint);
+                Assert.AreEqual(ApiHost.StandIn, Services.StripeService.Instance.PlaidEndpoint);
                 Assert.AreEqual(plan, Services.StripeService.Instance.SubscriptionPlanId);
                 Assert.AreEqual(25m, Services.StripeService.Instance.SubscriptionPlanAmount);
 
@@ -99,7 +88,7 @@ namespace BeldeRex.UnitTests.Jobs
             {
                 var plan = "plan_" + Guid.NewGuid().ToString("N").Substring(0, 8);
                 Stripe.StripeStore.AddPlan(plan, 2500);
-                EditSettings(Administrator(site), PlaidStandIn, plan, "25");
+                EditSettings(Administrator(site), ApiHost.StandIn, plan, "25");
                 var client = SignUp(site, out var username);
                 int loginId = site.Services.GetRequiredService<ILoginManager>().GetLoggedUser(username).Id;
 
@@ -141,6 +130,8 @@ namespace BeldeRex.UnitTests.Jobs
                 {
                     Assert.AreEqual("OK", (string)Api(client, "/Accounts/api/save-stripe-token", ("token_id", Stripe.StripeStore.CreateCardToken(number)))["status"]);
                 }
+                // Harmless mistake: a card form posted without a token.
+                StringAssert.Contains("Error code: 7C09.", (string)Api(client, "/Accounts/api/save-stripe-token", ("token_id", ""))["message"]);
                 page = Get(client, "/Accounts/MyAccounts");
                 StringAssert.Contains("XXXX-XXXX-XXXX-4242", page);
                 StringAssert.Contains("XXXX-XXXX-XXXX-4444", page);

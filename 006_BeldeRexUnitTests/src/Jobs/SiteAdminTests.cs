@@ -11,6 +11,7 @@ using Entities;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
+using static BeldeRex.UnitTests.Jobs.ApiHost;
 using static BeldeRex.UnitTests.Jobs.SiteHost;
 
 namespace BeldeRex.UnitTests.Jobs
@@ -23,7 +24,6 @@ namespace BeldeRex.UnitTests.Jobs
     [TestFixture]
     public class SiteAdminTests
     {
-        private const string Agent = "http://127.0.0.1:5080";
         private SiteHost site;
 
         [OneTimeSetUp]
@@ -35,7 +35,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void Signals_ListAddEditToggleDelete()
         {
-            var client = this.LogIn();
+            var client = Administrator(this.site);
             var name = "sig-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             StringAssert.Contains("Add a signal", Get(client, "/Signal/AddSignal"));
 
@@ -70,7 +70,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void Templates_ListAddEditToggleDelete()
         {
-            var client = this.LogIn();
+            var client = Administrator(this.site);
             var name = "tpl-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             StringAssert.Contains("Add a file template", Get(client, "/Template/AddTemplate"));
 
@@ -108,7 +108,7 @@ namespace BeldeRex.UnitTests.Jobs
         [Test]
         public void AdminSettings_ViewEditReset()
         {
-            var client = this.LogIn();
+            var client = Administrator(this.site);
             var password = "pw-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             var page = Get(client, "/AdminSettings/GetSettings");
             StringAssert.Contains("name=\"AdminSettings.VPSPassword\"", page);
@@ -140,14 +140,14 @@ namespace BeldeRex.UnitTests.Jobs
             var folder = Path.Combine(Path.GetTempPath(), "belderex-site-vps-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(folder, "terminal-a"));
             Directory.CreateDirectory(Path.Combine(folder, "terminal-b"));
-            var client = this.LogIn();
+            var client = Administrator(this.site);
             var name = "vps-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             int serverId = 0;
             try
             {
                 StringAssert.Contains("id=\"servers-list\"", Get(client, "/MT4Server/VPSManagement"));
                 var page = Follow(client, Post(client, "/MT4Server/AddMT4VPS", ("EditServer.Id", "0"), ("EditServer.ServerName", name),
-                    ("EditServer.ServerAddress", Agent), ("EditServer.ServerDataFolder", folder), ("EditServer.DesktopSessionNumber", "1")));
+                    ("EditServer.ServerAddress", StandIn), ("EditServer.ServerDataFolder", folder), ("EditServer.DesktopSessionNumber", "1")));
                 StringAssert.Contains("Server successfully added", page);
 
                 var server = Servers(client).Single(s => (string)s["serverName"] == name);
@@ -158,7 +158,7 @@ namespace BeldeRex.UnitTests.Jobs
 
                 StringAssert.Contains("value=\"" + name + "\"", Text(Post(client, "/MT4Server/GetVPS", ("id", serverId.ToString()))));
                 page = Follow(client, Post(client, "/MT4Server/AddMT4VPS", ("EditServer.Id", serverId.ToString()), ("EditServer.ServerName", name + "-renamed"),
-                    ("EditServer.ServerAddress", Agent), ("EditServer.ServerDataFolder", folder), ("EditServer.DesktopSessionNumber", "2")));
+                    ("EditServer.ServerAddress", StandIn), ("EditServer.ServerDataFolder", folder), ("EditServer.DesktopSessionNumber", "2")));
                 StringAssert.Contains("Changes successfully saved", page);
 
                 StringAssert.Contains("terminal-a (disconnected)", Get(client, "/MT4Server/ConnectMT4Server?id=" + serverId));
@@ -231,15 +231,6 @@ namespace BeldeRex.UnitTests.Jobs
             }
         }
 
-        /// <summary>A client that accepted the cookie policy and logged in as the seeded administrator.</summary>
-        private HttpClient LogIn()
-        {
-            var client = this.site.Client();
-            var login = Post(client, "/Login/AccountLogin", ("username", "administrator"), ("userpassword", "<DEFAULT_PASSWORD>"));
-            Assert.AreEqual(HttpStatusCode.Redirect, login.StatusCode, "logged in");
-            return client;
-        }
-
         /// <summary>A forex account of the given login, made through the site's own manager.</summary>
         private int AddForexAccount(int loginId)
         {
@@ -247,15 +238,6 @@ namespace BeldeRex.UnitTests.Jobs
             {
                 return scope.ServiceProvider.GetRequiredService<IForexManager>().Add(new ForexLogin { ForexId = 5012345, LoginId = loginId, Password = "forex-password", Server = "Broker-Demo" });
             }
-        }
-
-        private static JToken Json(HttpResponseMessage response) => JToken.Parse(Text(response));
-
-        /// <summary>The page a redirect leads to, where the action's message shows.</summary>
-        private static string Follow(HttpClient client, HttpResponseMessage response)
-        {
-            Assert.AreEqual(HttpStatusCode.Redirect, response.StatusCode, Text(response));
-            return Get(client, response.Headers.Location.OriginalString);
         }
 
         private static IEnumerable<JToken> Servers(HttpClient client) =>
@@ -287,16 +269,6 @@ namespace BeldeRex.UnitTests.Jobs
             }
 
             return fields;
-        }
-
-        /// <summary>What the stand-in holds for one terminal of a data folder.</summary>
-        private static JToken AgentTerminal(string folder, string instance)
-        {
-            using (var http = new HttpClient())
-            {
-                return JObject.Parse(http.GetStringAsync(Agent + "/").GetAwaiter().GetResult())["Terminals"]
-                    .Single(t => (string)t["DataFolder"] == folder && (string)t["Instance"] == instance);
-            }
         }
 
         /// <summary>An error report, sent to the API as the VPS at 127.0.0.1 sends it.</summary>

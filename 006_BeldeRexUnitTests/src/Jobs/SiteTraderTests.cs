@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Business.Interfaces;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Entities;
 using FakeItEasy;
@@ -24,21 +25,6 @@ namespace BeldeRex.UnitTests.Jobs
     [TestFixture]
     public class SiteTraderTests
     {
-        /// <summary>Opens a trader account on the site's own form, which signs the new user in.</summary>
-        internal static HttpClient SignUp(WebApplicationFactory<Startup> site, out string username)
-        {
-            var client = Client(site);
-            username = "st" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            var response = Post(client, "/Login/OpenAccount",
-                ("UserName", username), ("UserEmail", username + "@example.test"), ("UserPassword", "Trader123"), ("ComparePassword", "Trader123"),
-                ("Login.RoleId", "1"), ("UserProfile.TitleId", "1"), ("UserProfile.FirstName", "Ann"), ("UserProfile.LastName", "Lee"),
-                ("UserProfile.DateOfBirth", "1980-01-02"), ("UserProfile.Phone", "555-0100"), ("UserProfile.AddressLine1", "1 Main St"),
-                ("UserProfile.City", "Springfield"), ("UserProfile.StateId", "1"), ("UserProfile.CountryId", "1"), ("UserProfile.ZipCode", "12345"),
-                ("QuestionId1", "1"), ("Answer1", "a1"), ("QuestionId2", "2"), ("Answer2", "a2"), ("QuestionId3", "3"), ("Answer3", "a3"));
-            Assert.AreEqual(HttpStatusCode.Redirect, response.StatusCode, "sign-up");
-            return client;
-        }
-
         /// <summary>The forex accounts of the signed-in user, as MyForexAccounts lists them: ForexId to edit link id.</summary>
         private static Dictionary<int, int> ForexRows(HttpClient client, out string page)
         {
@@ -96,7 +82,7 @@ namespace BeldeRex.UnitTests.Jobs
             Regex.Matches(traderPage, @"<tr id=""template-(\d+)"">").Select(m => int.Parse(m.Groups[1].Value)).ToList();
 
         [Test]
-        public void B6_TraderPage_TemplatesSavedLoadedDeleted_EquityCandlesShown()
+        public void B6_TraderPage_TemplatesSavedLoadedDeleted_EquityCandlesShown_ChartShared()
         {
             using (var site = new SiteHost())
             {
@@ -132,6 +118,12 @@ namespace BeldeRex.UnitTests.Jobs
                 var candle = JArray.Parse(Get(client, "/Trader/TimeFrames?timeFrame=60&ForexAccount=81234")).Single();
                 Assert.AreEqual((new DateTime(2020, 1, 6, 10, 0, 0), 1000.0, 1020.0, 990.0, 990.0, 3),
                     ((DateTime)candle["timeSlot"], (double)candle["open"], (double)candle["high"], (double)candle["low"], (double)candle["close"], (int)candle["volume"]));
+
+                // The chart shared by e-mail, through the SMTP server of the site's settings.
+                var sent = Post(client, "/Trader/ShareEmail", ("FromName", "Ann"), ("FromEmail", username + "@mail.test"), ("ToEmail", "friend@mail.test"),
+                    ("EmailFormat.Subject", "My equity"), ("EmailFormat.Message", "Look at this"),
+                    ("Image", "data:image/png;base64,iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+                StringAssert.Contains("Email message sent successfully", Follow(client, sent));
             }
         }
 
@@ -168,22 +160,22 @@ namespace BeldeRex.UnitTests.Jobs
                     formats.Add(new ReportFormatRole { ReportFormatId = format, RoleId = 1, Active = true });
                 }
 
-                // The FTP folder the VPS uploads to, as the page names it: on Linux the Windows path
-                // C:\inetpub\ftproot\BeldeRex-FTP\<user> is one folder name under the current folder.
-                var folder = Path.GetFullPath(@"C:\inetpub\ftproot\BeldeRex-FTP\" + username);
+                // The user's folder under the reports folder, where the VPS uploads <server>/<account>/<file>.
+                var folder = Path.GetFullPath(Path.Combine(site.Services.GetRequiredService<IConfiguration>()["ReportsFolder"], username));
                 var account = Directory.CreateDirectory(Path.Combine(folder, "VPS-1", "5012345")).FullName;
                 try
                 {
                     foreach (var file in new[] { "Statement.pdf", "Report-Monthly-2020-01-31.html", "notes.txt" })
                     {
-                        File.WriteAllText(Path.Combine(account, file), file);
+                        File.WriteAllText(Path.Combine(account, file), file + " contents");
                     }
                     var page = Get(client, "/Trader/Reports");
                     StringAssert.Contains("<h2>VPS-1</h2>", page);
                     StringAssert.Contains("<h3>5012345</h3>", page);
-                    StringAssert.Contains("filename=Statement.pdf", page);
                     StringAssert.Contains("filename=Report-Monthly-2020-01-31.html", page);
                     StringAssert.DoesNotContain("notes.txt", page);
+                    var link = WebUtility.HtmlDecode(Regex.Match(page, @"href=""(/Trader/Download\?[^""]*filename=Statement.pdf)""").Groups[1].Value);
+                    Assert.AreEqual("Statement.pdf contents", Get(client, link));
 
                     // Harmless mistakes: no file name, and a folder outside the user's own.
                     Assert.AreEqual("filename not present", Get(client, "/Trader/Download?directory=VPS-1"));

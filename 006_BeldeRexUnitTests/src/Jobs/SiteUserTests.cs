@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using NUnit.Framework;
+using static BeldeRex.UnitTests.Jobs.ApiHost;
 using static BeldeRex.UnitTests.Jobs.SiteHost;
 
 namespace BeldeRex.UnitTests.Jobs
@@ -16,8 +17,6 @@ namespace BeldeRex.UnitTests.Jobs
     [TestFixture]
     public class SiteUserTests
     {
-        private const string Password = "Pass1234";
-        private static readonly DateTime BirthDate = new DateTime(1990, 3, 4);
         private SiteHost site;
 
         [OneTimeSetUp]
@@ -31,7 +30,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             var trader = this.site.Client();
             Assert.That(Text(trader.GetAsync("/Login/AccountLogin").Result), Does.Contain("id=\"userpassword\""));
-            var login = this.LogIn(trader, "trader", "<DEFAULT_PASSWORD>", remember: true);
+            var login = LogIn(trader, "trader", "<DEFAULT_PASSWORD>", remember: true);
             Assert.AreEqual("/", login.Headers.Location.OriginalString);
             Assert.That(login.Headers.GetValues("Set-Cookie"), Has.Some.Matches("^belderexCookie=trader.*; secure"), "kept by browsers only when Secure");
             Assert.AreEqual("/Home/Trader", trader.GetAsync("/").Result.Headers.Location.OriginalString);
@@ -40,7 +39,7 @@ namespace BeldeRex.UnitTests.Jobs
             foreach (var (user, home) in new[] { ("developer", "/Home/DeveloperHome"), ("guru", "/Home/Guru"), ("administrator", "/UserManagement/AdminAccount") })
             {
                 var client = this.site.Client();
-                this.LogIn(client, user, "<DEFAULT_PASSWORD>");
+                LogIn(client, user, "<DEFAULT_PASSWORD>");
                 Assert.AreEqual(home, client.GetAsync("/").Result.Headers.Location.OriginalString, user);
             }
 
@@ -58,7 +57,7 @@ namespace BeldeRex.UnitTests.Jobs
             Assert.That(Text(anonymous), Does.Contain("id=\"navbar-login\""));
             Assert.AreEqual("/Login/AccountLogin", trader.GetAsync("/Trader/EditUserProfile").Result.Headers.Location.AbsolutePath);
 
-            var wrong = this.LogIn(this.site.Client(), "trader", "not the password");
+            var wrong = LogIn(this.site.Client(), "trader", "not the password");
             Assert.AreEqual(HttpStatusCode.OK, wrong.StatusCode);
             Assert.That(Text(wrong), Does.Contain("The entered credentials are invalid. Please try again or reset your password."));
         }
@@ -72,14 +71,20 @@ namespace BeldeRex.UnitTests.Jobs
             Assert.AreEqual("true", Text(Post(client, "/Login/ValidateNewUsername", ("username", trader))));
             Assert.AreEqual("true", Text(Post(client, "/Login/ValidateNewEmail", ("useremail", trader + "@mail.test"))));
 
-            var opened = this.OpenAccount(client, "/Login/OpenAccount", trader, ("Login.RoleId", "1"));
+            var opened = OpenAccount(client, "/Login/OpenAccount", trader, ("Login.RoleId", "1"));
             Assert.AreEqual("/", opened.Headers.Location.OriginalString);
             Assert.AreEqual("/Home/Trader", client.GetAsync("/").Result.Headers.Location.OriginalString);
+
+            // Each trader level gets the trader menu.
+            var advanced = this.site.Client();
+            OpenAccount(advanced, "/Login/OpenAccount", Unique("sv"), ("Login.RoleId", "2"));
+            Assert.That(Get(advanced, "/"), Does.Contain("href=\"/Home/Trader\""));
+            Get(advanced, "/Home/Trader");
 
             var developer = Unique("sd");
             var devClient = this.site.Client();
             Assert.That(Text(devClient.GetAsync("/Login/OpenDeveloperAccount").Result), Does.Contain("ContractType.LeaseFrequency"));
-            this.OpenAccount(devClient, "/Login/OpenDeveloperAccount", developer, ("Login.RoleId", "6"),
+            OpenAccount(devClient, "/Login/OpenDeveloperAccount", developer, ("Login.RoleId", "6"),
                 ("ContractType.ContractType", "Lease"), ("ContractType.LeaseFrequency", "Monthly"), ("ContractType.SellType", "Direct"));
             Assert.AreEqual("/Home/DeveloperHome", devClient.GetAsync("/").Result.Headers.Location.OriginalString);
             Assert.That(Text(devClient.GetAsync("/Home/DeveloperHome").Result), Does.Contain("Welcome, Ann " + developer).And.Contain("Monthly"));
@@ -89,11 +94,12 @@ namespace BeldeRex.UnitTests.Jobs
             Assert.That(Text(Post(client, "/Login/ValidateNewEmail", ("useremail", developer + "@mail.test"))), Does.Contain("Email is already in use."));
         }
 
-        [Test]
-        public void B3_ForgottenPassword_IsResetAfterTheSecurityAnswers()
+        [TestCase("/Login/OpenAccount", "1")]
+        [TestCase("/Login/OpenDeveloperAccount", "6")]
+        public void B3_ForgottenPassword_IsResetAfterTheSecurityAnswers(string form, string roleId)
         {
             var user = Unique("sr");
-            this.OpenAccount(this.site.Client(), "/Login/OpenAccount", user, ("Login.RoleId", "1"));
+            OpenAccount(this.site.Client(), form, user, ("Login.RoleId", roleId), ("ContractType.ContractType", "Lease"));
 
             var client = this.site.Client();
             var wrongDetails = Post(client, "/Login/ForgetPassword", ("UserName", user), ("UserEmail", user + "@mail.test"), ("UserDOB", "1991-03-04"));
@@ -120,8 +126,8 @@ namespace BeldeRex.UnitTests.Jobs
             Assert.AreEqual("/Login/ResetPasswordConfirmation", reset.Headers.Location.OriginalString);
             Assert.That(Text(client.GetAsync("/Login/ResetPasswordConfirmation").Result), Does.Contain("Password reset was successful."));
 
-            Assert.AreEqual(HttpStatusCode.Redirect, this.LogIn(this.site.Client(), user, "Newpass99").StatusCode);
-            Assert.That(Text(this.LogIn(this.site.Client(), user, Password)), Does.Contain("The entered credentials are invalid."));
+            Assert.AreEqual(HttpStatusCode.Redirect, LogIn(this.site.Client(), user, "Newpass99").StatusCode);
+            Assert.That(Text(LogIn(this.site.Client(), user, Password)), Does.Contain("The entered credentials are invalid."));
         }
 
         [Test]
@@ -129,7 +135,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             var user = Unique("sp");
             var client = this.site.Client();
-            this.OpenAccount(client, "/Login/OpenAccount", user, ("Login.RoleId", "1"));
+            OpenAccount(client, "/Login/OpenAccount", user, ("Login.RoleId", "1"));
 
             var form = Text(client.GetAsync("/Trader/EditUserProfile").Result);
             Assert.That(form, Does.Contain("value=\"" + user + "\"").And.Contain("value=\"Springfield\""));
@@ -142,12 +148,12 @@ namespace BeldeRex.UnitTests.Jobs
             };
             var saved = Post(client, "/Trader/EditUserProfile", fields.ToArray());
             Assert.AreEqual("/", saved.Headers.Location.OriginalString);
-            Assert.That(this.Follow(client, "/"), Does.Contain("Profile successfully edited"));
+            Assert.That(Follow(client, saved), Does.Contain("Profile successfully edited"));
             Assert.That(Text(client.GetAsync("/Trader/EditUserProfile").Result), Does.Contain("value=\"Shelbyville\"").And.Contain("value=\"Anna\""));
 
             // An empty first name is refused and the profile stays as it was.
-            Post(client, "/Trader/EditUserProfile", fields.Select(f => f.Item1 == "UserProfile.FirstName" ? (f.Item1, "") : f).ToArray());
-            Assert.That(this.Follow(client, "/"), Does.Contain("Profile was not edited, something went wrong"));
+            var refused = Post(client, "/Trader/EditUserProfile", fields.Select(f => f.Item1 == "UserProfile.FirstName" ? (f.Item1, "") : f).ToArray());
+            Assert.That(Follow(client, refused), Does.Contain("Profile was not edited, something went wrong"));
             Assert.That(Text(client.GetAsync("/Trader/EditUserProfile").Result), Does.Contain("value=\"Anna\""));
         }
 
@@ -155,11 +161,11 @@ namespace BeldeRex.UnitTests.Jobs
         public void B14_DeveloperGuruAndInformationPages()
         {
             var guru = this.site.Client();
-            this.LogIn(guru, "guru", "<DEFAULT_PASSWORD>");
+            LogIn(guru, "guru", "<DEFAULT_PASSWORD>");
             Assert.That(Text(guru.GetAsync("/Home/Guru").Result), Does.Contain("<h1>Guru home</h1>").And.Contain("/Signal/ViewSignals"));
 
             var developer = this.site.Client();
-            this.LogIn(developer, "developer", "<DEFAULT_PASSWORD>");
+            LogIn(developer, "developer", "<DEFAULT_PASSWORD>");
             // The seeded developer has no contract (the seeded one is the guru's): the page says so.
             Assert.That(Text(developer.GetAsync("/Home/DeveloperHome").Result), Does.Contain("Welcome, BeldeRex Developer.").And.Contain("No contract was found for this account."));
 
@@ -176,9 +182,9 @@ namespace BeldeRex.UnitTests.Jobs
         public void B15_Administrator_ListsViewsEditsEnablesAndImpersonatesUsers()
         {
             var user = Unique("sa");
-            this.OpenAccount(this.site.Client(), "/Login/OpenAccount", user, ("Login.RoleId", "1"));
+            OpenAccount(this.site.Client(), "/Login/OpenAccount", user, ("Login.RoleId", "1"));
             var admin = this.site.Client();
-            this.LogIn(admin, "administrator", "<DEFAULT_PASSWORD>");
+            LogIn(admin, "administrator", "<DEFAULT_PASSWORD>");
 
             Assert.That(Text(admin.GetAsync("/UserManagement/AdminAccount").Result), Does.Contain("id=\"users-list\"").And.Contain(">Guru</option>"));
             var list = Text(Post(admin, "/UserManagement/GetListOfUsers"));
@@ -197,13 +203,13 @@ namespace BeldeRex.UnitTests.Jobs
                 ("Email", user + "@mail.test"), ("EditUser.FirstName", "Annie"), ("EditUser.LastName", user), ("EditUser.RoleId", "2"),
                 ("EditUser.DateOfBirth", "1990-03-04"), ("EditUser.Phone", "555-0300"), ("EditUser.Enabled", "true"), ("EditUser.Enabled", "false"));
             Assert.AreEqual("/UserManagement/AdminAccount", edited.Headers.Location.OriginalString);
-            Assert.That(this.Follow(admin, "/UserManagement/AdminAccount"), Does.Contain("Profile successfully edited"));
+            Assert.That(Follow(admin, edited), Does.Contain("Profile successfully edited"));
             Assert.That(Text(Post(admin, "/UserManagement/GetUser", ("userId", id))), Does.Contain("Annie " + user).And.Contain(">Advanced Trader<").And.Contain("555-0300"));
 
             Post(admin, "/UserManagement/SetLoginEnabled", ("userId", id), ("loginEnabled", "false"));
-            Assert.That(Text(this.LogIn(this.site.Client(), user, Password)), Does.Contain("Your account has been disabled"));
+            Assert.That(Text(LogIn(this.site.Client(), user, Password)), Does.Contain("Your account has been disabled"));
             Post(admin, "/UserManagement/SetLoginEnabled", ("userId", id), ("loginEnabled", "true"));
-            Assert.AreEqual(HttpStatusCode.Redirect, this.LogIn(this.site.Client(), user, Password).StatusCode);
+            Assert.AreEqual(HttpStatusCode.Redirect, LogIn(this.site.Client(), user, Password).StatusCode);
 
             Assert.AreEqual("/", admin.GetAsync("/UserManagement/ImpersonateUser?userName=" + user).Result.Headers.Location.OriginalString);
             Assert.That(Text(admin.GetAsync("/Trader/EditUserProfile").Result), Does.Contain("value=\"Annie\"").And.Contain("Back to admin (administrator)"));
@@ -211,40 +217,8 @@ namespace BeldeRex.UnitTests.Jobs
             Assert.That(Text(admin.GetAsync("/UserManagement/AdminAccount").Result), Does.Contain("Impersonation finished"));
         }
 
-        /// <summary>Posts the registration form with the fields a user fills in; the answers are answer1..3.</summary>
-        private HttpResponseMessage OpenAccount(HttpClient client, string path, string user, params (string, string)[] extra)
-        {
-            var fields = new List<(string, string)>
-            {
-                ("UserName", user), ("UserEmail", user + "@mail.test"), ("UserPassword", Password), ("ComparePassword", Password),
-                ("UserProfile.TitleId", "1"), ("UserProfile.FirstName", "Ann"), ("UserProfile.LastName", user),
-                ("UserProfile.DateOfBirth", "1990-03-04"), ("UserProfile.Phone", "555-0100"), ("UserProfile.AddressLine1", "1 Main St"),
-                ("UserProfile.City", "Springfield"), ("UserProfile.StateId", "1"), ("UserProfile.CountryId", "1"), ("UserProfile.ZipCode", "12345"),
-                ("QuestionId1", "1"), ("Answer1", "answer1"), ("QuestionId2", "2"), ("Answer2", "answer2"), ("QuestionId3", "3"), ("Answer3", "answer3"),
-            };
-            var response = Post(client, path, fields.Concat(extra).ToArray());
-            Assert.AreEqual(HttpStatusCode.Redirect, response.StatusCode, "account opened and signed in: " + Text(response));
-            return response;
-        }
-
-        private HttpResponseMessage LogIn(HttpClient client, string user, string password, bool remember = false)
-            => Post(client, "/Login/AccountLogin", ("username", user), ("userpassword", password), ("rememberme", remember ? "true" : "false"));
-
-        /// <summary>Follows redirects by hand and returns the last page's text.</summary>
-        private string Follow(HttpClient client, string path)
-        {
-            var response = client.GetAsync(path).Result;
-            for (var i = 0; i < 5 && response.StatusCode == HttpStatusCode.Redirect; i++)
-            {
-                response = client.GetAsync(response.Headers.Location).Result;
-            }
-            return Text(response);
-        }
-
         /// <summary>The value of the input named name in a page.</summary>
         private static string Field(string page, string name)
             => WebUtility.HtmlDecode(Regex.Match(page, "<input[^>]*name=\"" + Regex.Escape(name) + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value);
-
-        private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
     }
 }

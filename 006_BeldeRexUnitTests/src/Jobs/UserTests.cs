@@ -21,9 +21,9 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var admin = AuthTests.AdminToken(api);
-                var trader = AuthTests.Unique("trader");
-                var developer = AuthTests.Unique("dev");
+                var admin = api.AdminToken();
+                var trader = ApiHost.Unique("trader");
+                var developer = ApiHost.Unique("dev");
 
                 var login = AuthTests.OpenTrader(api, trader, "pw", new DateTime(1990, 3, 4));
                 Assert.AreEqual("Ann", ApiHost.Read<UserProfile>(api.Send(HttpMethod.Get, $"User/{login.Id}", token: admin)).FirstName);
@@ -36,7 +36,7 @@ namespace BeldeRex.UnitTests.Jobs
                 var devLogin = ApiHost.Read<Login>(api.Send(HttpMethod.Get, "Login/GetLoggedUser/" + developer, token: admin));
                 Assert.AreEqual("Lease", ApiHost.Read<UserContract>(api.Send(HttpMethod.Get, $"Contract/login/{devLogin.Id}", token: admin)).ContractType);
 
-                var incomplete = AuthTests.Profile(AuthTests.Unique("none"), "pw", new DateTime(1990, 3, 4));
+                var incomplete = AuthTests.Profile(ApiHost.Unique("none"), "pw", new DateTime(1990, 3, 4));
                 incomplete.FirstName = null;
                 Assert.AreEqual(HttpStatusCode.BadRequest, api.Post("User/openaccount", new OpenTraderAccountRequest { Profile = incomplete }).StatusCode);
                 Assert.IsTrue(ApiHost.Read<bool>(api.Post("Login/ValidateNewUsername/" + incomplete.Login.Username)));
@@ -48,8 +48,8 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var admin = AuthTests.AdminToken(api);
-                var developer = AuthTests.Unique("dev");
+                var admin = api.AdminToken();
+                var developer = ApiHost.Unique("dev");
                 api.Post("User/opendeveloperaccount", new OpenDeveloperAccountRequest { Profile = AuthTests.Profile(developer, "pw", new DateTime(1985, 1, 1)), Contract = new UserContract { ContractType = "Lease" } });
                 var login = ApiHost.Read<Login>(api.Send(HttpMethod.Get, "Login/GetLoggedUser/" + developer, token: admin));
 
@@ -79,7 +79,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var admin = AuthTests.AdminToken(api);
+                var admin = api.AdminToken();
 
                 var added = api.Post("Contract/add", new UserContract { LoginId = 4, ContractType = "Lease", SellType = "Direct" }, admin);
                 Assert.AreEqual(HttpStatusCode.OK, added.StatusCode);

@@ -21,7 +21,6 @@ namespace BeldeRex.UnitTests.Jobs
     [TestFixture]
     public class VpsTests
     {
-        private const string Agent = "http://127.0.0.1:5080";
         private string dataFolder;
 
         [SetUp]
@@ -40,18 +39,18 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var token = Token(api);
+                var token = api.AdminToken();
 
                 var server = this.AddServer(api, token);
                 Assert.AreEqual(HttpStatusCode.OK, api.Send(HttpMethod.Get, $"MT4Server/{server.Id}/ping", null, token).StatusCode);
-                Assert.That(AgentState()["Credentials"], Has.Some.Matches<JToken>(c => (string)c["Path"] == this.dataFolder && (string)c["Username"] == "belderex-ftp"));
+                Assert.That(ApiHost.AgentState()["Credentials"], Has.Some.Matches<JToken>(c => (string)c["Path"] == this.dataFolder && (string)c["Username"] == "belderex-ftp"));
                 using (var scope = api.Services.CreateScope())
                 {
                     Assert.IsNotEmpty(scope.ServiceProvider.GetRequiredService<IVpsTokenService>().GetByServerId(server.Id).AccessToken);
                 }
 
                 Assert.AreEqual(HttpStatusCode.OK, api.Post($"MT4Server/{server.Id}/connect", null, token).StatusCode);
-                var edited = new MT4Server { ServerName = "vps-renamed", ServerAddress = Agent, ServerDataFolder = this.dataFolder, DesktopSessionNumber = 2 };
+                var edited = new MT4Server { ServerName = "vps-renamed", ServerAddress = ApiHost.StandIn, ServerDataFolder = this.dataFolder, DesktopSessionNumber = 2 };
                 Assert.AreEqual(HttpStatusCode.OK, api.Post($"MT4Server/{server.Id}/edit", edited, token).StatusCode);
                 var listed = ApiHost.Read<List<MT4Server>>(api.Send(HttpMethod.Get, "MT4Server/list", null, token)).Single();
                 Assert.AreEqual(("vps-renamed", 2, true), (listed.ServerName, listed.DesktopSessionNumber, listed.ServerConnectionStatus));
@@ -72,7 +71,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var token = Token(api);
+                var token = api.AdminToken();
                 var server = this.AddServer(api, token);
                 var first = ApiHost.Read<List<MT4Terminal>>(api.Send(HttpMethod.Get, $"MT4Server/{server.Id}/terminals", null, token));
                 Directory.Delete(Path.Combine(this.dataFolder, "terminal-b"));
@@ -126,7 +125,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var token = Token(api);
+                var token = api.AdminToken();
                 var server = this.AddServer(api, token);
                 api.Post($"MT4Server/{server.Id}/connect", null, token);
                 var forex = AddForexLogin(api, token);
@@ -151,7 +150,7 @@ namespace BeldeRex.UnitTests.Jobs
         {
             using (var api = new ApiHost())
             {
-                var token = Token(api);
+                var token = api.AdminToken();
                 var server = this.AddServer(api, token);
                 api.Post($"MT4Server/{server.Id}/connect", null, token);
                 var forex = AddForexLogin(api, token);
@@ -165,7 +164,7 @@ namespace BeldeRex.UnitTests.Jobs
 
         private MT4Server AddServer(ApiHost api, string token)
         {
-            var response = api.Post("MT4Server/add", new MT4Server { ServerName = "vps-1", ServerAddress = Agent, ServerDataFolder = this.dataFolder, DesktopSessionNumber = 1 }, token);
+            var response = api.Post("MT4Server/add", new MT4Server { ServerName = "vps-1", ServerAddress = ApiHost.StandIn, ServerDataFolder = this.dataFolder, DesktopSessionNumber = 1 }, token);
             Assert.AreEqual(HttpStatusCode.OK, response.StatusCode);
             return ApiHost.Read<MT4Server>(response);
         }
@@ -176,25 +175,7 @@ namespace BeldeRex.UnitTests.Jobs
         private static MT4Terminal Terminal(ApiHost api, int id) =>
             ApiHost.Read<MT4Terminal>(api.Send(HttpMethod.Get, $"MT4Terminal/GetTerminal/{id}"));
 
-        private static string Token(ApiHost api)
-        {
-            using (var scope = api.Services.CreateScope())
-            {
-                return scope.ServiceProvider.GetRequiredService<ITokenService>().Create("administrator", "<DEFAULT_PASSWORD>").AccessToken;
-            }
-        }
-
         /// <summary>What the stand-in holds for one terminal of this test's data folder.</summary>
-        private JToken AgentTerminal(string instance) =>
-            AgentState()["Terminals"].Single(t => (string)t["DataFolder"] == this.dataFolder && (string)t["Instance"] == instance);
-
-        /// <summary>What the stand-in holds: its answer to the ping on the server address.</summary>
-        private static JObject AgentState()
-        {
-            using (var client = new HttpClient())
-            {
-                return JObject.Parse(client.GetStringAsync(Agent + "/").GetAwaiter().GetResult());
-            }
-        }
+        private JToken AgentTerminal(string instance) => ApiHost.AgentTerminal(this.dataFolder, instance);
     }
 }

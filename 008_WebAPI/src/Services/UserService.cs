@@ -85,7 +85,7 @@ namespace WebAPI.Services
 
         public void OpenDeveloperAccount(OpenDeveloperAccountRequest item)
         {
-            profileRepository.Add(item.Profile);
+            OpenAccount(item.Profile, item.Answers);
             if (item.Contract != null)
             {
                 item.Contract.LoginId = item.Profile.LoginId;
