@@ -39,38 +39,29 @@ namespace DataAccess.Repositories {
 
         /// <summary>
         /// The query of [FOREX].[sp_GetAccountEquity] in SQLite's dialect: @p0 loginId, @p1 startDate,
-        /// @p2 endDate, @p3 timeFrame. A bucket is the whole minutes since 1990-01-01 divided by @p3.
+        /// @p2 endDate, @p3 timeFrame. A row's Bucket is its whole minutes since 1990-01-01 divided by @p3.
         /// </summary>
         private const string SqliteAccountEquity = @"
-            SELECT 0 AS Id, aa.LoginId, cc.""Open"", aa.High, aa.Low, bb.""Close"", aa.Volume, aa.TimeSlot,
+            WITH e AS (
+                SELECT LoginId, ""Open"", High, Low, ""Close"", Volume, TimeSlot,
+                    (strftime('%s', TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3 AS Bucket
+                FROM FOREX_AccountEquity
+            )
+            SELECT 0 AS Id, aa.LoginId, cc.""Open"", aa.High, aa.Low, bb.""Close"", aa.Volume,
+                datetime('1990-01-01 00:00:00', (aa.Bucket * @p3) || ' minutes') AS TimeSlot,
                 datetime('now') AS CreatedAt, datetime('now') AS UpdatedAt, datetime('now') AS DeletedAt, 0 AS IsDeleted
             FROM (
-                SELECT b.LoginId, MIN(b.Low) AS Low, MAX(b.High) AS High, SUM(b.Volume) AS Volume,
-                    datetime('1990-01-01 00:00:00', ((strftime('%s', b.TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3 * @p3) || ' minutes') AS TimeSlot
-                FROM FOREX_AccountEquity b
-                WHERE b.LoginId = @p0 AND (b.TimeSlot BETWEEN @p1 AND @p2)
-                GROUP BY (strftime('%s', b.TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3, b.LoginId
+                SELECT LoginId, MIN(Low) AS Low, MAX(High) AS High, SUM(Volume) AS Volume, Bucket
+                FROM e
+                WHERE LoginId = @p0 AND (TimeSlot BETWEEN @p1 AND @p2)
+                GROUP BY Bucket, LoginId
             ) aa
             INNER JOIN (
-                SELECT LoginId, ""Close"",
-                    datetime('1990-01-01 00:00:00', ((strftime('%s', TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3 * @p3) || ' minutes') AS TimeSlot
-                FROM FOREX_AccountEquity
-                WHERE TimeSlot IN (
-                    SELECT MAX(TimeSlot)
-                    FROM FOREX_AccountEquity b
-                    GROUP BY (strftime('%s', b.TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3
-                )
-            ) bb ON aa.TimeSlot = bb.TimeSlot AND aa.LoginId = bb.LoginId
+                SELECT LoginId, ""Close"", Bucket FROM e WHERE TimeSlot IN (SELECT MAX(TimeSlot) FROM e GROUP BY Bucket)
+            ) bb ON aa.Bucket = bb.Bucket AND aa.LoginId = bb.LoginId
             INNER JOIN (
-                SELECT LoginId, ""Open"",
-                    datetime('1990-01-01 00:00:00', ((strftime('%s', TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3 * @p3) || ' minutes') AS TimeSlot
-                FROM FOREX_AccountEquity
-                WHERE TimeSlot IN (
-                    SELECT MIN(TimeSlot)
-                    FROM FOREX_AccountEquity b
-                    GROUP BY (strftime('%s', b.TimeSlot) - strftime('%s', '1990-01-01 00:00:00')) / 60 / @p3
-                )
-            ) cc ON aa.TimeSlot = cc.TimeSlot AND aa.LoginId = cc.LoginId";
+                SELECT LoginId, ""Open"", Bucket FROM e WHERE TimeSlot IN (SELECT MIN(TimeSlot) FROM e GROUP BY Bucket)
+            ) cc ON aa.Bucket = cc.Bucket AND aa.LoginId = cc.LoginId";
 
         public bool LogAccountEquity(AccountEquity forexEquity) {
             if(forexEquity == null) {
