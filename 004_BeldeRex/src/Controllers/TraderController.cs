@@ -355,6 +355,7 @@ namespace BeldeRex.Controllers
                     {".jpeg", "image/jpeg"},
                     {".gif", "image/gif"},
                     {".csv", "text/csv" },
+                    {".htm", "text/html" },
                     {".html", "text/html" }
                 };
             }

@@ -165,17 +165,19 @@ namespace BeldeRex.UnitTests.Jobs
                 var account = Directory.CreateDirectory(Path.Combine(folder, "VPS-1", "5012345")).FullName;
                 try
                 {
-                    foreach (var file in new[] { "Statement.pdf", "Report-Monthly-2020-01-31.html", "notes.txt" })
+                    foreach (var file in new[] { "Statement.pdf", "Report-Monthly-2020-01-31.htm", "notes.txt" })
                     {
                         File.WriteAllText(Path.Combine(account, file), file + " contents");
                     }
                     var page = Get(client, "/Trader/Reports");
                     StringAssert.Contains("<h2>VPS-1</h2>", page);
                     StringAssert.Contains("<h3>5012345</h3>", page);
-                    StringAssert.Contains("filename=Report-Monthly-2020-01-31.html", page);
                     StringAssert.DoesNotContain("notes.txt", page);
-                    var link = WebUtility.HtmlDecode(Regex.Match(page, @"href=""(/Trader/Download\?[^""]*filename=Statement.pdf)""").Groups[1].Value);
-                    Assert.AreEqual("Statement.pdf contents", Get(client, link));
+                    foreach (var file in new[] { "Statement.pdf", "Report-Monthly-2020-01-31.htm" })
+                    {
+                        var link = WebUtility.HtmlDecode(Regex.Match(page, @"href=""(/Trader/Download\?[^""]*filename=" + Regex.Escape(file) + @")""").Groups[1].Value);
+                        Assert.AreEqual(file + " contents", Get(client, link));
+                    }
 
                     // Harmless mistakes: no file name, and a folder outside the user's own.
                     Assert.AreEqual("filename not present", Get(client, "/Trader/Download?directory=VPS-1"));
