@@ -17,8 +17,8 @@ namespace BeldeRex.Controllers
 		#region signin identity
 
 		/// <summary>
-		/// Signs the user in under the "BelderexScheme" cookie scheme with the same claims as the
-		/// legacy sign-in, plus the e-mail. The login id is the user id.
+		/// Signs the user in with the legacy sign-in's cookie and claims, the e-mail in place of the
+		/// legacy "userState". The login id is the user id.
 		/// </summary>
 		public async Task<int> IdentitySignIn(UserProfile profile, Login login, string token,
 			bool isImpersonated = false, string impersonator = "")
@@ -37,19 +37,7 @@ namespace BeldeRex.Controllers
 				new Claim(ClaimTypes.AuthorizationDecision, token)
 			};
 
-			var userIdentity = new ClaimsIdentity(claims, "cookie");
-
-			ClaimsPrincipal userPrincipal = new ClaimsPrincipal(userIdentity);
-
-			await HttpContext.SignInAsync("BelderexScheme", userPrincipal,
-				new AuthenticationProperties
-				{
-					ExpiresUtc = DateTime.UtcNow.AddMinutes(20),
-					IsPersistent = false,
-					AllowRefresh = false
-				});
-
-			return 1;
+			return await SignIn(claims);
 		}
 
 		public async Task IdentitySignOut()

@@ -41,6 +41,14 @@ namespace BeldeRex.Controllers.Legacy
 				new Claim(ClaimTypes.AuthorizationDecision, token)
 			};
 
+			return await SignIn(claims);
+		}
+
+		/// <summary>
+		/// Issues the "BelderexScheme" cookie holding the given claims. Always returns 1.
+		/// </summary>
+		protected async Task<int> SignIn(List<Claim> claims)
+		{
 			var userIdentity = new ClaimsIdentity(claims, "cookie");
 
 			ClaimsPrincipal userPrincipal = new ClaimsPrincipal(userIdentity);
