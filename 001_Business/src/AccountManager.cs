@@ -88,7 +88,7 @@ namespace Business
         {
             AccountDB DB = new AccountDB();
             List<Account> Accounts = GetListOfAccounts(userId,token);
-            for (int i = 0; i < Accounts.Count; i++)
+            for (int i = 0; Accounts != null && i < Accounts.Count; i++)
             {
                 if (Accounts[i].Type == Account.PRIMARY)
                 {
@@ -106,7 +106,7 @@ namespace Business
            RestRequest request = new RestRequest("account/Transfer/", Method.POST);
             request.RequestFormat = DataFormat.Json;
             Dictionary<string, string> body = new Dictionary<string, string>
-            {{"fromAccountId", FromAccount.AccountId.ToString() },{"toAccountId", ToAccount.AccountId.ToString()},{"amount",Amount.ToString()}};
+            {{"fromAccountId", FromAccount.AccountId.ToString() },{"toAccountId", ToAccount.AccountId.ToString()},{"amount",Amount.ToString(System.Globalization.CultureInfo.InvariantCulture)}};
             
             request.AddJsonBody(body);
             request.AddHeader("Authorization", "Bearer "+token);

@@ -78,7 +78,7 @@ namespace WebAPI.Controllers.Legacy
             Console.WriteLine("****To Account " + data["toAccountId"]);
             Console.WriteLine("****Amount " + data["amount"]);
             var accountDB = new AccountDB();
-            return accountDB.Transfer(Convert.ToInt32(data["fromAccountId"]), Convert.ToInt32(data["toAccountId"]), Convert.ToDecimal(data["amount"])); ;
+            return accountDB.Transfer(Convert.ToInt32(data["fromAccountId"]), Convert.ToInt32(data["toAccountId"]), Convert.ToDecimal(data["amount"], System.Globalization.CultureInfo.InvariantCulture)); ;
         }
     }
 }
