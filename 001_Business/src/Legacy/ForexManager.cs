@@ -402,6 +402,7 @@ namespace Business.Legacy
             };
 
             request.AddHeader("Content-type", "application/json");
+            request.AddHeader("Authorization", "Bearer " + token);
 
             request.AddJsonBody(item);
 
