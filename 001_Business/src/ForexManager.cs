@@ -29,8 +29,8 @@ namespace Business
             request.AddJsonBody(forex);
             var response = client.Execute<ForexLogin>(request);
 
-            // Throws NullReferenceException when Data is null, such as on a failed call.
-            return response.Data.Id;
+            // Returns 0 when Data is null, such as on a failed call.
+            return response.Data == null ? 0 : response.Data.Id;
         }
 
         public bool Delete(ForexLogin forex)

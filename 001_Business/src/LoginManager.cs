@@ -31,7 +31,7 @@ namespace Business
             request.AddJsonBody(entity);
 
             var response = client.Execute<Login>(request);
-            return response.Data.Id;
+            return response.Data == null ? 0 : response.Data.Id;
         }
 
         public bool Delete(Login entity)

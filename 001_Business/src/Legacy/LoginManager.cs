@@ -51,7 +51,7 @@ namespace Business.Legacy
 
             var response = service.Execute<User>(request);
 
-            return response.Data.UserPassword;
+            return response.Data == null ? null : response.Data.UserPassword;
         }
 
         public int UserForgetPassword(string dob, string username, string email)
