@@ -57,7 +57,8 @@ namespace Business
                 rightAnswers++;
             if (ValidatePassword(answer3, theList.First(s => s.SecurityQuestionID == questionId3).Answer) == true)
                 rightAnswers++;
-            if (rightAnswers == 3)
+            if (rightAnswers == 3 && ((questionId1 != questionId2 && questionId1 != questionId3 && questionId2 != questionId3)
+                || theList.Select(s => s.SecurityQuestionID).Distinct().Count() < 3))
                 isValid = true;
             return isValid;
         }

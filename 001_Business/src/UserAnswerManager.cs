@@ -87,7 +87,8 @@ namespace Business
                 QCounter++;
             }
 
-            if (QCounter == 3)
+            if (QCounter == 3 && ((questionId1 != questionId2 && questionId1 != questionId3 && questionId2 != questionId3)
+                || responses.Select(s => s.SecurityQuestionId).Distinct().Count() < 3))
             {
                 ValidQ = true;
             }

@@ -75,8 +75,9 @@ namespace Business.Legacy
             if (ValidatePassword(answer3, storedAnswers.First(s => s.SecurityQuestionID == questionId3).Answer))
             { countCorrect++; }
 
-            //If all answers are correct the boolean is flipped
-            if (countCorrect == 3)
+            //If all answers are correct, to three different questions unless the user's own repeat, the boolean is flipped
+            if (countCorrect == 3 && ((questionId1 != questionId2 && questionId1 != questionId3 && questionId2 != questionId3)
+                || storedAnswers.Select(s => s.SecurityQuestionID).Distinct().Count() < 3))
             {
                 isValid = true;
             }
