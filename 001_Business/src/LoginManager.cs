@@ -153,6 +153,11 @@ namespace Business
             request.AddJsonBody(data);
             var response = client.Execute<List<string>>(request);
 
+            if (response.Data == null || response.Data.Count == 0)
+            {
+                return false.ToString();
+            }
+
             if (response.StatusCode == System.Net.HttpStatusCode.NotFound)
             {
                 return response.Data.ToArray()[0].ToString();
