@@ -44,6 +44,8 @@ namespace DataAccess
                 cmd.Parameters.AddWithValue("@accountType", AccountType);
 
                 cnx.Open();
+                SqlTransaction tx = cnx.BeginTransaction();
+                cmd.Transaction = tx;
 
 
                 // The scalar from sp_CreateAccount is used as the new account id for the external
@@ -55,10 +57,8 @@ namespace DataAccess
                 // ExternalAccountType is still passed to AddWithValue.
                 if(ExternalBankAccountId != null)
                 {
-                    // The connection is closed and reopened around the second command; the two
-                    // procedures run as separate calls with no shared transaction. If the second
-                    // one fails, the account row from the first remains.
-                    cnx.Close();
+                    // Both procedures run in one transaction on the open connection. If the second
+                    // one fails, the transaction is not committed and the account row is not kept.
                     cmd = new SqlCommand("[ACCOUNTING].[sp_CreateExternalAccount]", cnx)
                     {
                         CommandType = CommandType.StoredProcedure
@@ -70,11 +70,12 @@ namespace DataAccess
                     cmd.Parameters.AddWithValue("@externalBankAccountId", ExternalBankAccountId);
                     cmd.Parameters.AddWithValue("@externalAccountType", ExternalAccountType);
 
-                    cnx.Open();
+                    cmd.Transaction = tx;
 
                     rowsAffected = cmd.ExecuteNonQuery();
 
                 }
+                tx.Commit();
             }
             catch (Exception ex)
             {
@@ -142,15 +143,15 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // The exception is rethrown only while the connection is still open. If Open
-                // itself failed, it is swallowed and an empty list is returned.
+                // The connection is closed if still open, and the exception is rethrown in every
+                // case.
                 if (cnx.State == ConnectionState.Open)
                 {
                     cnx.Close();
                     // Rethrowing with "throw ex" resets the stack trace to this line.
                     throw ex;
                 }
-
+                throw;
             }
             finally
             {
@@ -205,14 +206,13 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // As in the list method, a failure before the connection opened is swallowed and
-                // the default Account is returned.
+                // As in the list method, the exception is rethrown in every case.
                 if (cnx.State == ConnectionState.Open)
                 {
                     cnx.Close();
                     throw ex;
                 }
-
+                throw;
             }
             finally
             {
