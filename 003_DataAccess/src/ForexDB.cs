@@ -801,7 +801,7 @@ namespace DataAccess
                 {
                     CommandType = System.Data.CommandType.StoredProcedure
                 };
-                cmd.Parameters.AddWithValue("@id", loginId);
+                cmd.Parameters.AddWithValue("@loginId", loginId);
 
                 cnx.Open();
                 SqlDataReader reader = cmd.ExecuteReader();
@@ -1801,10 +1801,10 @@ namespace DataAccess
 
                         // Linear scans over the rows already built. The cost grows with users ×
                         // accounts × items per row.
-                        for (int i = 0; i < _result.Count; i++)
+                        for (int i = 0; i < _result.Count && !_isfounduser; i++)
                         {
-                            // The flag is reset on every pass, so after the loop it reflects only
-                            // the comparison made on the last pass.
+                            // The flag is reset on every pass, and the loop stops after the pass
+                            // that finds the user.
                             _isfounduser = false;
 
 
