@@ -58,13 +58,13 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // The exception is rethrown only if the connection was open. A failed Open is
-                // swallowed, and the method then returns the empty list.
+                // The connection is closed if it had opened, and the exception is rethrown in every case.
                 if (cnx.State == System.Data.ConnectionState.Open)
                 {
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {

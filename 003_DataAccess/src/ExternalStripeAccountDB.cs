@@ -63,13 +63,13 @@ namespace DataAccess
             catch (Exception ex)
             {
 
-                // The rethrow happens only when the connection is open. A failure during Open is
-                // swallowed and the empty object is returned.
+                // The connection is closed if it had opened, and the exception is rethrown in every case.
                 if (cnx.State == System.Data.ConnectionState.Open)
                 {
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {

@@ -47,7 +47,7 @@ namespace DataAccess
 
                 cmd.Parameters.AddWithValue("@loginId", _user.UserID);
                 // _user.UserForex must be set. A null here throws before the connection is opened,
-                // so the exception is not rethrown and 0 is returned.
+                // and the exception is rethrown.
                 cmd.Parameters.AddWithValue("@server", _user.UserForex.ServerName);
                 cmd.Parameters.AddWithValue("@login", _user.UserForex.Login);
                 cmd.Parameters.AddWithValue("@password", _user.UserForex.Password);
@@ -57,16 +57,13 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // The rethrow happens only when the connection was already open. A failure before
-                // Open(), or a failure of Open() itself, leaves the connection closed. In that
-                // case the exception is dropped and the method returns its initial value (0, empty
-                // list or empty object). Callers cannot tell this apart from "nothing affected" or
-                // "not found".
+                // The connection is closed if it had opened, and the exception is rethrown in every case.
                 if (cnx.State == System.Data.ConnectionState.Open)
                 {
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -79,8 +76,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Inserts an expert advisor. Returns the ExecuteNonQuery count, or 0 when the failure
-        /// happened before the connection opened.
+        /// Inserts an expert advisor. Returns the ExecuteNonQuery count.
         /// </summary>
         public int AddExpertAdvisor(ExpertAdvisor _expertAdvisor)
         {
@@ -107,6 +103,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -146,6 +143,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -186,6 +184,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -240,6 +239,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -276,6 +276,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -346,6 +347,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -406,6 +408,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -455,6 +458,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -531,6 +535,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -587,6 +592,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -639,6 +645,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -691,6 +698,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -743,6 +751,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -781,6 +790,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -825,6 +835,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -861,6 +872,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -928,6 +940,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -976,6 +989,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1015,6 +1029,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1063,6 +1078,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1101,6 +1117,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1137,6 +1154,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1146,9 +1164,8 @@ namespace DataAccess
             return _result;
         }
         /// <summary>
-        /// Looks up the stored id for a login and server pair. Returns 0 when there is no match,
-        /// and also when the call fails before the connection opens. If several rows match, the
-        /// last id read is returned.
+        /// Looks up the stored id for a login and server pair. Returns 0 when there is no match.
+        /// If several rows match, the last id read is returned.
         /// </summary>
         public int GetForexLoginId(int login, string server)
         {
@@ -1183,6 +1200,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1218,6 +1236,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1254,6 +1273,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1290,6 +1310,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1325,6 +1346,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1372,6 +1394,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1411,6 +1434,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1446,6 +1470,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1483,6 +1508,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1519,6 +1545,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1571,6 +1598,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1611,6 +1639,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1647,6 +1676,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1683,6 +1713,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1719,6 +1750,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -1757,6 +1789,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -2012,6 +2045,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -2064,6 +2098,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -2117,6 +2152,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -2179,6 +2215,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {

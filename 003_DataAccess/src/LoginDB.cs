@@ -58,14 +58,14 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // An exception is rethrown only when the connection was already open. If Open
-                // itself failed, the error is dropped and the default value is returned.
+                // The connection is closed if it had opened, and the exception is rethrown in every case.
                 if (cnx.State == ConnectionState.Open)
                 {
                     cnx.Close();
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -112,6 +112,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {

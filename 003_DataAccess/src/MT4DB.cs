@@ -11,8 +11,7 @@ namespace DataAccess
     /// <summary>
     /// All calls go through stored procedures in the MT4 or FOREX schemas on one connection per
     /// instance. Every method opens and closes that connection itself, so instances must not run
-    /// two calls at once. If a call fails before the connection opens, the catch does not rethrow,
-    /// and the method returns its initial value: 0, an empty object or an empty list.
+    /// two calls at once. If a call fails, the connection is closed and the exception is rethrown.
     /// </summary>
     public class MT4DB
     {
@@ -51,14 +50,14 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // The rethrow depends on the connection being open. An exception raised by Open
-                // itself is swallowed and result stays 0.
+                // The connection is closed if it had opened, and the exception is rethrown in every case.
                 if (cnx.State == ConnectionState.Open)
                 {
                     cnx.Close();
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -98,6 +97,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -134,6 +134,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -170,6 +171,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -202,6 +204,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -255,6 +258,8 @@ namespace DataAccess
 
                     throw ex;
                 }
+
+                throw;
             }
             finally
             {
@@ -266,8 +271,7 @@ namespace DataAccess
 
 
         /// <summary>
-        /// Returns an empty list, never null, when there are no servers or the connection fails to
-        /// open.
+        /// Returns an empty list, never null, when there are no servers.
         /// </summary>
         public IEnumerable<MT4Server>? GetListMT4Servers()
         {
@@ -305,6 +309,8 @@ namespace DataAccess
 
                     throw ex;
                 }
+
+                throw;
             }
             finally
             {
@@ -370,6 +376,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -422,6 +429,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -474,6 +482,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -510,6 +519,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -542,6 +552,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -578,6 +589,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -635,6 +647,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -682,6 +695,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -729,6 +743,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -769,6 +784,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -813,6 +829,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -849,6 +866,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -885,6 +903,7 @@ namespace DataAccess
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {

@@ -46,14 +46,14 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // The exception is rethrown only if the connection had opened. Otherwise the
-                // method returns 0.
+                // The connection is closed if it had opened, and the exception is rethrown in every case.
                 if (cnx.State == ConnectionState.Open)
                 {
                     cnx.Close();
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {

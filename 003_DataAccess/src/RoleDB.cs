@@ -59,13 +59,14 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // The exception is rethrown only if Open had succeeded.
+                // The connection is closed if it had opened, and the exception is rethrown in every case.
                 if (cnx.State == ConnectionState.Open)
                 {
                     cnx.Close();
 
                     throw ex;
                 }
+                throw;
             }
             finally
             {

@@ -62,13 +62,13 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // The exception is rethrown only when the connection was already open. If Open
-                // itself failed, the error is dropped and an empty list is returned.
+                // The connection is closed if it had opened, and the exception is rethrown in every case.
                 if (cnx.State == ConnectionState.Open)
                 {
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -119,6 +119,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -169,6 +170,7 @@ namespace DataAccess
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {
@@ -218,13 +220,13 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // A failure that occurs before the connection opens is not rethrown, and the
-                // method returns 0.
+                // The connection is closed if it had opened, and the exception is rethrown in every case.
                 if (cnx.State == ConnectionState.Open)
                 {
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {

@@ -52,13 +52,13 @@ namespace DataAccess
             }
             catch (Exception ex)
             {
-                // The exception is rethrown only if the connection had opened. Otherwise an empty
-                // list is returned.
+                // The connection is closed if it had opened, and the exception is rethrown in every case.
                 if (cnx.State == ConnectionState.Open)
                 {
                     cnx.Close();
                     throw ex;
                 }
+                throw;
             }
             finally
             {

@@ -80,14 +80,13 @@ namespace DataAccess
 			}
 			catch (Exception)
 			{
-				// The exception is rethrown only when the connection was already open. A failure
-				// before that point, for example in building the command or in cnx.Open itself, is
-				// swallowed, and the method returns its default value.
+				// The connection is closed if it had opened, and the exception is rethrown in every case.
 				if (cnx.State == ConnectionState.Open)
 				{
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -142,6 +141,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -206,6 +206,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -252,6 +253,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -300,6 +302,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -364,6 +367,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -400,6 +404,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -436,6 +441,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -470,6 +476,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -510,6 +517,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -546,6 +554,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -587,6 +596,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -627,6 +637,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -680,6 +691,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
@@ -717,6 +729,7 @@ namespace DataAccess
 					cnx.Close();
 					throw;
 				}
+				throw;
 			}
 			finally
 			{
