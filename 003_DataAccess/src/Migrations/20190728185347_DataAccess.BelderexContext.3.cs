@@ -86,6 +86,10 @@ namespace DataAccess.Migrations
                     Text1 = table.Column<string>(nullable: true),
                     Date1 = table.Column<DateTime>(nullable: true),
                     Date2 = table.Column<DateTime>(nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_" + name, x => x.Id);
                 });
         }
     }
