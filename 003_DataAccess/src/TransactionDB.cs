@@ -49,12 +49,12 @@ namespace DataAccess
                 cmd.Parameters.AddWithValue("@requestedBy", Transaction.RequestedBy);
                 cmd.Parameters.AddWithValue("@performedBy", Transaction.PerformedBy);
                 cmd.Parameters.AddWithValue("@transactionType", Transaction.TransactionType);
-                // AddWithValue with a null value sends no parameter value, so null string fields
-                // make the call fail and the method returns null.
-                cmd.Parameters.AddWithValue("@externalTransactionId", Transaction.ExternalTransactionID);
+                // AddWithValue sends no parameter value for null, so null string fields are sent
+                // as DBNull instead.
+                cmd.Parameters.AddWithValue("@externalTransactionId", (object)Transaction.ExternalTransactionID ?? DBNull.Value);
                 cmd.Parameters.AddWithValue("@isFinal", Transaction.IsFinal);
                 cmd.Parameters.AddWithValue("@isInvalid", Transaction.IsInvalid);
-                cmd.Parameters.AddWithValue("@invalidationReason", Transaction.InvalidationReason);
+                cmd.Parameters.AddWithValue("@invalidationReason", (object)Transaction.InvalidationReason ?? DBNull.Value);
 
                 cnx.Open();
                 // The procedure must return the new ID as the first column of the first row. If no
@@ -134,13 +134,13 @@ namespace DataAccess
             }
             catch (Exception Ex)
             {
-                // The exception is rethrown only when the connection had opened. Otherwise the
-                // method returns the empty list.
+                // The connection is closed if it had opened, and the exception is rethrown.
                 if(cnx.State == ConnectionState.Open)
                 {
                     cnx.Close();
                     throw Ex;
                 }        
+                throw;
             }
             finally
             {
@@ -207,6 +207,7 @@ namespace DataAccess
                     cnx.Close();
                     throw Ex;
                 }
+                throw;
             }
             finally
             {
@@ -272,6 +273,7 @@ namespace DataAccess
                     cnx.Close();
                     throw Ex;
                 }
+                throw;
             }
             finally
             {
