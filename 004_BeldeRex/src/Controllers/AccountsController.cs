@@ -188,6 +188,13 @@ namespace BeldeRex.Controllers
                 DefaultCard = defaultCard
             };
             
+            var owned = _bankAccountManager.Get(accountId);
+            if (owned == null || owned.LoginId != model.UserId)
+            {
+                ViewBag.Status = "ERROR";
+                ViewBag.Message = "Your information could not be saved.";
+                return View(API_RESPONSE_VIEW);
+            }
             _bankAccountManager.AddNickname(accountId, nickname);
             
             ViewBag.Status = "OK";
@@ -220,6 +227,13 @@ namespace BeldeRex.Controllers
                 DefaultCard = defaultCard
             };
             
+            var owned = _creditCardManager.Get(accountId);
+            if (owned == null || owned.LoginId != model.UserId)
+            {
+                ViewBag.Status = "ERROR";
+                ViewBag.Message = "Your information could not be saved.";
+                return View(API_RESPONSE_VIEW);
+            }
             _creditCardManager.AddNickname(accountId, nickname);
             
             ViewBag.Status = "OK";
@@ -253,6 +267,12 @@ namespace BeldeRex.Controllers
             };
             
             var sourceBankAccount = _bankAccountManager.Get(accountId);
+            if (sourceBankAccount == null || sourceBankAccount.LoginId != model.UserId || balance <= 0)
+            {
+                ViewBag.Status = "ERROR";
+                ViewBag.Message = "Please contact your system administrator. Error code: 780G.";
+                return View(API_RESPONSE_VIEW);
+            }
             var customer = _stripeCustomerManager.Get(model.UserId);
             try
             {
@@ -304,7 +324,7 @@ namespace BeldeRex.Controllers
             var sourceBankAccount = _bankAccountManager.Get(accountId);
             var targetAccount = GetPrimaryAccount(model.UserId);
 
-            if (targetAccount.Balance < balance)
+            if (balance <= 0 || targetAccount.Balance < balance)
             {
                 ViewBag.Status = "ERROR";
                 ViewBag.Message = "The amount you entered was more than your current BeldeRex balance. Please try again.";
@@ -385,6 +405,12 @@ namespace BeldeRex.Controllers
             };
             
             var bankAccount = _bankAccountManager.Get(accountId);
+            if (bankAccount == null || bankAccount.LoginId != model.UserId)
+            {
+                ViewBag.Status = "Error";
+                ViewBag.Message = "Your bank account could not be deleted.";
+                return View(API_RESPONSE_VIEW);
+            }
             var deletedOnDB = _bankAccountManager.Delete(accountId);
             var deletedOnStripe = _stripeService.DeleteBankAccount(custInfo.ExternalStripeCustomerId, bankAccount.StripeBankAccountId);
 
@@ -851,6 +877,13 @@ namespace BeldeRex.Controllers
                 HasStripe = hasStripe,
                 DefaultCard = defaultCard
             };
+            var requestedCard = _creditCardManager.Get(creditCardId);
+            if (requestedCard == null || requestedCard.LoginId != model.UserId)
+            {
+                ViewBag.Status = "ERROR";
+                ViewBag.Message = "Could not set new default card. Please contact your system administrator. Error code: 78GF.";
+                return View(API_RESPONSE_VIEW);
+            }
             if (model.DefaultCard != null)
             {
                 model.DefaultCard.IsDefault = false;
@@ -904,6 +937,12 @@ namespace BeldeRex.Controllers
             };
             
             var currentDefaultCard = _creditCardManager.Get(creditCardId);
+            if (currentDefaultCard == null || currentDefaultCard.LoginId != model.UserId)
+            {
+                ViewBag.Status = "ERROR";
+                ViewBag.Message = "Could not remove default card. Please contact your system administrator. Error code: 79H8.";
+                return View(API_RESPONSE_VIEW);
+            }
             currentDefaultCard.IsDefault = false;
 
             if (_creditCardManager.Update(creditCardId, currentDefaultCard))

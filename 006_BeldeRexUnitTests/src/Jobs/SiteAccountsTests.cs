@@ -117,6 +117,7 @@ namespace BeldeRex.UnitTests.Jobs
                 // Harmless mistake: withdrawing more than the balance.
                 var withdrawUrl = Urls(page, "js-withdraw-balance")[0];
                 StringAssert.Contains("more than your current BeldeRex balance", (string)Api(client, withdrawUrl, ("balance", "100"))["message"]);
+                Assert.AreEqual("ERROR", (string)Api(client, withdrawUrl, ("balance", "-5"))["status"]);
                 // 15 USD back to the bank: a refund of the charge, settled by Stripe's charge.refunded event.
                 Assert.AreEqual("OK", (string)Api(client, withdrawUrl, ("balance", "15"))["status"]);
                 var refund = transactions.GetAllByLoginId(loginId).Single(t => t.TransactionType == "WITHDRAW_BALANCE").ExternalTransactionID;
