@@ -269,9 +269,17 @@ namespace BeldeRex.Controllers
 
         public IActionResult ForgetPasswordConfirmation()
         {
-            var username = TempData["Username"].ToString();
+            var username = TempData["Username"]?.ToString();
+            if (string.IsNullOrEmpty(username))
+            {
+                return RedirectToAction("ForgetPassword", "Login");
+            }
 
             List<UserAnswer> usq = userAnswerManager.GetUserSecurityQuestions(username).ToList();
+            if (usq.Count < 3)
+            {
+                return RedirectToAction("ForgetPassword", "Login");
+            }
             ForgetPasswordModel forgetPassword = new ForgetPasswordModel();
             forgetPassword.LoginId = usq[0].LoginId;
             forgetPassword.Question1 = securityQuestionManager.Get(usq[0].SecurityQuestionId).Description;

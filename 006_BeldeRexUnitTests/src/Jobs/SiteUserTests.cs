@@ -108,6 +108,8 @@ namespace BeldeRex.UnitTests.Jobs
             var found = Post(client, "/Login/ForgetPassword", ("UserName", user), ("UserEmail", user + "@mail.test"), ("UserDOB", "1990-03-04"));
             Assert.AreEqual("/Login/ForgetPasswordConfirmation", found.Headers.Location.OriginalString);
             var questions = Text(client.GetAsync("/Login/ForgetPasswordConfirmation").Result);
+            // Reloaded, the page has no user to ask for and goes back to the first step.
+            Assert.AreEqual("/Login/ForgetPassword", client.GetAsync("/Login/ForgetPasswordConfirmation").Result.Headers.Location?.OriginalString);
             var loginId = Field(questions, "LoginId");
             var posted = new List<(string, string)> { ("LoginId", loginId) };
             for (var i = 1; i <= 3; i++)
