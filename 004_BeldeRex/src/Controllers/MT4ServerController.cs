@@ -215,6 +215,8 @@ namespace BeldeRex.Controllers
             return PartialView("_ModalAddServer", adminModel);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult DeleteVPS(int id)
         {
 			TempData[SuccessMessageKey] = null;

@@ -211,7 +211,7 @@ namespace BeldeRex.UnitTests.Jobs
                 StringAssert.Contains("Server successfully disconnected", page);
                 Assert.IsFalse((bool)Servers(client).Single(s => (int)s["id"] == serverId)["serverConnectionStatus"]);
 
-                page = Follow(client, client.GetAsync("/MT4Server/DeleteVPS?id=" + serverId).GetAwaiter().GetResult());
+                page = Follow(client, PostFrom(client, "/MT4Server/VPSManagement", "/MT4Server/DeleteVPS", ("id", serverId.ToString())));
                 StringAssert.Contains("Server successfully removed", page);
                 Assert.IsFalse(Servers(client).Any(s => (int)s["id"] == serverId));
                 serverId = 0;
@@ -225,7 +225,7 @@ namespace BeldeRex.UnitTests.Jobs
             {
                 if (serverId != 0)
                 {
-                    client.GetAsync("/MT4Server/DeleteVPS?id=" + serverId).GetAwaiter().GetResult();
+                    PostFrom(client, "/MT4Server/VPSManagement", "/MT4Server/DeleteVPS", ("id", serverId.ToString()));
                 }
                 Directory.Delete(folder, true);
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.AspNetCore.Mvc.Testing.Handlers;
@@ -52,6 +53,13 @@ namespace BeldeRex.UnitTests.Jobs
 
         public static HttpResponseMessage Post(HttpClient client, string url, params (string, string)[] fields) =>
             client.PostAsync(url, new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Item1, f.Item2)))).GetAwaiter().GetResult();
+
+        /// <summary>Posts as a page's own form does, with the antiforgery token that the page holds.</summary>
+        public static HttpResponseMessage PostFrom(HttpClient client, string page, string url, params (string, string)[] fields)
+        {
+            var token = Regex.Match(Get(client, page), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+            return Post(client, url, fields.Append(("__RequestVerificationToken", token)).ToArray());
+        }
 
         /// <summary>The text of a page, which must answer 200 OK.</summary>
         public static string Get(HttpClient client, string url)
