@@ -533,6 +533,7 @@ namespace BeldeRex.Controllers
 
         #region Open Traders View/Odel
 
+        [AllowAnonymous]
         public IActionResult OpenBasicTraderAccount()
         {
             //initiate OpenAccountModel viewModel, setting up new object + lists
@@ -553,6 +554,7 @@ namespace BeldeRex.Controllers
             return View(openAccountModel);
         }
         [HttpPost]
+        [AllowAnonymous]
         public IActionResult OpenBasicTraderAccount(OpenAccountModel newUser)
         {
             {
@@ -1260,6 +1262,11 @@ namespace BeldeRex.Controllers
         //Login existing User as Impersonate User
         public async Task<IActionResult> ImpersonateUser(string userName)
         {
+            if (GetUserRoleFromIdentity() != "Administrator")
+            {
+                return RedirectToAction("Index");
+            }
+
             string impersonator = GetUsernameFromIdentity();
 
             string token = GetTokenFromIdentity();
