@@ -139,6 +139,8 @@ namespace BeldeRex.Controllers
         /// </summary>
         /// <param name="signalId"></param>
         /// <returns></returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult DeleteSignal(int signalId)
         {
             var result = signalManager.Delete(signalId);

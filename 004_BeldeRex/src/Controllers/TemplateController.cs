@@ -154,6 +154,8 @@ namespace BeldeRex.Controllers
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult DeleteTemplate(int id)
         {
             var result = TemplateManager.Delete(id);

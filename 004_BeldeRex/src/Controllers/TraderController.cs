@@ -193,6 +193,8 @@ namespace BeldeRex.Controllers
             return RedirectToAction("MyForexAccounts");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult DeleteForexAccount(int forexId)
         {
             ForexLogin forexAccount = new ForexLogin

@@ -55,7 +55,7 @@ namespace BeldeRex.UnitTests.Jobs
             page = Follow(client, Post(client, "/Signal/ToggleSignal", ("signalId", a)));
             StringAssert.Contains(">Enable</button>", Row(page, name + "-a"));
 
-            page = Follow(client, client.GetAsync("/Signal/DeleteSignal?signalId=" + a).GetAwaiter().GetResult());
+            page = Follow(client, PostFrom(client, "/Signal/ViewSignals", "/Signal/DeleteSignal", ("signalId", a)));
             StringAssert.Contains("Signal successfully deleted", page);
             StringAssert.DoesNotContain(name + "-a", page);
             StringAssert.Contains(name + "-b", page);
@@ -64,7 +64,7 @@ namespace BeldeRex.UnitTests.Jobs
             StringAssert.Contains("value=\"\"", Get(client, "/Signal/EditSignal"));
             page = Follow(client, Post(client, "/Signal/EditSignal", ("ForexSignal.Id", ""), ("ForexSignal.SignalId", name + "-x")));
             StringAssert.Contains("Signal was not edited, something went wrong", page);
-            client.GetAsync("/Signal/DeleteSignal?signalId=" + b).GetAwaiter().GetResult();
+            PostFrom(client, "/Signal/ViewSignals", "/Signal/DeleteSignal", ("signalId", b));
         }
 
         [Test]
@@ -90,7 +90,7 @@ namespace BeldeRex.UnitTests.Jobs
             page = Follow(client, Post(client, "/Template/ToggleTemplate", ("id", a)));
             StringAssert.Contains(">Enable</button>", Row(page, name + "-c.tpl"));
 
-            page = Follow(client, client.GetAsync("/Template/DeleteTemplate/" + a).GetAwaiter().GetResult());
+            page = Follow(client, PostFrom(client, "/Template/ViewTemplates", "/Template/DeleteTemplate", ("id", a)));
             StringAssert.Contains("Template successfully deleted", page);
             StringAssert.DoesNotContain(name + "-c.tpl", page);
 
@@ -102,7 +102,7 @@ namespace BeldeRex.UnitTests.Jobs
             StringAssert.Contains("value=\"\"", Get(client, "/Template/EditTemplate"));
             page = Follow(client, Post(client, "/Template/EditTemplate", ("Template.Id", ""), ("Template.Filename", name + "-x.tpl")));
             StringAssert.Contains("Template was not edited, something went wrong", page);
-            client.GetAsync("/Template/DeleteTemplate/" + b).GetAwaiter().GetResult();
+            PostFrom(client, "/Template/ViewTemplates", "/Template/DeleteTemplate", ("id", b));
         }
 
         [Test]

@@ -68,12 +68,12 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.AreEqual(HttpStatusCode.Redirect, client.GetAsync("/Trader/ValidateForexAccount?forexId=" + rows[first]).GetAwaiter().GetResult().StatusCode);
                 StringAssert.Contains("Account was not verified", Get(client, "/Trader/MyForexAccounts"));
 
-                client.GetAsync("/Trader/DeleteForexAccount?forexId=" + rows[second]).GetAwaiter().GetResult();
+                PostFrom(client, "/Trader/MyForexAccounts", "/Trader/DeleteForexAccount", ("forexId", rows[second].ToString()));
                 Assert.That(ForexRows(client, out page).Keys, Is.EquivalentTo(new[] { first }));
                 StringAssert.Contains("Account successfully unlinked", page);
 
                 // Harmless mistake: a stale link to an account that is not there.
-                client.GetAsync("/Trader/DeleteForexAccount?forexId=0").GetAwaiter().GetResult();
+                PostFrom(client, "/Trader/MyForexAccounts", "/Trader/DeleteForexAccount", ("forexId", "0"));
                 StringAssert.Contains("Account was not unlinked, something went wrong", Get(client, "/Trader/MyForexAccounts"));
             }
         }
