@@ -64,6 +64,8 @@ namespace BeldeRex.Controllers
             return View(model);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ResetSettings()
         {
             TempData[SuccessMessageKey] = null;

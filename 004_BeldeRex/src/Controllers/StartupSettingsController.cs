@@ -48,6 +48,8 @@ namespace BeldeRex.Controllers
             return View(model);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ResetSettings()
         {
             TempData[SuccessMessageKey] = null;

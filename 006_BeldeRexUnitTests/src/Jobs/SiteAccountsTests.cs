@@ -54,7 +54,7 @@ namespace BeldeRex.UnitTests.Jobs
                 StringAssert.Contains("Changes were not saved, something went wrong", page);
                 StringAssert.Contains($"value=\"{plan}\"", page);
 
-                Assert.AreEqual(HttpStatusCode.Redirect, admin.GetAsync("/StartupSettings/ResetSettings").GetAwaiter().GetResult().StatusCode);
+                Assert.AreEqual(HttpStatusCode.Redirect, PostFrom(admin, "/StartupSettings/GetSettings", "/StartupSettings/ResetSettings").StatusCode);
                 page = Get(admin, "/StartupSettings/GetSettings");
                 StringAssert.Contains("Settings successfully reset.", page);
                 StringAssert.Contains("value=\"https://sandbox.plaid.com\"", page);

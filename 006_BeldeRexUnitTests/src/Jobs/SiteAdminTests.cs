@@ -123,7 +123,7 @@ namespace BeldeRex.UnitTests.Jobs
             StringAssert.Contains("value=\"thumb-" + password + ".png\"", page);
             StringAssert.Contains("value=\"" + password + "\"", page);
 
-            page = Follow(client, client.GetAsync("/AdminSettings/ResetSettings").GetAwaiter().GetResult());
+            page = Follow(client, PostFrom(client, "/AdminSettings/GetSettings", "/AdminSettings/ResetSettings"));
             StringAssert.Contains("Settings successfully reset.", page);
             StringAssert.Contains("value=\"10\"", page);
             StringAssert.Contains("value=\"belderex-ftp\"", page);
