@@ -62,6 +62,7 @@ namespace BeldeRex
                 options.Cookie.Name = ".BELDEREX.Session";
                 options.IdleTimeout = TimeSpan.FromHours(24);
                 options.Cookie.HttpOnly = true;
+                options.Cookie.IsEssential = true;
             });
 
             // BL

@@ -67,6 +67,7 @@ namespace BeldeRex.Legacy
                 options.Cookie.Name = ".BELDEREX.Session";
                 options.IdleTimeout = TimeSpan.FromHours(24);
                 options.Cookie.HttpOnly = true;
+                options.Cookie.IsEssential = true;
             });
 
             //Added for accessing session from other projects
