@@ -285,9 +285,9 @@ namespace BeldeRex.Services
 			var service = new RefundService();
 			var charge = service.Create(refundCreateOptions);
 			transaction.ExternalTransactionID = charge.Id;
-			// A refund is recorded as invalid and not final at creation; the flags are set the
+			// A refund is recorded as valid and not final at creation; the flags are set the
 			// same way on every successful call.
-			transaction.IsInvalid = true;
+			transaction.IsInvalid = false;
 			transaction.IsFinal = false;
 			transaction.TransactionType = "WITHDRAW_BALANCE";
 			return transaction;

@@ -120,7 +120,9 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.AreEqual("ERROR", (string)Api(client, withdrawUrl, ("balance", "-5"))["status"]);
                 // 15 USD back to the bank: a refund of the charge, settled by Stripe's charge.refunded event.
                 Assert.AreEqual("OK", (string)Api(client, withdrawUrl, ("balance", "15"))["status"]);
-                var refund = transactions.GetAllByLoginId(loginId).Single(t => t.TransactionType == "WITHDRAW_BALANCE").ExternalTransactionID;
+                var withdrawal = transactions.GetAllByLoginId(loginId).Single(t => t.TransactionType == "WITHDRAW_BALANCE");
+                Assert.IsFalse(withdrawal.IsInvalid, "the refund the provider made is recorded as valid");
+                var refund = withdrawal.ExternalTransactionID;
                 var refunded = new JObject { ["livemode"] = false, ["type"] = "charge.refunded", ["data"] = new JObject { ["object"] = new JObject { ["id"] = charge,
                     ["refunds"] = new JObject { ["data"] = new JArray(new JObject { ["id"] = refund, ["amount"] = 1500 }) } } } };
                 Assert.AreEqual("OK", (string)Webhook(client, refunded.ToString())["status"]);
