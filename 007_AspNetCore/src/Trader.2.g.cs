@@ -63,14 +63,14 @@ using static Common.Enums.Common;
             </div>
             <div class=""col-md-12 form-group"">
                 <label>Номер счета</label>
-                <input type=""text"" name=""account-number"" class=""form-control"" value=");
+                <input type=""text"" name=""account-number"" class=""form-control"" value=""");
             EndContext();
             BeginContext(9320, 18, false);
             Write(Model.AccountNumber);
 
             EndContext();
             BeginContext(9338, 160, true);
-            WriteLiteral(@"/>
+            WriteLiteral(@"""/>
             </div>
             <div class=""col-md-12 form-group"">
                 <label>Логин</label>
