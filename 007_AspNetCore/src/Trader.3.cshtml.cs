@@ -1269,7 +1269,7 @@ namespace AspNetCore
             // eleven elements: values at 0 to 9 and this label and color at 10. The comma after it
             // is legal in a JavaScript array literal and adds no element.
             BeginContext(51671, 369, true);
-            WriteLiteral(@"
+            WriteLiteral(@",
                         {
                             ""label"": ""Green"",
                             ""color"": ""#7FC6A4""
@@ -1392,7 +1392,7 @@ namespace AspNetCore
                    Write(Model.Lots_20_Red[9]);
             EndContext();
             BeginContext(52609, 367, true);
-            WriteLiteral(@"
+            WriteLiteral(@",
                         {
                             ""label"": ""Red"",
                             ""color"": ""#EA222A""
@@ -1410,7 +1410,7 @@ namespace AspNetCore
             // on the server. So Lots_20_Green[10] and Lots_20_Red[10] are read on every render
             // that reaches this point, and both lists need at least eleven entries whatever
             // noOfLots holds.
-            WriteLiteral("                    ];\r\n                    if (chart.noOfLots.Equals(\"Green\"))\r\n                    {\r\n                        planesData[3] = ");
+            WriteLiteral("                    ];\r\n                    if (" + (chart.noOfLots.Equals("Green") ? "true" : "false") + ")\r\n                    {\r\n                        planesData[3] = ");
             EndContext();
             BeginContext(53163, 23, false);
 #line 793 "/Views/Home/Trader.cshtml"
@@ -2376,7 +2376,7 @@ namespace AspNetCore
 #line default
 #line hidden
             BeginContext(67557, 156, true);
-            WriteLiteral("                    {\r\n                        \"title\": \"grid\",\r\n                        \"column-1\": 1.2\r\n                    }\r\n                    ");
+            WriteLiteral("                    {\r\n                        \"title\": \"grid\",\r\n                        \"column-1\": 1.2\r\n                    },\r\n                    ");
             EndContext();
 #line 1588 "/Views/Home/Trader.cshtml"
                 }
