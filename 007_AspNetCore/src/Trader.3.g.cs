@@ -77,7 +77,7 @@ using BeldeRex.Controllers.Methods;
 #line hidden
 #nullable disable
                 BeginContext(933, 16, true);
-                WriteLiteral("        <div\r\n");
+                WriteLiteral("        <div class=\"");
                 EndContext();
 #nullable restore
 #line 23 "/Users/calvitra/Library/Mobile Documents/com~apple~CloudDocs/Projects/Forex Platform/Forex Order Manager Panel/BeldeRex/Views/Home/Trader.cshtml"
@@ -234,7 +234,7 @@ using BeldeRex.Controllers.Methods;
 #line hidden
 #nullable disable
                 BeginContext(2144, 213, true);
-                WriteLiteral("            <div class=\"panel-body\">\r\n                <div class=\"row\">\r\n                    <div class=\"col-md-12 col-sm-12\">\r\n                        <div class=\"alert alert-");
+                WriteLiteral("\">\r\n            <div class=\"panel-body\">\r\n                <div class=\"row\">\r\n                    <div class=\"col-md-12 col-sm-12\">\r\n                        <div class=\"alert alert-");
                 EndContext();
                 BeginContext(2357, 17, false);
 #nullable restore
@@ -340,7 +340,7 @@ using BeldeRex.Controllers.Methods;
                 EndContext();
 #nullable restore
 #line 105 "/Users/calvitra/Library/Mobile Documents/com~apple~CloudDocs/Projects/Forex Platform/Forex Order Manager Panel/BeldeRex/Views/Home/Trader.cshtml"
-                 for (int i = 0; i < trade.OpenedAtString.Length; i++)
+                 if (trade.OpenedAtString.Length > 0)
                 {
                     
 #line default
@@ -350,10 +350,10 @@ using BeldeRex.Controllers.Methods;
                     WriteLiteral("                        ");
                     EndContext();
                     BeginContext(8487, 62, true);
-                    WriteLiteral("<a>\r\n                                                VALUE\r\n                        </a>");
+                    Write(trade.OpenedAtString);
                     EndContext();
                     BeginContext(8607, 142, true);
-                    WriteLiteral("\r\n                        <br />\r\n                        Monday | July 1, 2019 | 9:06 AM\r\n");
+                    WriteLiteral("\r\n");
                     EndContext();
 #nullable restore
 #line 116 "/Users/calvitra/Library/Mobile Documents/com~apple~CloudDocs/Projects/Forex Platform/Forex Order Manager Panel/BeldeRex/Views/Home/Trader.cshtml"
