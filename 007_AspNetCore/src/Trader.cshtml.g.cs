@@ -105,7 +105,7 @@ Write(await Html.PartialAsync("TraderSideBar"));
 ");
 #nullable restore
 #line 75 "/Views/Home/Trader.cshtml"
-                     foreach (var item in Model)
+                     foreach (var item in new[] { Model })
                     {
 
 #line default
@@ -131,7 +131,7 @@ Write(await Html.PartialAsync("TraderSideBar"));
             WriteLiteral("</td>\r\n                            <td>");
 #nullable restore
 #line 80 "/Views/Home/Trader.cshtml"
-                           Write(item.Password);
+                           Write("********");
 
 #line default
 #line hidden
