@@ -44,7 +44,7 @@ namespace AspNetCore
             EndContext();
             BeginContext(39, 14, false);
 #line 8 "/Views/Accounts/api_response_view.cshtml"
-       Write(ViewBag.Status);
+       WriteLiteral(global::System.Web.HttpUtility.JavaScriptStringEncode(global::System.Convert.ToString((object)ViewBag.Status)));
 
 #line default
 #line hidden
@@ -56,7 +56,7 @@ namespace AspNetCore
 #line 8 "/Views/Accounts/api_response_view.cshtml"
                                   // A null Message writes nothing, so the message field comes out
                                   // empty but still quoted.
-                                  Write(ViewBag.Message);
+                                  WriteLiteral(global::System.Web.HttpUtility.JavaScriptStringEncode(global::System.Convert.ToString((object)ViewBag.Message)));
 
 #line default
 #line hidden
