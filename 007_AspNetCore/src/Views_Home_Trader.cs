@@ -53,7 +53,7 @@ namespace AspNetCore
             </div>
         </div>
         <div class=""asset_header_right"">
-            <select style=""outline: inherit"" id=""assetList"" class=""asset_header_slot"" onclick=""assetListSelected""");
+            <select style=""outline: inherit"" id=""assetList"" class=""asset_header_slot"" onclick=""assetListSelected()""");
             // Writes onblur with no value, which gives onblur="" in the markup.
             BeginWriteAttribute("onblur", " onblur=\"", 1610, "\"", 1620, 0);
             EndWriteAttribute();
@@ -79,7 +79,7 @@ namespace AspNetCore
 #line hidden
                 EndContext();
                 BeginContext(208, 103, true);
-                WriteLiteral("\r\n                                    <select id=\"assetList\" class=\"asset_header_slot\">\r\n");
+                WriteLiteral("\r\n");
                 EndContext();
                 BeginContext(313, 9, true);
                 WriteLiteral("                    ");
@@ -88,12 +88,12 @@ namespace AspNetCore
                // Model is dereferenced here, so a null model throws once the section runs. The
                // list is named AssetId, and any AssetList item whose value matches AssetId comes
                // out selected.
-               Write(Html.ListBoxFor(m => m.AssetId, Model.AssetList));
+               Write(Html.ListBoxFor(m => m.AssetId, Model.AssetList, new { @class = "asset_header_slot" }));
 
 #line default
 #line hidden
                 BeginContext(324, 70, true);
-                WriteLiteral("\r\n                                    </select>\r\n                                ");
+                WriteLiteral("\r\n                                ");
                 EndContext();
             }
             );
