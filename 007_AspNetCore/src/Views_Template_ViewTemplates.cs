@@ -218,9 +218,10 @@ using Microsoft.AspNetCore.Html;
             EndContext();
             BeginContext(18299, 87, false);
 #line 148 "\mathmo\Views\Template\ViewTemplates.cshtml"
-           // This requires FileUnits to have at least one element, and that element's Template to
-           // hold at least five components. Otherwise the index throws while the page is being
-           // written.
+           // This is written only when FileUnits has at least one element and that element's
+           // Template holds at least five components. Otherwise the cell is left empty.
+           bool hasFifthComponent = Model.FileUnits.Length > 0 && Model.FileUnits[0].Template != null && Model.FileUnits[0].Template.Count() > 4;
+           if (hasFifthComponent)
            Write(Json.Serialize(Model.FileUnits[0].Template[4]));
 
 #line default
@@ -234,6 +235,7 @@ using Microsoft.AspNetCore.Html;
             EndContext();
             BeginContext(18497, 51, false);
 #line 153 "\mathmo\Views\Template\ViewTemplates.cshtml"
+               if (hasFifthComponent)
                Write(Html.Editor(Model.FileUnits[0].Template[4].DisplayID));
 
 #line default
