@@ -57,6 +57,10 @@ namespace BeldeRex.UnitTests.Jobs
 
                 Assert.AreEqual(HttpStatusCode.OK, api.Post($"MT4Server/{server.Id}/disconnect", null, token).StatusCode);
                 Assert.IsFalse(ApiHost.Read<MT4Server>(api.Send(HttpMethod.Get, $"MT4Server/{server.Id}", null, token)).ServerConnectionStatus);
+                // A server that no longer answers is reported unavailable.
+                edited.ServerAddress = "http://127.0.0.1:1";
+                Assert.AreEqual(HttpStatusCode.OK, api.Post($"MT4Server/{server.Id}/edit", edited, token).StatusCode);
+                Assert.AreEqual(HttpStatusCode.ServiceUnavailable, api.Send(HttpMethod.Get, $"MT4Server/{server.Id}/ping", null, token).StatusCode);
                 Assert.AreEqual(HttpStatusCode.OK, api.Send(HttpMethod.Delete, $"MT4Server/{server.Id}/delete", null, token).StatusCode);
 
                 // A server whose address answers no token is not added.

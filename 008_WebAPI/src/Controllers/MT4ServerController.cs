@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Entities;
 using WebAPI.Factories.Interfaces;
 using WebAPI.Services.Interfaces;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using RestSharp;
 using Microsoft.AspNetCore.Authorization;
@@ -166,6 +167,11 @@ namespace WebAPI.Controllers
             IRestClient client = clientFactory.GetClient();
             client.BaseUrl = new Uri(server.ServerAddress);
             IRestResponse response = client.Execute(request);
+
+            if (response.ResponseStatus != ResponseStatus.Completed || response.StatusCode == 0)
+            {
+                return StatusCode(StatusCodes.Status503ServiceUnavailable, "The server is unreachable");
+            }
 
             return StatusCode((int)response.StatusCode);
         }
