@@ -108,11 +108,17 @@ namespace WebAPI.Controllers
             {
                 // Use URI to parse from a full URL to just a host and than get the IPv4 and IPv6 addresses.
                 var serverUri = new Uri(server.ServerAddress);
-                var ips = System.Net.Dns.GetHostAddresses(serverUri.Host);
+                System.Net.IPAddress[] ips;
+                try
+                {
+                    ips = System.Net.Dns.GetHostAddresses(serverUri.Host);
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    continue;
+                }
 
-                var ipv4 = ips[0];
-                var ipv6 = ips.Length > 1 ? ips[1] : null;
-                if (!ipv4.Equals(remoteIp) && (ipv6 == null || !ipv6.Equals(remoteIp))) continue;
+                if (!ips.Any(ip => ip.Equals(remoteIp))) continue;
 
                 // At this point in time, the server was found, now we must determine and iterate through all terminals on the server.
                 var terminals = terminalService.GetAllByServerId(server.Id);
