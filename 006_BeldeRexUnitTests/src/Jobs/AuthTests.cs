@@ -66,6 +66,7 @@ namespace BeldeRex.UnitTests.Jobs
                 Thread.Sleep(1100);
                 var later = CreateToken(api, second, "pw-2").AccessToken;
                 Assert.AreEqual(HttpStatusCode.OK, LoggedUser(api, second, later));
+                Assert.AreEqual(HttpStatusCode.Forbidden, api.Post("Token/CancelAllTokenAdmin/" + first, token: later).StatusCode, "not an administrator");
                 Assert.AreEqual(HttpStatusCode.OK, api.Post("Token/CancelAllTokenAdmin/" + second, token: admin).StatusCode);
                 Assert.AreEqual(HttpStatusCode.Unauthorized, LoggedUser(api, second, later));
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security.Claims;
 using System.Threading.Tasks;
 using Business;
 using Microsoft.AspNetCore.Authorization;
@@ -19,11 +20,13 @@ namespace WebAPI.Controllers
     {
         private ITokenService _tokenService;
         private readonly ICheckToken _checkToken;
+        private readonly ILoginService _loginService;
        
-        public TokenController(ITokenService tokenService, ICheckToken checkToken)
+        public TokenController(ITokenService tokenService, ICheckToken checkToken, ILoginService loginService)
         {
             _tokenService = tokenService;
             _checkToken = checkToken;
+            _loginService = loginService;
         }
 
         [AllowAnonymous]
@@ -51,6 +54,11 @@ namespace WebAPI.Controllers
         [HttpPost("CancelAllTokenAdmin/{username}")]
         public async Task<ActionResult<bool>> CancelAllTokenAdmin(string username)
         {
+            // The token names the caller only, so the role comes from the caller's login.
+            if (_loginService.GetLoggedUser(User.FindFirst(ClaimTypes.NameIdentifier)?.Value)?.Role?.Description != "Administrator")
+            {
+                return Forbid();
+            }
             await _checkToken.AddDateUserChangedPW(username);
             return true;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security.Claims;
 using System.Threading.Tasks;
 
 using Microsoft.AspNetCore.Mvc;
@@ -19,14 +20,16 @@ namespace WebAPI.Controllers.Legacy
     [ApiController]
     public class TokenController : ControllerBase
     {
-        public TokenController(ITokenService tokenService, Business.Legacy.ICheckToken checkToken)
+        public TokenController(ITokenService tokenService, Business.Legacy.ICheckToken checkToken, WebAPI.Services.Interfaces.ILoginService loginService)
         {
             _tokenService = tokenService;
             _checkToken = checkToken;
+            _loginService = loginService;
         }
 
         private ITokenService _tokenService;
         private readonly Business.Legacy.ICheckToken _checkToken;
+        private readonly WebAPI.Services.Interfaces.ILoginService _loginService;
 
         [AllowAnonymous]
         [HttpPost]
@@ -60,6 +63,12 @@ namespace WebAPI.Controllers.Legacy
         [Route("CancelAllTokenAdmin/{username}")]
         public async Task<ActionResult<Boolean>> CancelAllTokenAdmin(string username)
         {
+            // The token names the caller only, so the role comes from the caller's login.
+            if (_loginService.GetLoggedUser(User.FindFirst(ClaimTypes.NameIdentifier)?.Value)?.Role?.Description != "Administrator")
+            {
+                return Forbid();
+            }
+
             await _checkToken.AddDateUserChangedPW(username);
 
             return true;
