@@ -90,9 +90,7 @@ namespace WebAPI.Services
             {
                 if(e.Message.ToString() == "Invalid salt version")
                 {
-                    var hashFromTextPw = HashPassword(storedPassword); //go get new hash from stored value
-
-                    passValid = BCrypt.Net.BCrypt.Verify(submittedPassword, hashFromTextPw); //compare password with new hash
+                    passValid = false; //stored value is not a bcrypt hash, so it cannot be verified
                 }
             }
     
