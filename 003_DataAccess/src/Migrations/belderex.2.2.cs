@@ -1,8 +1,0 @@
-using Microsoft.EntityFrameworkCore.Migrations;
-
-namespace DataAccess.Migrations
-{
-    public partial class belderex : Migration
-    {
-    }
-}
