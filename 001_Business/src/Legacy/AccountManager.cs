@@ -95,10 +95,10 @@ namespace Business.Legacy
         public Account GetPrimaryAccount(int userId, string token)
         {
             var accountDB = new AccountDB();
-            // A null list from a failed call throws in the loop below.
+            // A null list from a failed call means there is no primary account.
             var accounts = GetListOfAccounts(userId, token);
 
-            for (int i = 0; i < accounts.Count; i++)
+            for (int i = 0; accounts != null && i < accounts.Count; i++)
             {
                 // The first PRIMARY account found wins, and null means there is none.
                 if (accounts[i].Type == Account.PRIMARY)
@@ -121,7 +121,7 @@ namespace Business.Legacy
                 {
                     { "fromAccountId", FromAccount.AccountId.ToString() },
                     { "toAccountId", ToAccount.AccountId.ToString() },
-                    { "amount", Amount.ToString() }
+                    { "amount", Amount.ToString(System.Globalization.CultureInfo.InvariantCulture) }
                 };
                 request.AddJsonBody(data);
                 request.AddHeader("Authorization", "Bearer " + token);
