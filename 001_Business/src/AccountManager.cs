@@ -86,7 +86,6 @@ namespace Business
         //Get the user's primary account
         public Account GetPrimaryAccount(int userId,string token)
         {
-            AccountDB DB = new AccountDB();
             List<Account> Accounts = GetListOfAccounts(userId,token);
             for (int i = 0; Accounts != null && i < Accounts.Count; i++)
             {

@@ -94,7 +94,6 @@ namespace Business.Legacy
 
         public Account GetPrimaryAccount(int userId, string token)
         {
-            var accountDB = new AccountDB();
             // A null list from a failed call means there is no primary account.
             var accounts = GetListOfAccounts(userId, token);
 

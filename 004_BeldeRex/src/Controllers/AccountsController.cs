@@ -299,7 +299,6 @@ namespace BeldeRex.Controllers
         {
             var userId = GetUserIdFromIdentity();
             var hasStripe = false;
-            var inputBalance = (balance * -1);
             var custInfo = _stripeCustomerManager.Get(userId);
             if (custInfo != null)
             {
@@ -525,8 +524,6 @@ namespace BeldeRex.Controllers
                 DefaultCard = defaultCard
             };
             
-            var token = GetTokenFromIdentity(); // passes the JWT
-
             // can't delete others peoples cards!
             var card = _creditCardManager.Get(CardId);
             if (card == null || card.LoginId != userId)

@@ -351,7 +351,7 @@ namespace BeldeRex.Services
 			var service = new SubscriptionService();
 			// The returned subscription is not inspected; a failed cancel throws, so reaching the
 			// return means the call went through.
-			var subscription = service.Cancel(subscriptionId);
+			service.Cancel(subscriptionId);
 			return true;
 		}
 

@@ -124,7 +124,6 @@ namespace WebAPI.Services
         private bool ShutDownTerminals(int id)
         {
             var terminals = terminalService.GetAllByServerId(id);
-            var server = serverRepository.Get(id);
             if (terminals == null) return false;
             foreach (var terminal in terminals)
             {
