@@ -172,6 +172,11 @@ namespace BeldeRex.Controllers
         /// </summary>
         public async Task<IActionResult> ImpersonateUser(string userName)
         {
+            if (GetUserRoleFromIdentity() != "Administrator")
+            {
+                return RedirectToAction("Index", "Home");
+            }
+
             string impersonator = GetUsernameFromIdentity();
             string token = GetTokenFromIdentity();
 
