@@ -874,8 +874,8 @@ namespace BeldeRex.Controllers
                 HasStripe = hasStripe,
                 DefaultCard = defaultCard
             };
-            var requestedCard = _creditCardManager.Get(creditCardId);
-            if (requestedCard == null || requestedCard.LoginId != model.UserId)
+            var newDefaultCard = _creditCardManager.Get(creditCardId);
+            if (newDefaultCard == null || newDefaultCard.LoginId != model.UserId)
             {
                 ViewBag.Status = "ERROR";
                 ViewBag.Message = "Could not set new default card. Please contact your system administrator. Error code: 78GF.";
@@ -889,7 +889,6 @@ namespace BeldeRex.Controllers
 
             try
             {
-                var newDefaultCard = _creditCardManager.Get(creditCardId);
                 newDefaultCard.IsDefault = true;
                 _creditCardManager.Update(creditCardId, newDefaultCard);
                 ViewBag.Status = "OK";
