@@ -82,12 +82,13 @@ namespace Business.Legacy
             return BCrypt.Net.BCrypt.HashPassword(password, BCrypt.Net.BCrypt.GenerateSalt(10, 'b'));
         }
 
-        public bool Logout()
+        public bool Logout(string token)
         {
             var request = new RestRequest("legacy/token/CancelToken/", Method.POST)
             {
                 RequestFormat = DataFormat.Json
             };
+            request.AddHeader("Authorization", "Bearer " + token);
 
             var response = service.Execute<bool>(request);
 

@@ -199,6 +199,10 @@ namespace BeldeRex.Controllers
             ForexAccountModel forexAccountModel = new ForexAccountModel();
 
             forexAccountModel.ForexAccount = managerForex.GetUserForexAccount(forexId, GetTokenFromIdentity());
+            if (forexAccountModel.ForexAccount?.UserId != GetUserIdFromIdentity())
+            {
+                return RedirectToAction("MyForexAccounts", "RegisteredUser");
+            }
 
             forexAccountModel.LoggedUserFullName = GetUserFullNameFromIdentity();
             forexAccountModel.LoggedUserRole = GetUserRoleFromIdentity();
@@ -462,6 +466,10 @@ namespace BeldeRex.Controllers
             ForexAccountModel forexAccountModel = new ForexAccountModel();
 
             forexAccountModel.ForexAccount = managerForex.GetUserForexAccount(forexId, GetTokenFromIdentity());
+            if (forexAccountModel.ForexAccount?.UserId != GetUserIdFromIdentity())
+            {
+                return RedirectToAction("ViewLinkedAccounts", "RegisteredUser");
+            }
 
             forexAccountModel.LoggedUserFullName = GetUserFullNameFromIdentity();
             forexAccountModel.LoggedUserRole = GetUserRoleFromIdentity();
@@ -1732,7 +1740,7 @@ namespace BeldeRex.Controllers
         #region All Users except New User
         public async Task<IActionResult> Logout()
         {
-            managerLogin.Logout();
+            managerLogin.Logout(GetTokenFromIdentity());
             await HttpContext.SignOutAsync("BelderexScheme");
             Response.Cookies.Delete("belderexCookie");
 

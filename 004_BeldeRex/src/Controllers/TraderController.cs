@@ -72,7 +72,8 @@ namespace BeldeRex.Controllers
         [HttpPost]
         public IActionResult EditUserProfile(EditUserProfileModel profile)
         {
-            bool result = userManager.Update(profile.UserProfile);
+            profile.UserProfile.LoginId = GetUserIdFromIdentity();
+            bool result = userManager.Get(profile.UserProfile.LoginId)?.Id == profile.UserProfile.Id && userManager.Update(profile.UserProfile);
             if (result)
             {
                 TempData["SuccessMessage"] = "Profile successfully edited";
@@ -156,6 +157,10 @@ namespace BeldeRex.Controllers
                 IsImpersonated = Convert.ToBoolean(GetUserIsImpersonatedFromIdentity()),
                 Impersonator = GetImpersonatorFromIdentity()
             };
+            if (model.ForexAccount?.LoginId != GetUserIdFromIdentity())
+            {
+                return RedirectToAction("MyForexAccounts");
+            }
 
             // If unable to decrypt, then it is not already encrypted.
             try
@@ -178,7 +183,7 @@ namespace BeldeRex.Controllers
         {
             forexAccount.LoginId = GetUserIdFromIdentity();
             forexAccount.Password = encryptionService.Encrypt(forexAccount.Password);
-            bool result = forexManager.Update(forexAccount);
+            bool result = forexManager.Get(forexAccount.Id)?.LoginId == forexAccount.LoginId && forexManager.Update(forexAccount);
 
             if (result)
             {
@@ -201,7 +206,7 @@ namespace BeldeRex.Controllers
             {
                 Id = forexId
             };
-            bool result = forexManager.Delete(forexAccount);
+            bool result = forexManager.Get(forexId)?.LoginId == GetUserIdFromIdentity() && forexManager.Delete(forexAccount);
 
             if (result)
             {
@@ -388,7 +393,7 @@ namespace BeldeRex.Controllers
             public IActionResult DeleteTemplate (int templateId)
             {
                 GraphTemplate Template = templateManager.Get(templateId);
-                bool result = templateManager.Delete(Template);
+                bool result = Template?.LoginId == GetUserIdFromIdentity() && templateManager.Delete(Template);
 
                 if (result)
                 {
@@ -406,7 +411,7 @@ namespace BeldeRex.Controllers
             public IActionResult LoadTemplate(int tempId)
             {
                 GraphTemplate template = templateManager.Get(tempId);
-                return Json(template);
+                return Json(template?.LoginId == GetUserIdFromIdentity() ? template : null);
             }
 
             public IActionResult TimeFrames(int timeFrame, int ForexAccount)

@@ -68,6 +68,15 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.AreEqual(HttpStatusCode.Redirect, client.GetAsync("/Trader/ValidateForexAccount?forexId=" + rows[first]).GetAwaiter().GetResult().StatusCode);
                 StringAssert.Contains("Account was not verified", Get(client, "/Trader/MyForexAccounts"));
 
+                // Another user can neither open, change nor unlink this user's account.
+                var other = SignUp(site, out _);
+                Assert.AreEqual(HttpStatusCode.Redirect, other.GetAsync("/Trader/EditForexAccount?forexId=" + rows[first]).GetAwaiter().GetResult().StatusCode);
+                Post(other, "/Trader/EditForexAccount", ("ForexAccount.Id", rows[first].ToString()), ("ForexAccount.ForexId", first.ToString()), ("ForexAccount.Password", "x"), ("ForexAccount.Server", "Broker-Other"));
+                PostFrom(other, "/Trader/AddForexAccount", "/Trader/DeleteForexAccount", ("forexId", rows[first].ToString()));
+                StringAssert.Contains("Account was not unlinked, something went wrong", Get(other, "/Trader/MyForexAccounts"));
+                Assert.That(ForexRows(client, out page).Keys, Is.EquivalentTo(new[] { first, second }));
+                StringAssert.Contains("Broker-Live", page);
+
                 PostFrom(client, "/Trader/MyForexAccounts", "/Trader/DeleteForexAccount", ("forexId", rows[second].ToString()));
                 Assert.That(ForexRows(client, out page).Keys, Is.EquivalentTo(new[] { first }));
                 StringAssert.Contains("Account successfully unlinked", page);
@@ -102,6 +111,10 @@ namespace BeldeRex.UnitTests.Jobs
                 var loaded = JObject.Parse(Get(client, "/Trader/LoadTemplate?tempId=" + ids[1]));
                 Assert.AreEqual("Scalp", (string)loaded["templateName"]);
                 Assert.AreEqual("blue", (string)loaded["bullColor"]);
+
+                var other = SignUp(site, out _);
+                Assert.AreEqual("null", Get(other, "/Trader/LoadTemplate?tempId=" + ids[1]), "another user's template is not loaded");
+                Assert.AreEqual("false", Text(Post(other, "/Trader/DeleteTemplate", ("templateId", ids[1].ToString()))));
 
                 Assert.AreEqual("true", Text(Post(client, "/Trader/DeleteTemplate", ("templateId", ids[0].ToString()))));
                 Assert.That(TemplateIds(Get(client, "/Home/Trader")), Is.EqualTo(new[] { ids[1] }));
