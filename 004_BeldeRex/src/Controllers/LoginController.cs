@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
+using Microsoft.AspNetCore.DataProtection;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -21,10 +23,12 @@ namespace BeldeRex.Controllers
         private readonly ISecurityQuestionManager securityQuestionManager;
         private readonly ITokenManager tokenManager;
         private readonly IBelderexManager belderexManager = new BelderexManager();
+        private readonly IDataProtector cookieProtector;
 
         public LoginController(ILoginManager loginManager, IRoleManager roleManager, IUserManager userManager, 
-            IUserAnswerManager userAnswerManager, ISecurityQuestionManager securityQuestionManager, ITokenManager tokenManager)
+            IUserAnswerManager userAnswerManager, ISecurityQuestionManager securityQuestionManager, ITokenManager tokenManager, IDataProtectionProvider dataProtectionProvider)
         {
+            this.cookieProtector = dataProtectionProvider.CreateProtector("belderexCookie");
             this.loginManager = loginManager;
             this.roleManager = roleManager;
             this.userManager = userManager;
@@ -39,7 +43,16 @@ namespace BeldeRex.Controllers
 
             if (!string.IsNullOrEmpty(cookieValue))
             {
-                string[] loginInfo = cookieValue.Split(';');
+                string[] loginInfo;
+                try
+                {
+                    loginInfo = cookieProtector.Unprotect(cookieValue).Split(';');
+                }
+                catch (CryptographicException)
+                {
+                    // A cookie written before its value was protected is not read.
+                    return View();
+                }
                 string username = loginInfo[0];
                 string password = loginInfo[1];
                 return AccountLogin(username, password, true);
@@ -69,8 +82,10 @@ namespace BeldeRex.Controllers
                     option.Expires = DateTime.Now.AddYears(1);
                     // The cookie policy makes it SameSite=None, which browsers keep only on a Secure cookie.
                     option.Secure = true;
+                    option.HttpOnly = true;
 
-                    Response.Cookies.Append("belderexCookie", username + ";" + userpassword, option);
+                    // The password is kept only in the site's protected (encrypted and signed) form.
+                    Response.Cookies.Append("belderexCookie", cookieProtector.Protect(username + ";" + userpassword), option);
                 }
                 
                 Login login = loginManager.GetLoggedUser(username);

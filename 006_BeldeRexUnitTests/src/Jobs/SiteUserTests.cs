@@ -32,7 +32,8 @@ namespace BeldeRex.UnitTests.Jobs
             Assert.That(Text(trader.GetAsync("/Login/AccountLogin").Result), Does.Contain("id=\"userpassword\""));
             var login = LogIn(trader, "trader", "<DEFAULT_PASSWORD>", remember: true);
             Assert.AreEqual("/", login.Headers.Location.OriginalString);
-            Assert.That(login.Headers.GetValues("Set-Cookie"), Has.Some.Matches("^belderexCookie=trader.*; secure"), "kept by browsers only when Secure");
+            var remembered = login.Headers.GetValues("Set-Cookie").Single(c => c.StartsWith("belderexCookie="));
+            Assert.That(remembered, Does.Contain("; secure").And.Contain("; httponly").And.Not.Contain("DEFAULT_PASSWORD"), "kept by browsers only when Secure; no script reads it; no plain password");
             Assert.AreEqual("/Home/Trader", trader.GetAsync("/").Result.Headers.Location.OriginalString);
             Assert.That(Text(trader.GetAsync("/Login/UnauthorizedUser").Result), Does.Contain("You are not allowed to open this page."));
 
@@ -44,7 +45,7 @@ namespace BeldeRex.UnitTests.Jobs
             }
 
             // The remember-me cookie alone signs the browser in again.
-            var returning = this.site.Client(new Cookie("belderexCookie", Uri.EscapeDataString("trader;<DEFAULT_PASSWORD>")));
+            var returning = this.site.Client(new Cookie("belderexCookie", remembered.Split(';')[0].Substring("belderexCookie=".Length)));
             Assert.AreEqual("/Login/AccountLogin", returning.GetAsync("/").Result.Headers.Location.OriginalString);
             Assert.AreEqual("/", returning.GetAsync("/Login/AccountLogin").Result.Headers.Location.OriginalString);
             Assert.AreEqual("/Home/Trader", returning.GetAsync("/").Result.Headers.Location.OriginalString);
@@ -152,6 +153,12 @@ namespace BeldeRex.UnitTests.Jobs
             Assert.AreEqual("/", saved.Headers.Location.OriginalString);
             Assert.That(Follow(client, saved), Does.Contain("Profile successfully edited"));
             Assert.That(Text(client.GetAsync("/Trader/EditUserProfile").Result), Does.Contain("value=\"Shelbyville\"").And.Contain("value=\"Anna\""));
+
+            // Another user's post naming this profile changes nothing of it.
+            var other = this.site.Client();
+            OpenAccount(other, "/Login/OpenAccount", Unique("sp"), ("Login.RoleId", "1"));
+            Post(other, "/Trader/EditUserProfile", fields.Select(f => f.Item1 == "UserProfile.City" ? (f.Item1, "Capital City") : f).ToArray());
+            Assert.That(Text(client.GetAsync("/Trader/EditUserProfile").Result), Does.Contain("value=\"Shelbyville\""));
 
             // An empty first name is refused and the profile stays as it was.
             var refused = Post(client, "/Trader/EditUserProfile", fields.Select(f => f.Item1 == "UserProfile.FirstName" ? (f.Item1, "") : f).ToArray());
