@@ -131,9 +131,7 @@ namespace Business
             {
                 if (error.Message.ToString() == "Invalid salt version")
                 {
-                    string generatedPassword = HashPassword(storedPassword);
-
-                    isPasswordValid = BCrypt.Net.BCrypt.Verify(submittedPassword, generatedPassword);
+                    isPasswordValid = false; //stored value is not a bcrypt hash, so it cannot be verified
                 }
             }
 

@@ -74,9 +74,7 @@ namespace Business
 
                 if (ex.Message.ToString() == "Invalid salt version")
                 {
-                    string hash = HashPassword(storedPassword);
-
-                    isValid = BCrypt.Net.BCrypt.Verify(submittedPassword, hash);
+                    isValid = false; //stored value is not a bcrypt hash, so it cannot be verified
                 }
             }
 

@@ -83,9 +83,7 @@ namespace Business.Legacy
             {
                 if (ex.Message.ToString() == "Invalid salt version")
                 {
-                    //Encode the stored value with Revision2B and verify against it
-                    string hashedPasswordRev2A = HashPassword(storedPassword);
-                    isValid = BCrypt.Net.BCrypt.Verify(submittedPassword, hashedPasswordRev2A);
+                    isValid = false; //stored value is not a bcrypt hash, so it cannot be verified
                 }
             }
             return isValid;
