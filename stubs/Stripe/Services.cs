@@ -215,4 +215,25 @@ namespace Stripe
             }
         }
     }
+
+    /// <summary>
+    /// Checks the Stripe-Signature header of a webhook: "t=timestamp,v1=signature", where the
+    /// signature is the hex HMAC-SHA256 of "timestamp.body" under the endpoint's secret.
+    /// </summary>
+    public static class EventUtility
+    {
+        public static void ValidateSignature(string json, string stripeSignatureHeader, string secret, long tolerance = 300)
+        {
+            var parts = (stripeSignatureHeader ?? "").Split(',').Select(p => p.Split('=', 2)).Where(p => p.Length == 2).ToList();
+            var timestamp = parts.FirstOrDefault(p => p[0] == "t")?[1];
+            if (timestamp == null || !long.TryParse(timestamp, out var seconds) || System.Math.Abs(System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - seconds) > tolerance)
+                throw new StripeException("The signature's timestamp is missing or outside the tolerance zone");
+            using (var hmac = new System.Security.Cryptography.HMACSHA256(System.Text.Encoding.UTF8.GetBytes(secret ?? "")))
+            {
+                var expected = System.Text.Encoding.ASCII.GetBytes(System.Convert.ToHexString(hmac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(timestamp + "." + json))).ToLowerInvariant());
+                if (!parts.Any(p => p[0] == "v1" && System.Security.Cryptography.CryptographicOperations.FixedTimeEquals(expected, System.Text.Encoding.ASCII.GetBytes(p[1]))))
+                    throw new StripeException("No signatures found matching the expected signature for payload");
+            }
+        }
+    }
 }

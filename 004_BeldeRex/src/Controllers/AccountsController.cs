@@ -10,6 +10,7 @@ using BeldeRex.Services;
 using Entities;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json.Linq;
 using Stripe;
 using Account = Entities.Account;
@@ -26,12 +27,14 @@ namespace BeldeRex.Controllers
         public IStripeService _stripeService;
         public ITransactionManager _transactionManager;
         public ISubscriptionManager _subscriptionManager;
+        private readonly IConfiguration _configuration;
         public const int SERVICE_USER_ID = -1;
         
         private const string API_RESPONSE_VIEW = "~/Views/Accounts/api_response_view.cshtml";
 
-        public AccountsController(IAccountsManager accountsManager, IBankAccountManager bankAccountManager, IStripeCustomerManager stripeCustomerManager, ILoginManager loginManager, IStripeService stripeService, ITransactionManager transactionManager, ICreditCardManager creditCardManager, ISubscriptionManager subscriptionManager)
+        public AccountsController(IAccountsManager accountsManager, IBankAccountManager bankAccountManager, IStripeCustomerManager stripeCustomerManager, ILoginManager loginManager, IStripeService stripeService, ITransactionManager transactionManager, ICreditCardManager creditCardManager, ISubscriptionManager subscriptionManager, IConfiguration configuration)
         {
+            _configuration = configuration;
             _accountsManager = accountsManager;
             _bankAccountManager = bankAccountManager;
             _stripeCustomerManager = stripeCustomerManager;
@@ -566,6 +569,17 @@ namespace BeldeRex.Controllers
         {
             Debug.WriteLine("Webhook call received");
             var json = new StreamReader(HttpContext.Request.Body).ReadToEnd();
+            try
+            {
+                // Only Stripe knows the endpoint's secret that signs the event.
+                EventUtility.ValidateSignature(json, Request.Headers["Stripe-Signature"], _configuration["Stripe:WebhookSecret"]);
+            }
+            catch (StripeException)
+            {
+                ViewBag.Status = "Error";
+                ViewBag.Message = "The event is not signed by Stripe";
+                return View(API_RESPONSE_VIEW);
+            }
             JObject webhookInfo = JObject.Parse(json);
             lock (_locker)
             {

@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Business.Interfaces;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json.Linq;
 using NUnit.Framework;
@@ -77,9 +79,17 @@ namespace BeldeRex.UnitTests.Jobs
 
         private static string Balance(string page) => Regex.Match(page, @"id=""primary-balance"">([^<]*)<").Groups[1].Value;
 
-        /// <summary>Posts a Stripe event to the site's webhook, as Stripe does.</summary>
-        private static JObject Webhook(HttpClient client, string json) =>
-            Api(client.PostAsync("/Accounts/api/webhook", new StringContent(json, Encoding.UTF8, "application/json")).GetAwaiter().GetResult());
+        /// <summary>Posts a Stripe event to the site's webhook, as Stripe does: signed with the endpoint's secret unless another is given.</summary>
+        private static JObject Webhook(SiteHost site, HttpClient client, string json, string secret = null)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Post, "/Accounts/api/webhook") { Content = new StringContent(json, Encoding.UTF8, "application/json") };
+            var timestamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(secret ?? site.Services.GetRequiredService<IConfiguration>()["Stripe:WebhookSecret"])))
+            {
+                request.Headers.Add("Stripe-Signature", $"t={timestamp},v1={Convert.ToHexString(hmac.ComputeHash(Encoding.UTF8.GetBytes(timestamp + "." + json))).ToLowerInvariant()}");
+            }
+            return Api(client.SendAsync(request).GetAwaiter().GetResult());
+        }
 
         [Test]
         public void B8_Accounts_BankAccountsBalanceCardsSubscription()
@@ -111,7 +121,10 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.AreEqual("0", Balance(Get(client, "/Accounts/MyAccounts")));
                 var transactions = site.Services.GetRequiredService<ITransactionManager>();
                 var charge = transactions.GetAllByLoginId(loginId).Single(t => t.TransactionType == "ADD_BALANCE").ExternalTransactionID;
-                Assert.AreEqual("OK", (string)Webhook(client, Stripe.StripeStore.MarkPaid(charge))["status"]);
+                var paid = Stripe.StripeStore.MarkPaid(charge);
+                Assert.AreEqual("Error", (string)Webhook(site, client, paid, "whsec_guessed")["status"], "an event Stripe did not sign");
+                Assert.AreEqual("0", Balance(Get(client, "/Accounts/MyAccounts")));
+                Assert.AreEqual("OK", (string)Webhook(site, client, paid)["status"]);
                 Assert.AreEqual("40", Balance(Get(client, "/Accounts/MyAccounts")));
 
                 // Harmless mistake: withdrawing more than the balance.
@@ -125,7 +138,7 @@ namespace BeldeRex.UnitTests.Jobs
                 var refund = withdrawal.ExternalTransactionID;
                 var refunded = new JObject { ["livemode"] = false, ["type"] = "charge.refunded", ["data"] = new JObject { ["object"] = new JObject { ["id"] = charge,
                     ["refunds"] = new JObject { ["data"] = new JArray(new JObject { ["id"] = refund, ["amount"] = 1500 }) } } } };
-                Assert.AreEqual("OK", (string)Webhook(client, refunded.ToString())["status"]);
+                Assert.AreEqual("OK", (string)Webhook(site, client, refunded.ToString())["status"]);
                 Assert.AreEqual("25", Balance(Get(client, "/Accounts/MyAccounts")));
 
                 // Cards from Stripe.js tokens; the newest is the default.
