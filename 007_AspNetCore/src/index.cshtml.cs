@@ -365,7 +365,8 @@ WriteAttributeValue("", 4723, ViewBag.stripe_oauth_secret, 4723, 28, false);
                     $('.js-delete-account').on('click', function () {
                         $.ajax(
                         {
-                            ""url"": $(this).data('url')
+                            ""url"": $(this).data('url'),
+                            ""method"": ""POST""
                         }).done(function (data)
                         {
                             data = JSON.parse(data);

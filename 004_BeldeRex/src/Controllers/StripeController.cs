@@ -12,6 +12,8 @@ using System.Security.Claims;
 using Microsoft.AspNetCore.Authorization;
 using System.Net.Http;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using Newtonsoft.Json.Linq;
 
 namespace BeldeRex.Controllers
@@ -70,7 +72,7 @@ namespace BeldeRex.Controllers
             ViewBag.stripe_client_id = _service.GetStripeClientId();
             ViewBag.user_id = logged_user_id;
             //Please do not remove token and pipes. We use pipes to parse the information when getting provider redirect request callback. 
-            ViewBag.stripe_oauth_secret = _service.GetStripeOAuthToken();
+            ViewBag.stripe_oauth_secret = OAuthState(logged_user_id.ToString());
             ViewBag.stripe_oauth_token_separator = "|||";
 
             if (FlashMessage != null)
@@ -157,17 +159,17 @@ namespace BeldeRex.Controllers
         }
 
         /// <summary>
-        /// This method will receive a GET request to delete an account.
+        /// This method will receive a POST request to delete an account.
         /// </summary>
         /// <param name="AccountId">The Account Id</param>
         /// <returns>Success window</returns>
-        [HttpGet("/Stripe/api/delete-external-account/{AccountId}")]
+        [HttpPost("/Stripe/api/delete-external-account/{AccountId}")]
         public IActionResult DeleteExternalAccountAPI(string AccountId)
         {
             string authorization_token = GetTokenFromIdentity();
 
             Account account = _accountManager.GetAccount(Convert.ToInt32(AccountId), authorization_token);
-            if (account.Type != Account.PRIMARY)
+            if (account.Type != Account.PRIMARY && account.UserId == GetUserIdFromIdentity())
             {
                 _accountManager.DeleteAccount(Convert.ToInt32(AccountId), authorization_token);
                 ViewBag.Status = "OK";
@@ -298,7 +300,7 @@ namespace BeldeRex.Controllers
         /// This end point is called by Stripe when Connecting an account
         /// </summary>
         /// <param name="code">The authorization code</param>
-        /// <param name="state">The OAuth token and the user id, joined by the separator</param>
+        /// <param name="state">The user id signed with the OAuth token, and the user id, joined by the separator</param>
         /// <param name="error">The error returned by Stripe</param>
         /// <returns>Redirect to the index window</returns>
         [HttpGet("/Stripe/api/connect-account")]
@@ -312,7 +314,7 @@ namespace BeldeRex.Controllers
             string stripe_oauth_token = state.Split("|||")[0];
             string logged_user_id = state.Split("|||")[1];
 
-            if (!stripe_oauth_token.Equals(_service.GetStripeOAuthToken()))
+            if (!stripe_oauth_token.Equals(OAuthState(logged_user_id)))
             {
                 return RedirectToAction("Index", "Stripe", new { FlashMessage = "Invalid Attempt. A bad token was received" });
             }
@@ -337,6 +339,15 @@ namespace BeldeRex.Controllers
                 ret_string = "Failed to connect Stripe account";
             }
             return RedirectToAction("Index", "Stripe", new { FlashMessage = ret_string });
+        }
+
+        // The OAuth token stays on the server: the page's state carries the user id signed with it.
+        private string OAuthState(string userId)
+        {
+            using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(_service.GetStripeOAuthToken() ?? "")))
+            {
+                return Convert.ToHexString(hmac.ComputeHash(Encoding.UTF8.GetBytes(userId)));
+            }
         }
 
         /// <summary>
