@@ -6,6 +6,7 @@ using System.Net.Http;
 using DataAccess.Repositories.Contexts;
 using Entities;
 using Microsoft.Extensions.DependencyInjection;
+using Newtonsoft.Json.Linq;
 using NUnit.Framework;
 
 namespace BeldeRex.UnitTests.Jobs
@@ -26,6 +27,9 @@ namespace BeldeRex.UnitTests.Jobs
 
                 Assert.AreEqual(5012345, ApiHost.Read<ForexLogin>(api.Send(HttpMethod.Get, "Forex/" + demo.Id, token: token)).ForexId);
                 Assert.That(ApiHost.Read<List<ForexLogin>>(api.Send(HttpMethod.Get, "Forex", token: token)).Select(f => f.Id), Is.SupersetOf(new[] { demo.Id, live.Id }));
+                api.Post("Forex", new ForexLogin { ForexId = 5012347, LoginId = 3, Password = password, Server = "Broker-Demo" }, token);
+                var trader = ApiHost.Json(api.Post("token/create", new { username = "trader", password = "<DEFAULT_PASSWORD>" }))["accessToken"].Value<string>();
+                Assert.That(ApiHost.Read<List<ForexLogin>>(api.Send(HttpMethod.Get, "Forex", token: trader)).Select(f => f.LoginId), Is.Not.Empty.And.All.EqualTo(5), "a trader lists only their own");
                 Assert.That(ApiHost.Read<List<ForexLogin>>(api.Send(HttpMethod.Get, "Forex/login/5", token: token)), Has.Count.EqualTo(2));
 
                 live.Server = "Broker-Live2";
@@ -88,7 +92,7 @@ namespace BeldeRex.UnitTests.Jobs
             {
                 var token = api.AdminToken();
                 var forex = ApiHost.Read<ForexLogin>(api.Post("Forex", new ForexLogin { ForexId = 5012345, LoginId = 5, Password = "x", Server = "Broker-Demo" }, token));
-                foreach (var sample in new[] { (5, "10:05:10", 1000.0), (5, "10:20:00", 1020.0), (5, "10:40:30", 990.0), (5, "10:40:50", 1001.0), (6, "12:10:00", 5000.0) })
+                foreach (var sample in new[] { (5, "10:05:10", 1000.0), (5, "10:20:00", 1020.0), (5, "10:40:30", 990.0), (5, "10:40:50", 1001.0), (6, "10:44:00", 5000.0), (6, "12:10:00", 5000.0) })
                 {
                     api.Post("AccountEquity/LogAccountEquity", new { LoginId = sample.Item1, Value = sample.Item3, TimeSlot = "2026.12.15 " + sample.Item2 });
                 }

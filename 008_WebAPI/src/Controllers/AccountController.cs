@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Claims;
 using Entities;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
@@ -14,9 +15,23 @@ namespace WebAPI.Controllers
     [ApiController]
     public class AccountController : ControllerBase
     {
+        private readonly WebAPI.Services.Interfaces.ILoginService _loginService;
+
+        public AccountController(WebAPI.Services.Interfaces.ILoginService loginService)
+        {
+            _loginService = loginService;
+        }
+
+        // The caller's login id, from the name the token carries.
+        private int? CallerId() => _loginService.GetLoggedUser(User.FindFirst(ClaimTypes.NameIdentifier)?.Value)?.Id;
+
         [HttpPost("GetListOfAccounts/{userId}")]
         public ActionResult<List<Account>> GetListOfAccounts(int userId)
         {
+            if (userId != CallerId())
+            {
+                return Forbid();
+            }
             DataAccess.AccountDB objData = new DataAccess.AccountDB();
             List<Account> MyListOfAccounts = new List<Account>();
             MyListOfAccounts = objData.GetListOfAccounts(userId).ToList();
@@ -62,6 +77,10 @@ namespace WebAPI.Controllers
         [HttpPost("GetPrimaryAccount/{userId}")]
         public ActionResult<Account> GetPrimaryAccount(int userId)
         {
+            if (userId != CallerId())
+            {
+                return Forbid();
+            }
             DataAccess.AccountDB objData = new DataAccess.AccountDB();
             List<Account> lstAccount = GetListOfAccounts(userId).Value;
 
@@ -79,6 +98,10 @@ namespace WebAPI.Controllers
         [HttpPost("Transfer/")]
         public ActionResult<bool> Transfer([FromBody]Dictionary<string, string> data)
         {
+            if (new DataAccess.AccountDB().GetAccount(Convert.ToInt32(data["fromAccountId"]))?.UserId != CallerId())
+            {
+                return Forbid();
+            }
             Console.WriteLine("****From Account "+ data["fromAccountId"]);
             Console.WriteLine("****To Account " + data["toAccountId"]);
             Console.WriteLine("****Amount " + data["amount"]);

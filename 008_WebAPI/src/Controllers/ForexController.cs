@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Security.Claims;
 using Entities;
 using WebAPI.Models.Requests;
 using WebAPI.Services.Interfaces;
@@ -15,10 +16,12 @@ namespace WebAPI.Controllers
     {
         private readonly IForexService forexService;
         private readonly IValidateForexService validateForexService;
-        public ForexController(IForexService forexService, IValidateForexService validateForexService)
+        private readonly ILoginService loginService;
+        public ForexController(IForexService forexService, IValidateForexService validateForexService, ILoginService loginService)
         {
             this.forexService = forexService;
             this.validateForexService = validateForexService;
+            this.loginService = loginService;
         }
 
         [HttpGet("{id}")]
@@ -37,7 +40,8 @@ namespace WebAPI.Controllers
         [HttpGet]
         public IActionResult GetAll()
         {
-            IEnumerable<ForexLogin>  forex = forexService.GetAll();
+            Login caller = loginService.GetLoggedUser(User.FindFirst(ClaimTypes.NameIdentifier)?.Value);
+            IEnumerable<ForexLogin>  forex = caller?.Role?.Description == "Administrator" ? forexService.GetAll() : forexService.GetAll(caller?.Id ?? 0);
             return Ok(forex);
         }
 

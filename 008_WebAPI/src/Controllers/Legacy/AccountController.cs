@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Claims;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -14,9 +15,23 @@ namespace WebAPI.Controllers.Legacy
     [ApiController]
     public class AccountController : ControllerBase
     {
+        private readonly WebAPI.Services.Interfaces.ILoginService _loginService;
+
+        public AccountController(WebAPI.Services.Interfaces.ILoginService loginService)
+        {
+            _loginService = loginService;
+        }
+
+        // The caller's login id, from the name the token carries.
+        private int? CallerId() => _loginService.GetLoggedUser(User.FindFirst(ClaimTypes.NameIdentifier)?.Value)?.Id;
+
         [HttpPost("GetListOfAccounts/{userId}")]
         public ActionResult<List<Account>> GetListOfAccounts(int userId)
         {
+            if (userId != CallerId())
+            {
+                return Forbid();
+            }
             var accountDB = new AccountDB();
             var accounts = new List<Account>();
             accounts = accountDB.GetListOfAccounts(userId).ToList();
@@ -57,6 +72,10 @@ namespace WebAPI.Controllers.Legacy
         [HttpPost("GetPrimaryAccount/{userId}")]
         public ActionResult<Account> GetPrimaryAccount(int userId)
         {
+            if (userId != CallerId())
+            {
+                return Forbid();
+            }
             var accountDB = new AccountDB();
             var accounts = GetListOfAccounts(userId).Value;
             for (var i = 0; i < accounts.Count(); i++)
@@ -74,6 +93,10 @@ namespace WebAPI.Controllers.Legacy
         [HttpPost("Transfer/")]
         public ActionResult<bool> Transfer([FromBody] Dictionary<string, string> data)
         {
+            if (new DataAccess.AccountDB().GetAccount(Convert.ToInt32(data["fromAccountId"]))?.UserId != CallerId())
+            {
+                return Forbid();
+            }
             Console.WriteLine("****From Account " + data["fromAccountId"]);
             Console.WriteLine("****To Account " + data["toAccountId"]);
             Console.WriteLine("****Amount " + data["amount"]);
