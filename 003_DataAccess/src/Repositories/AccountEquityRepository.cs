@@ -57,10 +57,10 @@ namespace DataAccess.Repositories {
                 GROUP BY Bucket, LoginId
             ) aa
             INNER JOIN (
-                SELECT LoginId, ""Close"", Bucket FROM e WHERE TimeSlot IN (SELECT MAX(TimeSlot) FROM e GROUP BY Bucket)
+                SELECT LoginId, ""Close"", Bucket FROM e WHERE TimeSlot IN (SELECT MAX(TimeSlot) FROM e WHERE LoginId = @p0 GROUP BY Bucket)
             ) bb ON aa.Bucket = bb.Bucket AND aa.LoginId = bb.LoginId
             INNER JOIN (
-                SELECT LoginId, ""Open"", Bucket FROM e WHERE TimeSlot IN (SELECT MIN(TimeSlot) FROM e GROUP BY Bucket)
+                SELECT LoginId, ""Open"", Bucket FROM e WHERE TimeSlot IN (SELECT MIN(TimeSlot) FROM e WHERE LoginId = @p0 GROUP BY Bucket)
             ) cc ON aa.Bucket = cc.Bucket AND aa.LoginId = cc.LoginId";
 
         public bool LogAccountEquity(AccountEquity forexEquity) {

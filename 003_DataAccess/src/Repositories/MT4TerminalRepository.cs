@@ -81,11 +81,11 @@ namespace DataAccess.Repositories
         /// Get all <see cref="MT4Terminal"/> records by Server Id
         /// </summary>
         /// <param name="serverId">Server ID</param>
-        /// <returns>Collection of <see cref="MT4Terminal"/> records where ServerId = serverId && IsDeleted == false</returns>
+        /// <returns>Collection of <see cref="MT4Terminal"/> records where ServerId = serverId && IsDeleted == false && ExpertAdvisorConnectionStatus == 1</returns>
         public IEnumerable<MT4Terminal> GetRunning(int serverId)
         {
-            // Materialized at once; nothing here checks a running status.
-            return _repoContext.MT4Terminals.Where(t => t.ServerId == serverId && t.IsDeleted == false).ToList();
+            // Materialized at once; a started or resumed terminal has expert advisor status 1.
+            return _repoContext.MT4Terminals.Where(t => t.ServerId == serverId && t.IsDeleted == false && t.ExpertAdvisorConnectionStatus == 1).ToList();
         }
     }
 }

@@ -100,6 +100,7 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.AreEqual(("Paused", 3), ((string)this.AgentTerminal("terminal-a")["State"], Terminal(api, id).ExpertAdvisorConnectionStatus));
                 Assert.AreEqual(HttpStatusCode.OK, api.Post($"MT4Terminal/{id}/start").StatusCode);
                 Assert.AreEqual(("Running", 1, 1), ((string)this.AgentTerminal("terminal-a")["State"], (int)this.AgentTerminal("terminal-a")["Runs"], Terminal(api, id).ExpertAdvisorConnectionStatus));
+                Assert.AreEqual(new[] { id }, ApiHost.Read<List<MT4Terminal>>(api.Send(HttpMethod.Get, $"MT4Server/{server.Id}/terminals/running", null, token)).Select(t => t.Id));
                 Assert.AreEqual(HttpStatusCode.OK, api.Post($"MT4Terminal/{id}/stop").StatusCode);
                 Assert.AreEqual(("Stopped", 2), ((string)this.AgentTerminal("terminal-a")["State"], Terminal(api, id).ExpertAdvisorConnectionStatus));
                 Assert.AreEqual(HttpStatusCode.OK, api.Post($"MT4Terminal/DisconnectTerminal/{id}").StatusCode);
