@@ -440,72 +440,72 @@ namespace BeldeRex.Controllers
                 switch (timeFrame)
                 {
                     case 1:
-                        var accountEquityM1 = HttpContext.Session.GetString("M1");
+                        var accountEquityM1 = HttpContext.Session.GetString("M1" + accountId);
                         if (String.IsNullOrEmpty(accountEquityM1))
                         {
                             var serializedString = JsonConvert.SerializeObject(accountEquityManager.GetAccountEquity(accountId, fromNewTime, toTime, timeFrame));
-                            HttpContext.Session.SetString("M1", serializedString);
-                            accountEquityM1 = HttpContext.Session.GetString("M1");
+                            HttpContext.Session.SetString("M1" + accountId, serializedString);
+                            accountEquityM1 = HttpContext.Session.GetString("M1" + accountId);
                         }
                         recievedNewEquity = JsonConvert.DeserializeObject<IEnumerable<AccountEquity>>(accountEquityM1).ToList();
                         break;
                     case 5:
-                        var accountEquityM5 = HttpContext.Session.GetString("M5");
+                        var accountEquityM5 = HttpContext.Session.GetString("M5" + accountId);
                         if (String.IsNullOrEmpty(accountEquityM5))
                         {
                             var serializedString = JsonConvert.SerializeObject(accountEquityManager.GetAccountEquity(accountId, fromNewTime, toTime, timeFrame));
-                            HttpContext.Session.SetString("M5", serializedString);
-                            accountEquityM5 = HttpContext.Session.GetString("M5");
+                            HttpContext.Session.SetString("M5" + accountId, serializedString);
+                            accountEquityM5 = HttpContext.Session.GetString("M5" + accountId);
                         }
                         recievedNewEquity = JsonConvert.DeserializeObject<IEnumerable<AccountEquity>>(accountEquityM5).ToList();
                         break;
                     case 15:
-                        var accountEquityM15 = HttpContext.Session.GetString("M15");
+                        var accountEquityM15 = HttpContext.Session.GetString("M15" + accountId);
                         if (String.IsNullOrEmpty(accountEquityM15))
                         {
                             var serializedString = JsonConvert.SerializeObject(accountEquityManager.GetAccountEquity(accountId, fromNewTime, toTime, timeFrame));
-                            HttpContext.Session.SetString("M15", serializedString);
-                            accountEquityM15 = HttpContext.Session.GetString("M15");
+                            HttpContext.Session.SetString("M15" + accountId, serializedString);
+                            accountEquityM15 = HttpContext.Session.GetString("M15" + accountId);
                         }
                         recievedNewEquity = JsonConvert.DeserializeObject<IEnumerable<AccountEquity>>(accountEquityM15).ToList();
                         break;
                     case 60:
-                        var accountEquityH1 = HttpContext.Session.GetString("H1");
+                        var accountEquityH1 = HttpContext.Session.GetString("H1" + accountId);
                         if (String.IsNullOrEmpty(accountEquityH1))
                         {
                             var serializedString = JsonConvert.SerializeObject(accountEquityManager.GetAccountEquity(accountId, fromNewTime, toTime, timeFrame));
-                            HttpContext.Session.SetString("H1", serializedString);
-                            accountEquityH1 = HttpContext.Session.GetString("H1");
+                            HttpContext.Session.SetString("H1" + accountId, serializedString);
+                            accountEquityH1 = HttpContext.Session.GetString("H1" + accountId);
                         }
                         recievedNewEquity = JsonConvert.DeserializeObject<IEnumerable<AccountEquity>>(accountEquityH1).ToList();
                         break;
                     case 240:
-                        var accountEquityH4 = HttpContext.Session.GetString("H4");
+                        var accountEquityH4 = HttpContext.Session.GetString("H4" + accountId);
                         if (String.IsNullOrEmpty(accountEquityH4))
                         {
                             var serializedString = JsonConvert.SerializeObject(accountEquityManager.GetAccountEquity(accountId, fromNewTime, toTime, timeFrame));
-                            HttpContext.Session.SetString("H4", serializedString);
-                            accountEquityH4 = HttpContext.Session.GetString("H4");
+                            HttpContext.Session.SetString("H4" + accountId, serializedString);
+                            accountEquityH4 = HttpContext.Session.GetString("H4" + accountId);
                         }
                         recievedNewEquity = JsonConvert.DeserializeObject<IEnumerable<AccountEquity>>(accountEquityH4).ToList();
                         break;
                     case 10080:
-                        var accountEquityW1 = HttpContext.Session.GetString("W1");
+                        var accountEquityW1 = HttpContext.Session.GetString("W1" + accountId);
                         if (String.IsNullOrEmpty(accountEquityW1))
                         {
                             var serializedString = JsonConvert.SerializeObject(accountEquityManager.GetAccountEquity(accountId, fromNewTime, toTime, timeFrame));
-                            HttpContext.Session.SetString("W1", serializedString);
-                            accountEquityW1 = HttpContext.Session.GetString("W1");
+                            HttpContext.Session.SetString("W1" + accountId, serializedString);
+                            accountEquityW1 = HttpContext.Session.GetString("W1" + accountId);
                         }
                         recievedNewEquity = JsonConvert.DeserializeObject<IEnumerable<AccountEquity>>(accountEquityW1).ToList();
                         break;
                     case 43800:
-                        var accountEquityMN1 = HttpContext.Session.GetString("MN1");
+                        var accountEquityMN1 = HttpContext.Session.GetString("MN1" + accountId);
                         if (String.IsNullOrEmpty(accountEquityMN1))
                         {
                             var serializedString = JsonConvert.SerializeObject(accountEquityManager.GetAccountEquity(accountId, fromNewTime, toTime, timeFrame));
-                            HttpContext.Session.SetString("MN1", serializedString);
-                            accountEquityMN1 = HttpContext.Session.GetString("MN1");
+                            HttpContext.Session.SetString("MN1" + accountId, serializedString);
+                            accountEquityMN1 = HttpContext.Session.GetString("MN1" + accountId);
                         }
                         recievedNewEquity = JsonConvert.DeserializeObject<IEnumerable<AccountEquity>>(accountEquityMN1).ToList();
                         break;

@@ -146,8 +146,9 @@ namespace BeldeRex.UnitTests.Jobs
             // The candles the API would read from SQL Server, given by a fake of the site's equity manager.
             var equity = A.Fake<IAccountEquityManager>();
             var candles = new[] { new DateTime(2019, 3, 1), new DateTime(2020, 1, 6) }.Select(t => new AccountEquity { TimeSlot = t, Open = 1, High = 2, Low = 0.5, Close = 1.5, Volume = 3 }).ToList();
+            int? first = null; // only the first account asked for has candles
             A.CallTo(() => equity.GetAccountEquity(A<int>._, A<DateTime>._, A<DateTime>._, 60))
-                .ReturnsLazily((int id, DateTime from, DateTime to, int frame) => candles.Where(c => c.TimeSlot >= from && c.TimeSlot <= to).ToList());
+                .ReturnsLazily((int id, DateTime from, DateTime to, int frame) => candles.Where(c => (first ??= id) == id && c.TimeSlot >= from && c.TimeSlot <= to).ToList());
             using (var site = new SiteHost().WithWebHostBuilder(b => b.ConfigureTestServices(s => s.AddTransient(_ => equity))))
             {
                 var client = SignUp(site, out _);
@@ -157,6 +158,13 @@ namespace BeldeRex.UnitTests.Jobs
                 Assert.That(shown.Select(c => (DateTime)c["timeSlot"]), Is.EqualTo(candles.Select(c => c.TimeSlot)));
                 // Harmless mistake: a time frame the chart does not offer has no newer candles to add.
                 Assert.AreEqual(0, JArray.Parse(Get(client, "/Trader/TimeFrames?timeFrame=7&ForexAccount=81235")).Count);
+
+                // Another user signed in on the same browser sees their own account's candles.
+                SignUp(site, out var next);
+                client.GetAsync("/Login/Logout").GetAwaiter().GetResult();
+                LogIn(client, next, Password);
+                Post(client, "/Trader/AddForexAccount", ("ForexAccount.ForexId", "81236"), ("ForexAccount.Password", "pw"), ("ForexAccount.Server", "Broker-Demo"));
+                Assert.AreEqual(0, JArray.Parse(Get(client, "/Trader/TimeFrames?timeFrame=60&ForexAccount=81236")).Count);
             }
         }
 
