@@ -93,7 +93,7 @@ namespace WebAPI.Controllers.Legacy
         [HttpPost("Transfer/")]
         public ActionResult<bool> Transfer([FromBody] Dictionary<string, string> data)
         {
-            if (new DataAccess.AccountDB().GetAccount(Convert.ToInt32(data["fromAccountId"]))?.UserId != CallerId())
+            if (GetAccount(Convert.ToInt32(data["fromAccountId"])).Value?.UserId != CallerId())
             {
                 return Forbid();
             }
