@@ -25,12 +25,12 @@ namespace DataAccess.Repositories {
             }
 
             string sql = "[FOREX].[sp_GetAccountEquity] @p0, @p1, @p2, @p3";
-            // Every argument is passed as a string, so the dates rely on SQL Server converting the
-            // text produced by the current culture's DateTime.ToString.
+            // The numbers are passed as strings; the dates go as datetime parameters, so no
+            // culture's date format is involved.
             object[] parameters = {
                 loginId.ToString(),
-                startDate.ToString(),
-                endDate.ToString(),
+                startDate,
+                endDate,
                 timeFrame.ToString()
             };
 

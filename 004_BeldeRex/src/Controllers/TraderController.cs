@@ -345,7 +345,7 @@ namespace BeldeRex.Controllers
             {
                 var mimeTypes = GetMimeTypes();
                 var ext = Path.GetExtension(path).ToLowerInvariant();
-                return mimeTypes[ext];
+                return mimeTypes.TryGetValue(ext, out var type) ? type : "application/octet-stream";
             }
 
             private Dictionary<string, string> GetMimeTypes()
@@ -422,10 +422,14 @@ namespace BeldeRex.Controllers
                 int accountId;
                 if (ForexAccount == 0 || ForexAccount == -1)
                 {
-                    accountId = userAccounts.First().Id;
+                    accountId = userAccounts.FirstOrDefault()?.Id ?? 0;
                 } else
                 {
-                    accountId = userAccounts.SingleOrDefault(r => r.ForexId == ForexAccount).Id;
+                    accountId = userAccounts.SingleOrDefault(r => r.ForexId == ForexAccount)?.Id ?? 0;
+                }
+                if (accountId == 0)
+                {
+                    return Json(Enumerable.Empty<AccountEquity>());
                 }
 
                 

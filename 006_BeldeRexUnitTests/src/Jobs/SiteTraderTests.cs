@@ -163,6 +163,9 @@ namespace BeldeRex.UnitTests.Jobs
                 SignUp(site, out var next);
                 client.GetAsync("/Login/Logout").GetAwaiter().GetResult();
                 LogIn(client, next, Password);
+                // With no linked account, and for an account number of another user, the chart has no candles.
+                Assert.AreEqual(0, JArray.Parse(Get(client, "/Trader/TimeFrames?timeFrame=60")).Count);
+                Assert.AreEqual(0, JArray.Parse(Get(client, "/Trader/TimeFrames?timeFrame=60&ForexAccount=81235")).Count);
                 Post(client, "/Trader/AddForexAccount", ("ForexAccount.ForexId", "81236"), ("ForexAccount.Password", "pw"), ("ForexAccount.Server", "Broker-Demo"));
                 Assert.AreEqual(0, JArray.Parse(Get(client, "/Trader/TimeFrames?timeFrame=60&ForexAccount=81236")).Count);
             }
@@ -186,7 +189,7 @@ namespace BeldeRex.UnitTests.Jobs
                 var account = Directory.CreateDirectory(Path.Combine(folder, "VPS-1", "5012345")).FullName;
                 try
                 {
-                    foreach (var file in new[] { "Statement.pdf", "Report-Monthly-2020-01-31.htm", "notes.txt" })
+                    foreach (var file in new[] { "Statement.pdf", "Report-Monthly-2020-01-31.htm", "notes.txt", "Trades.xlsx" })
                     {
                         File.WriteAllText(Path.Combine(account, file), file + " contents");
                     }
@@ -199,6 +202,9 @@ namespace BeldeRex.UnitTests.Jobs
                         var link = WebUtility.HtmlDecode(Regex.Match(page, @"href=""(/Trader/Download\?[^""]*filename=" + Regex.Escape(file) + @")""").Groups[1].Value);
                         Assert.AreEqual(file + " contents", Get(client, link));
                     }
+
+                    // A file of a type the site has no content type for still downloads.
+                    Assert.AreEqual("Trades.xlsx contents", Get(client, "/Trader/Download?directory=VPS-1/5012345&filename=Trades.xlsx"));
 
                     // Harmless mistakes: no file name, and a folder outside the user's own.
                     Assert.AreEqual("filename not present", Get(client, "/Trader/Download?directory=VPS-1"));
